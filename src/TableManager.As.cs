@@ -1,0 +1,15 @@
+/// <summary>
+/// Holds no state, and its constructor does nothing.
+/// </summary>
+public class TableManager
+{
+
+
+   
+    public TableManager()
+    {
+        
+    }
+
+
+}
