@@ -218,7 +218,7 @@ public class LuaResource : MonoBehaviour {
 				long size = 0; 
 				if(File.Exists(Framework.Util.WritePath + fileName))
 				{
-					value = PlotResource.ComputeMD5(Framework.Util.WritePath + fileName,out size); //重新計算md5 确保记录最新的md5
+					value = PlotResource.ComputeMD5(Framework.Util.WritePath + fileName,ref size); //重新計算md5 确保记录最新的md5
 				}
 				
 				//如果本地緩存目錄沒有內置目錄文件 則cp內置目錄文件到pc
@@ -258,7 +258,7 @@ public class LuaResource : MonoBehaviour {
 			if(filePath.Equals(LuaConfigLocalFile) || filePath.Equals(LuaConfig))
 				continue;   //配置文件不在这里计算MD5
 			long size = 0;
-			string md5 = PlotResource.ComputeMD5(Framework.Util.WritePath + filePath,out size);
+			string md5 = PlotResource.ComputeMD5(Framework.Util.WritePath + filePath,ref size);
 			if(localLuaMD5Config.ContainsKey(filePath))
 			{
 				localLuaMD5Config[filePath] = md5;
@@ -321,7 +321,7 @@ public class LuaResource : MonoBehaviour {
 					string fileMd5 = string.Empty;
 					if(File.Exists(Framework.Util.WritePath + fileName))
 					{
-						fileMd5 = PlotResource.ComputeMD5(Framework.Util.WritePath + fileName,out size);
+						fileMd5 = PlotResource.ComputeMD5(Framework.Util.WritePath + fileName,ref size);
 					}
 					localLuaMD5Config.Add(fileName,fileMd5);
 					isDupdate = !fileMd5.Equals(value);

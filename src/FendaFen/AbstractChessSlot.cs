@@ -1,5 +1,4 @@
 using System;
-using LPWSP;
 using Framework;
 using UnityEngine;
 

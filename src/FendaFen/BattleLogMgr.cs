@@ -275,9 +275,8 @@ namespace FendaFen
                 }
             }
 
-            // The bytes are stored as a string and read back through UTF-8 in parseData, so both
-            // sides must agree on that encoding.
-            string dataString = buff.ToString();
+            // The bytes are stored as Base64 text, which parseData decodes back to the same bytes.
+            string dataString = System.Convert.ToBase64String(buff.ToBytes());
             PlayerPrefs.SetString("BATTLE_LOG", dataString);
         }
 
@@ -285,7 +284,7 @@ namespace FendaFen
         {
             string dataString = "";
             dataString = PlayerPrefs.GetString("BATTLE_LOG");
-            byte[] data = System.Text.Encoding.UTF8.GetBytes(dataString);
+            byte[] data = System.Convert.FromBase64String(dataString);
             ByteBuffer buff = new ByteBuffer(data);
 
             // When nothing is stored, the buffer is empty.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Framework;
 using Framework.Manager;
-using Framework.Loader;
 using Framework.Utils;
 
 namespace FendaFen

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework.LObject;
 using Framework;
 using FendaFen;
 using Framework.Manager;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Framework;
 using Framework.Manager;
+using Utils = Framework.Utils;
 using DG.Tweening;
 using System;
 using Object = UnityEngine.Object;
@@ -940,8 +941,8 @@ namespace FendaFen
                 LuaHelper.GetDataManager().ComboNumber = 0;
                 return;
             }
-            // Banners show only in jewel-goal levels and while the board is not clearing.
-            if (path != string.Empty && LuaHelper.GetDataManager().NowDesType == WINCONDITIONTYPE.Jewel && MainGameManager.BattleMgr.mbIsClearan == false)
+            // Banners show only in ordinary play (NONE) and while the board is not clearing.
+            if (path != string.Empty && LuaHelper.GetDataManager().NowDesType == DESTROY_TYPE.NONE && MainGameManager.BattleMgr.mbIsClearan == false)
             {
                 // Throttles the combo sound to once every 2 s; the banner itself still shows every
                 // time.

@@ -75,8 +75,8 @@ namespace FendaFen {
 						
 						if (Slot == null) {
 							// An empty playable cell counts as unsettled unless its drop path is
-							// STATIC.
-							if (MainGameManager.PlayinfoSpawner.ChessAccessCellSlot[x, y].ChessDropPath != DROPCHESSTYPE.STATIC) {
+							// NONE (nothing can feed it).
+							if (MainGameManager.PlayinfoSpawner.ChessAccessCellSlot[x, y].ChessDropPath != ChessDropPos.NONE) {
 								bIsSteady = false;
 								break;
 							}
@@ -175,7 +175,7 @@ namespace FendaFen {
 
                         if (Slot == null)
                         {
-                            if (MainGameManager.PlayinfoSpawner.ChessAccessCellSlot[x, y].ChessDropPath != DROPCHESSTYPE.STATIC)
+                            if (MainGameManager.PlayinfoSpawner.ChessAccessCellSlot[x, y].ChessDropPath != ChessDropPos.NONE)
                             {
                                 bIsSteady = false;
                                 break;
@@ -360,7 +360,7 @@ namespace FendaFen {
             yield return new WaitForSeconds(0.5f);
             // Reshuffles only on default destroy mode with no mouse moving, no move left and the
             // battle not being cleared.
-            if (LuaHelper.GetDataManager().NowDesType == DesTroy.DEFAULT && !IsMoustMove && !MainGameManager.ChessSupporter.isNoMoreMove() && !MainGameManager.BattleMgr.mbIsClearan)
+            if (LuaHelper.GetDataManager().NowDesType == DESTROY_TYPE.NONE && !IsMoustMove && !MainGameManager.ChessSupporter.isNoMoreMove() && !MainGameManager.BattleMgr.mbIsClearan)
             {
                 GameManager.MyStartCoroutine(ReSpawnGrib());
             }

@@ -117,7 +117,7 @@ namespace FendaFen
             m_AnimationCtr = gameObject.GetComponent<AnimationController>();
             m_ChessMianju = gameObject.GetComponent<ChessMianju>();
         }
-        public override void mDestroy(bool bIsPowerDestroy)
+        public override void mDestroy(bool bIsPowerDestroy = true)
         {
             if (mThirdChessType == ThirdChessType.CAGE || mThirdChessType == ThirdChessType.MOUSE)
             {

@@ -54,10 +54,9 @@ namespace FendaFen
                     ClearChessPieceSlotList[i].SetPriority();
                     if (ClearChessPieceSlotList[i].Priority == 0)
                     {
-                        // Removing inside a forward loop shifts the next item into index i, which
-                        // the loop then skips, so that item is neither reprioritised nor dropped
-                        // this pass.
+                        // Stepping i back after the removal checks the item that moved into index i.
                         ClearChessPieceSlotList.Remove(ClearChessPieceSlotList[i]);
+                        i--;
                     }
                 }
             }
@@ -69,10 +68,9 @@ namespace FendaFen
             {
                 ExecuteClearChessPiecesSlot = true;
                 ChessPiecesSlot item = ClearChessPieceSlotList[i];
-                // Removing at i while i still increases visits only every other item: with five
-                // cells, the first, third and fifth run and the other two stay queued for the next
-                // call.
+                // Each item is taken off the front, so every queued cell runs this call.
                 ClearChessPieceSlotList.Remove(ClearChessPieceSlotList[i]);
+                i--;
                 item.RuleChecker();
             }
             return ExecuteClearChessPiecesSlot;

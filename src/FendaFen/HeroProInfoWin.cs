@@ -1,6 +1,5 @@
 using UnityEngine;
 using Framework;
-using Framework.Plugin;
 
 namespace FendaFen
 {

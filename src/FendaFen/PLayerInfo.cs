@@ -1,7 +1,6 @@
 using Framework.Utils;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using LuaFrameDLL;
 
 namespace FendaFen
 {

@@ -5,6 +5,7 @@ using UnityEngine;
 using FendaFen;
 using Framework;
 using Framework.Manager;
+using Utils = Framework.Utils;
 
 namespace FendaFen
 {

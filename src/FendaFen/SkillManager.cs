@@ -625,7 +625,7 @@ namespace FendaFen
             if (HeroSkillManager.Instance.m_bIsFrontSkillFinish == true)
             {
                 HeroSkillManager.Instance.m_bIsFrontSkillFinish = false;
-                HeroSkillManager.Instance.CastHeroSkillIn(LuaHelper.GetDataManager().mClickSkill, false, 1);
+                HeroSkillManager.Instance.CastHeroSkill(LuaHelper.GetDataManager().mClickSkill, false, 1);
             }
         }
         void EventCheckHeroPassiveSkill(RMetaEvent e = null)

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Framework;
-using Framework.Config;
 using Framework.Manager;
 using Framework.Utils;
-using Framework.View;
 using UnityEngine;
 namespace FendaFen
 {
@@ -807,7 +805,7 @@ namespace FendaFen
         /// <returns></returns>
         public void  ImmediaWaitTimeCutScreen()
         {
-            Framework.Utils.Singleton<HeroSkillManager>.Instance.CastHeroSkillIn(LuaHelper.GetDataManager().mHeroSkillData.SkillMainID);
+            Framework.Utils.Singleton<HeroSkillManager>.Instance.CastHeroSkill(LuaHelper.GetDataManager().mHeroSkillData.SkillMainID);
         }
         /// <summary>
         /// 改变周围一圈障碍（2*2这种是另一个）
@@ -1061,7 +1059,7 @@ namespace FendaFen
         /// <param name="Count"></param>
         public void AddOrReduceStep(int Count)
         {
-            MainGameManager.BattleMgr.AddMoveLimit(Count);
+            MainGameManager.BattleMgr.AddMoveLimit(Count, 1, false);
         }
         /// <summary>
         /// 改变属性的能量柱

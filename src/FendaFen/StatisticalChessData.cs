@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Framework;
 using Framework.Utils;
-using Framework.Resource.LResource;
 using FendaFen;
 namespace FendaFen
 {

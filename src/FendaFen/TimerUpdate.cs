@@ -1,7 +1,6 @@
 using UnityEngine;
 using Framework;
 using Framework.Utils;
-using Framework.Resource.LResource;
 using FendaFen;
 namespace FendaFen
 {

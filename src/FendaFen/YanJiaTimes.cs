@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using GameLib;
 using Framework;
 using Framework.Utils;
-using Framework.Resource.LResource;
 namespace FendaFen
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System;
-using Framework.Log;
 using LuaInterface;
 using Framework.Utils;
 using FendaFen;

@@ -131,7 +131,7 @@ namespace Framework.Manager
         //升级下载界面时显示
         public void InitDownloadWin(bool showLoading, bool showProcess)
         {
-            m_loadingWin = GameObject.Instantiate(m_loadingAsset.LoadAsset(LOADING_NAME)) as GameObject;
+            m_loadingWin = GameObject.Instantiate(AppConst.IsUseNewBundle ? Util.LoadResource("ResExport/Windows/LoadingWin") : m_loadingAsset.LoadAsset(LOADING_NAME)) as GameObject;
             m_loadingWin.name = LOADING_NAME;
             m_isLoading = true;
             m_currentPercent = 0;

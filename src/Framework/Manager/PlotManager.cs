@@ -49,6 +49,7 @@ namespace Framework.Manager
         public void Init()
         {
             m_strResOutRoot = HotUpdateMgr.Instance.m_strResOutRoot;
+            if (string.IsNullOrEmpty(m_strResOutRoot)) m_strResOutRoot = Util.WritePath;
             m_plotClientMD5 = new CMD5Operation(EditorPlot.Instance.m_strPlotMd5FileName);
             m_plotClientCloneMD5 = new CMD5Operation(EditorPlot.Instance.m_strPlotCloneMd5FileName);
             // Starts fetching the server md5 list at init. GetPoltSize fetches it again if this
@@ -251,9 +252,8 @@ namespace Framework.Manager
                 {
                     continue;
                 }
-                // The name is already lowercased here, so this check always fails and the prefix
-                // is added once more.
-                if (!prefabName.StartsWith("ResExport"))
+                // The name is already lowercased here, so the prefix is tested in lower case.
+                if (!prefabName.StartsWith("resexport"))
                 {
                     prefabName = "ResExport/" + prefabName;
 

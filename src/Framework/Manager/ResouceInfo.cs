@@ -279,8 +279,8 @@ namespace Framework.Manager
 		            yield return new WaitForSeconds(0.2f);
 		        }
 
-                newFile.Read("resourceNew");
-                oldFile.Read("resource");
+                newFile.Read("resourceNew.bytes");
+                oldFile.Read("resource.bytes");
 
                 int count = 0;
                 const int waitCount = 50;
@@ -372,7 +372,7 @@ namespace Framework.Manager
 	        }
 	        else
 	        {
-                newFile.Read("resource");
+                newFile.Read("resource.bytes");
 
                 foreach (BundleInfo bundleInfo in newFile.bundleList)
                 {
@@ -478,6 +478,7 @@ namespace Framework.Manager
                 if(++count > currentNum)
                 {                    
                     HttpThread http = new HttpThread();
+                    http.bundleInfo = bundle;
                     http.Download(Util.ResourceBundleUrl + bundle.name, Util.WritePath + bundle.name, DownloadFinish);
                     Util.Log("try download :" + Util.ResourceBundleUrl + bundle.name + "[]" + Util.WritePath + bundle.name);
                     yield return new WaitForSeconds(0.1f);
@@ -491,6 +492,7 @@ namespace Framework.Manager
                 if (++count > currentNum)
                 {                    
                     HttpThread http = new HttpThread();
+                    http.fileInfo = file;
                     http.Download(Util.ResourceUrl + file.name, Util.WritePath + file.name, DownloadFinish);
                     Util.Log("try download :" + Util.ResourceUrl + file.name + "[]" + Util.WritePath + file.name);
                     yield return new WaitForSeconds(0.1f);

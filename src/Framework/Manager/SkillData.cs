@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Framework.Utils;
-using Framework.Model;
 
 
 namespace Framework.Manager

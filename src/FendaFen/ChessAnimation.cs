@@ -1,0 +1,9 @@
+namespace FendaFen
+{
+    public enum ChessAnimation
+    {
+        Idle,
+        Title,
+        Move,
+    }
+}

@@ -1,0 +1,9 @@
+namespace FendaFen
+{
+    public enum ChessGuideFun
+    {
+        NotTagChess,
+        MoveTagChess,
+        ClickTagChess,
+    }
+}

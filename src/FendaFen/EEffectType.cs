@@ -1,0 +1,9 @@
+namespace FendaFen
+{
+    public enum EEffectType
+    {
+        Delay,
+        Nodelay,
+        DelayMonster,
+    }
+}

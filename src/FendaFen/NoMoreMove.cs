@@ -1,0 +1,8 @@
+namespace FendaFen
+{
+    public enum NoMoreMove
+    {
+        LASTBANG,
+        NOMOREMOVE,
+    }
+}

@@ -1,0 +1,11 @@
+namespace FendaFen
+{
+    /// <summary>
+    /// Cast from the guide step's OnClickGuideType number.
+    /// </summary>
+    public enum OnClickGuideType
+    {
+        BoardStatic = 0,
+        WaitTimeSkillOverDelayBoardStatic = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace FendaFen
+{
+    public enum SkillType
+    {
+        SkillStopHP,
+        SkillStopSkillAcTag,
+        SkillAddAct,
+        SkillRedAct,
+    }
+}

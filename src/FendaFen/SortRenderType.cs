@@ -1,0 +1,8 @@
+namespace FendaFen
+{
+    public enum SortRenderType
+    {
+        RENDERQUEUE,
+        SORTINGORDER,
+    }
+}

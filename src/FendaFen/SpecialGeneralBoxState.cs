@@ -1,0 +1,9 @@
+namespace FendaFen
+{
+    public enum SpecialGeneralBoxState
+    {
+        INIT,
+        HEROSKILL,
+        MONSTSKILL,
+    }
+}

@@ -1,0 +1,42 @@
+using Framework.Manager;
+using Framework.Utils;
+
+namespace Framework
+{
+    /// <summary>
+    /// The managers CmdStartUp adds to the facade, found by the keys it adds them under; each is
+    /// null until it is added.
+    /// </summary>
+    public static class LuaHelper
+    {
+        public static DataManager GetDataManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<DataManager>("DataManager");
+        }
+
+        public static MusicManager GetMusicManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<MusicManager>("MusicManager");
+        }
+
+        public static PanelManager GetPanelManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<PanelManager>("PanelManager");
+        }
+
+        public static ResourceManager GetResManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<ResourceManager>("ResourceManager");
+        }
+
+        public static NetworkManager GetNetManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<NetworkManager>("NetworkManager");
+        }
+
+        public static GameManager GetGameManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<GameManager>("GameManager");
+        }
+    }
+}

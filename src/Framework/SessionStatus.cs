@@ -1,0 +1,7 @@
+namespace Framework
+{
+    public enum SessionStatus
+    {
+        NoConnect,
+    }
+}

@@ -1,0 +1,59 @@
+using Framework;
+using Framework.Core;
+using Framework.Manager;
+using Framework.Utils;
+using UnityEngine;
+
+/// <summary>
+/// A behaviour whose Lua side is the Lua module named after its GameObject: GameManager, and each
+/// window PanelManager.ShowWin opens.
+/// </summary>
+public class LuaBehaviour : View
+{
+    /// <summary>
+    /// Set once GameManager has started the Lua state; shared, so that every window's behaviour
+    /// reaches Lua. Until then CallMethod calls nothing.
+    /// </summary>
+    protected static bool m_Initialize = false;
+
+    protected LuaScriptMgr LuaManager
+    {
+        get { return Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr"); }
+    }
+
+    protected NetworkManager NetManager
+    {
+        get { return Singleton<GameFacade>.Instance.GetManager<NetworkManager>("NetworkManager"); }
+    }
+
+    protected MusicManager MusicManager
+    {
+        get { return Singleton<GameFacade>.Instance.GetManager<MusicManager>("MusicManager"); }
+    }
+
+    protected DataManager DataManager
+    {
+        get { return Singleton<GameFacade>.Instance.GetManager<DataManager>("DataManager"); }
+    }
+
+    /// <summary>
+    /// Starts the window's Lua side: calls Lua &lt;name&gt;.Awake(go, param).
+    /// </summary>
+    public void OnLoaded(GameObject go, object param)
+    {
+        CallMethod("Awake", go, param);
+    }
+
+    /// <summary>
+    /// Calls Lua &lt;GameObject name&gt;.&lt;func&gt;(args) and returns its results, or null when
+    /// Lua is not started or has no such function.
+    /// </summary>
+    protected object[] CallMethod(string func, params object[] args)
+    {
+        if (!m_Initialize)
+        {
+            return null;
+        }
+        return Util.CallMethod(gameObject.name, func, args);
+    }
+}
