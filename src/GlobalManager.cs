@@ -89,8 +89,7 @@ public class GlobalManager
     public const string KeyCopyMd5Finish = "KeyCopyMd5Finish"; //IOS是否拷贝完成下一个MD5文件
 
     /// <summary>
-    /// Value stored for the copy-finished flag; IsLocalResFinish treats this stored value as "not
-    /// finished".
+    /// Value stored for the copy-finished flag.
     /// </summary>
     private int FirstLogin = 1;//IOS//第一次登陆
 
@@ -173,8 +172,8 @@ public class GlobalManager
     }
 
     /// <summary>
-    /// Returns false only when the stored value equals FirstLogin (1); an absent key reads as 0 and
-    /// so gives true.
+    /// True only when SetLocalResFinish has stored FirstLogin (1); an absent key reads as 0 and so
+    /// gives false.
     /// </summary>
     public bool IsLocalResFinish()
     {
@@ -182,11 +181,11 @@ public class GlobalManager
         bool result = false;
         if ( islocalResCopyFinish == FirstLogin )
         {
-            result = false;
+            result = true;
         }
         else
         {
-            result = true;
+            result = false;
         }
 
         return result;

@@ -124,15 +124,15 @@ public class UIAdapter : MonoBehaviour
                 }
                 else if (GetComponent<Camera>() != null)
                 {
-                    // Added to the current value, so each Adapt call shifts it again. With size 5
-                    // and ratio 2 the change is -1.25.
+                    // Set from the Awake value, so the Awake and Update calls give the same size.
+                    // With size 5 and ratio 2 the size becomes 3.75.
                     if (GetComponent<Camera>().orthographic)
                     {
-                        GetComponent<Camera>().orthographicSize += (mInitialScale.x / rAdaptRatio - mInitialScale.x) / 2;
+                        GetComponent<Camera>().orthographicSize = mInitialScale.x + (mInitialScale.x / rAdaptRatio - mInitialScale.x) / 2;
                     }
                     else
                     {
-                        GetComponent<Camera>().fieldOfView += (mInitialScale.x / rAdaptRatio - mInitialScale.x) / 2;
+                        GetComponent<Camera>().fieldOfView = mInitialScale.x + (mInitialScale.x / rAdaptRatio - mInitialScale.x) / 2;
                     }
                     break;
                 }
@@ -149,7 +149,7 @@ public class UIAdapter : MonoBehaviour
                     // a 720 active height on a 1080 screen gives 150, then multiplies by the
                     // ratio.
                     tAnchor.pixelOffset = (mInitialOffset * mScreeHeight /
-                        GameObject.Find("UIRoot").GetComponent<UIRoot>().activeHeight) * rAdaptRatio;
+                        (GameObject.Find("UIRoot") ?? GameObject.Find("GUIRoot")).GetComponent<UIRoot>().activeHeight) * rAdaptRatio;
                 }
                 break;
 
@@ -162,7 +162,7 @@ public class UIAdapter : MonoBehaviour
                     // adapter sits on this object or above it.
                     pAnchor.pixelOffset = ((ScaleAdapter == null ?
                         AdaptValue : AdaptValue * rAdaptRatio) * mScreeHeight /
-                        GameObject.Find("UIRoot").GetComponent<UIRoot>().activeHeight);
+                        (GameObject.Find("UIRoot") ?? GameObject.Find("GUIRoot")).GetComponent<UIRoot>().activeHeight);
                     break;
                 }
 

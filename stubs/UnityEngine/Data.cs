@@ -193,14 +193,11 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Loads from Assets/Resources by path without extension: a text or .bytes file there is a TextAsset; an
-    /// asset with no file is a blank placeholder prefab (a GameObject). The same object each time.
+    /// Loads from Assets/Resources by path without extension, the same object each time (see LoadFile).
     /// </summary>
     public static class Resources
     {
         private static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
-        private static readonly string[] s_binary = { ".png", ".jpg", ".tga", ".psd", ".mp3", ".ogg", ".wav", ".prefab", ".mat", ".anim", ".controller", ".shader" };
-
         internal static void ClearCache()
         {
             s_cache.Clear();
@@ -210,29 +207,35 @@ namespace UnityEngine
         {
             if (!s_cache.TryGetValue(path, out Object asset) || asset == null)
             {
-                asset = LoadFile(Application.dataPath + "/Resources/" + path) ?? Placeholder.Prefab(Path.GetFileName(path));
+                asset = LoadFile(Application.dataPath + "/Resources/" + path);
+                asset.name = Path.GetFileName(path);
                 s_cache[path] = asset;
             }
             return asset;
         }
 
-        /// <summary>A text or .bytes file at path (any extension but art's) as a TextAsset.</summary>
+        /// <summary>
+        /// The asset a file at path (any extension) stands for: an image is a blank Texture2D, a sound a blank
+        /// AudioClip, a text or .bytes file a TextAsset; a prefab, other art, or no file a placeholder prefab.
+        /// </summary>
         private static Object LoadFile(string path)
         {
             string dir = Path.GetDirectoryName(path);
-            if (!Directory.Exists(dir))
-            {
-                return null;
-            }
-            foreach (string file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*") : new string[0];
+            foreach (string file in files)
             {
                 string ext = Path.GetExtension(file).ToLowerInvariant();
-                if (Path.GetFileNameWithoutExtension(file) == Path.GetFileName(path) && ext != ".meta" && Array.IndexOf(s_binary, ext) < 0)
+                if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(path) || ext == ".meta")
                 {
-                    return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+                    continue;
                 }
+                if (ext == ".txt" || ext == ".bytes" || ext == ".json" || ext == ".xml" || ext == ".csv" || ext == ".lua")
+                {
+                    return new TextAsset(File.ReadAllBytes(file));
+                }
+                return Placeholder.For(file);
             }
-            return null;
+            return Placeholder.Prefab(Path.GetFileName(path));
         }
 
         public static AsyncOperation UnloadUnusedAssets()
@@ -244,6 +247,25 @@ namespace UnityEngine
     /// <summary>The blank stand-ins for art that has no file (see Resources.Load and AssetBundle.LoadAsset).</summary>
     internal static class Placeholder
     {
+        private static readonly string[] s_images = { ".png", ".jpg", ".tga", ".psd" };
+        private static readonly string[] s_sounds = { ".mp3", ".ogg", ".wav" };
+
+        /// <summary>The blank asset an art file stands for, by its extension: Texture2D, AudioClip, else a prefab.</summary>
+        internal static Object For(string file)
+        {
+            string ext = Path.GetExtension(file).ToLowerInvariant();
+            string name = Path.GetFileNameWithoutExtension(file);
+            if (Array.IndexOf(s_images, ext) >= 0)
+            {
+                return new Texture2D(0, 0) { name = name };
+            }
+            if (Array.IndexOf(s_sounds, ext) >= 0)
+            {
+                return new AudioClip { name = name };
+            }
+            return Prefab(name);
+        }
+
         /// <summary>A prefab asset (outside the scene) that builds missing children and components when asked.</summary>
         internal static GameObject Prefab(string name)
         {
@@ -427,7 +449,7 @@ namespace UnityEngine
 
     /// <summary>
     /// A bundle. Its file is UTF-8 text: one asset name a line (GetAllAssetNames), or, for the manifest
-    /// bundle, the manifest text. The assets' contents are missing art: LoadAsset gives placeholders.
+    /// bundle, the manifest text. The assets' contents are missing art: LoadAsset gives blank ones.
     /// </summary>
     public class AssetBundle : Object
     {
@@ -449,12 +471,12 @@ namespace UnityEngine
             return m_text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
         }
 
-        /// <summary>A placeholder prefab of that name; the manifest for "AssetBundleManifest". The same object each time.</summary>
+        /// <summary>A blank asset for the name (by its extension, see Placeholder.For); the manifest for "AssetBundleManifest". The same object each time.</summary>
         public Object LoadAsset(string name)
         {
             if (!m_loaded.TryGetValue(name, out Object asset) || asset == null)
             {
-                asset = name == "AssetBundleManifest" ? new AssetBundleManifest(m_text) { name = name } : Placeholder.Prefab(Path.GetFileNameWithoutExtension(name));
+                asset = name == "AssetBundleManifest" ? new AssetBundleManifest(m_text) { name = name } : Placeholder.For(name);
                 m_loaded[name] = asset;
             }
             return asset;

@@ -44,12 +44,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The repository root (baked into the assembly at build time).</summary>
-        public static string RepoRoot
-        {
-            get { return Application.RepoRoot; }
-        }
-
         /// <summary>True once the game has called Application.Quit.</summary>
         public static bool QuitRequested
         {
@@ -246,7 +240,7 @@ namespace UnityEngine
             }
             if (owner.m_destroyed || owner.m_gameObject == null || !owner.m_gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.m_gameObject?.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.m_gameObject?.name + "' is inactive!");
                 return null;
             }
             Coroutine co = new Coroutine { m_owner = owner, m_routine = routine, m_name = name };
@@ -315,7 +309,7 @@ namespace UnityEngine
             co.m_done = true;
             s_coroutines.Remove(co);
             Coroutine waiter = co.m_waiter;
-            if (waiter != null && !waiter.m_done && waiter.m_wait == co)
+            if (waiter != null && !waiter.m_done && waiter.m_wait == co && !waiter.m_owner.m_destroyed)
             {
                 waiter.m_wait = null;
                 Advance(waiter);

@@ -42,10 +42,23 @@ public class BoardTests
         for (int i = 0; i < frames; i++)
         {
             UnityHost.Step();
-            if (i > 30 && MainGameManager.BattleMgr.IsConvered())
+            if (i > 30 && MainGameManager.BattleMgr.IsConvered() && MainGameManager.BattleMgr.IsWaitGuideBegin)
             {
                 return;
             }
+        }
+    }
+
+    /// <summary>
+    /// Steps frames while the condition holds, for at most three seconds of wall-clock time.
+    /// </summary>
+    internal static void StepWhile(System.Func<bool> condition)
+    {
+        System.DateTime end = System.DateTime.Now.AddSeconds(3);
+        while (condition() && System.DateTime.Now < end)
+        {
+            UnityHost.Step();
+            System.Threading.Thread.Sleep(5);
         }
     }
 
@@ -102,5 +115,144 @@ public class BoardTests
         }
         Assert.Equal(81, pieces);
         Assert.True(MainGameManager.ChessSupporter.isNoMoreMove());
+    }
+
+    [Fact]
+    public void DragMakingThreeClearsThemAndTheColumnsFallAndRefill()
+    {
+        StartLevel(1001);
+        Paint("4,2=2");
+        ChessPiecesSlot[] line = { At(3, 2), At(4, 2), At(5, 1) };
+        ChessPiecesSlot above = At(4, 3);
+
+        Drag(At(5, 1), 0, 40);
+        Settle();
+
+        foreach (ChessPiecesSlot gone in line)
+        {
+            Assert.True(gone == null);
+        }
+        Assert.Same(above, At(4, 2));
+        for (int x = 0; x < 9; x++)
+        {
+            for (int y = 0; y < 9; y++)
+            {
+                Assert.NotNull(At(x, y));
+            }
+        }
+        // The top window refreshes its labels once a second of wall-clock time.
+        PlayingTopInfoWin top = MainGameManager.Instance.GetPlayingTopInfoWin();
+        StepWhile(() => top.m_LbScoredValue.text == "0" || top.m_LbCountValue.text == "20");
+        Assert.Equal(1, MainGameManager.BattleMgr.GetCountStep);
+        Assert.Equal("19", top.m_LbCountValue.text);
+        Assert.Equal(MainGameManager.BattleMgr.BattleScoreCount.ToString(), top.m_LbScoredValue.text);
+        Assert.True(MainGameManager.BattleMgr.BattleScoreCount >= 30);
+    }
+
+    [Fact]
+    public void SwapWithoutMatchGoesBackAndCountsNoStep()
+    {
+        StartLevel(1001);
+        Paint();
+        ChessPiecesSlot a = At(4, 4);
+        ChessPiecesSlot b = At(5, 4);
+
+        Drag(a, 40, 0);
+        Settle();
+
+        Assert.Same(a, At(4, 4));
+        Assert.Same(b, At(5, 4));
+        Assert.Equal(0, MainGameManager.BattleMgr.GetCountStep);
+        Assert.Equal("MoveBack_Right", a.transform.GetChild(0).GetComponent<Animation>().lastPlayed);
+    }
+
+    /// <summary>
+    /// The original pieces of the cells where keep(x, y) holds; the rest are checked destroyed.
+    /// </summary>
+    static List<ChessPiecesSlot> Pieces(System.Func<int, int, bool> where)
+    {
+        List<ChessPiecesSlot> list = new List<ChessPiecesSlot>();
+        for (int x = 0; x < 9; x++)
+        {
+            for (int y = 0; y < 9; y++)
+            {
+                if (where(x, y))
+                {
+                    list.Add(At(x, y));
+                }
+            }
+        }
+        return list;
+    }
+
+    [Theory]
+    [InlineData("2,2=1 3,2=1 4,2=0 4,3=1 5,2=1", 4, 3, 0, -1, "2,2 3,2 5,2", ChessType.PowerChessROW)]
+    [InlineData("4,2=0 4,3=0 4,4=1 4,5=0 5,4=0", 5, 4, -1, 0, "4,2 4,3 4,5", ChessType.PowerChessCOL)]
+    [InlineData("2,2=2 3,2=2 4,2=0 4,3=2 5,2=2 6,2=2", 4, 3, 0, -1, "2,2 3,2 5,2 6,2", ChessType.PowerChessMAG)]
+    [InlineData("2,2=1 3,2=1 4,1=1 4,2=0 4,3=1 4,4=1", 4, 1, 0, 1, "2,2 3,2 4,3 4,4", ChessType.PowerChessBOOM)]
+    [InlineData("3,2=2 4,1=2 4,2=0 4,3=2 4,4=2 5,2=2", 4, 1, 0, 1, "3,2 5,2 4,3 4,4", ChessType.PowerChessBOOM)]
+    public void FourFiveAndLOrTMakeAPowerPieceWhereThePieceMoved(string paint, int x, int y, int dx, int dy, string others, ChessType power)
+    {
+        StartLevel(1001);
+        Paint(paint.Split(' '));
+        ChessPiecesSlot moved = At(x, y);
+        NumType colour = moved.Chess.JewelType;
+        List<ChessPiecesSlot> line = new List<ChessPiecesSlot>();
+        foreach (string cell in others.Split(' '))
+        {
+            line.Add(At(cell[0] - '0', cell[2] - '0'));
+        }
+
+        Drag(moved, dx * 40, dy * 40);
+        Settle();
+
+        // The new piece stays in its column; a vertical line lets it fall to the line's bottom.
+        Assert.True(moved != null);
+        Assert.Equal(x + dx, (int)moved.Chess.JewelPosition.x);
+        Assert.Same(moved, At(x + dx, (int)moved.Chess.JewelPosition.y));
+        Assert.Equal(power, moved.Chess.JewelPower);
+        Assert.Equal(power == ChessType.PowerChessMAG ? NumType.EIGHT_MAG_T : colour, moved.Chess.JewelType);
+        Assert.All(line, p => Assert.True(p == null));
+    }
+
+    [Theory]
+    [InlineData(ChessType.PowerChessROW)]
+    [InlineData(ChessType.PowerChessCOL)]
+    [InlineData(ChessType.PowerChessBOOM)]
+    [InlineData(ChessType.PowerChessMAG)]
+    public void MatchedPowerPieceClearsItsRowColumnAreaOrColour(ChessType power)
+    {
+        StartLevel(1001);
+        // (4,4) has colour 2; the drag lines it up with two more of colour 2, or swaps the wand
+        // with (5,4) of colour 3.
+        Paint(power == ChessType.PowerChessCOL ? new[] { "4,3=2", "3,5=2" } : power == ChessType.PowerChessMAG ? new string[0] : new[] { "3,4=2", "5,3=2" });
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(4, 4), power);
+        System.Func<int, int, bool> hit;
+        switch (power)
+        {
+            case ChessType.PowerChessROW: hit = (x, y) => y == 4; break;
+            case ChessType.PowerChessCOL: hit = (x, y) => x == 4; break;
+            case ChessType.PowerChessBOOM: hit = (x, y) => (x - 4) * (x - 4) + (y - 4) * (y - 4) <= 4; break;
+            default: hit = (x, y) => (x + 2 * y) % 5 == 3; break;
+        }
+        List<ChessPiecesSlot> cleared = Pieces(hit);
+        ChessPiecesSlot corner = At(0, 0);
+
+        if (power == ChessType.PowerChessCOL)
+        {
+            Drag(At(3, 5), 40, 0);
+        }
+        else if (power == ChessType.PowerChessMAG)
+        {
+            Drag(At(4, 4), 40, 0);
+        }
+        else
+        {
+            Drag(At(5, 3), 0, 40);
+        }
+        Settle();
+
+        Assert.All(cleared, p => Assert.True(p == null));
+        Assert.True(corner != null);
     }
 }

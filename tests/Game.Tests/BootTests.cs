@@ -55,8 +55,9 @@ public class BootTests
         Assert.Same(loginWin, Util.GetLuaFeild("LoginWin", "gameObject"));
 
         // MusicManager plays background sound 13 of the Sound table.
-        Assert.Contains(LuaHelper.GetDataManager().mSoundList, s => s.ID == 13);
-        Assert.Equal("ResExport/Sounds/s13", LuaHelper.GetMusicManager().FalseNowBgIDName);
+        AudioSource music = LuaHelper.GetMusicManager().m_cAudioSource;
+        Assert.Equal("s13", music.clip.name);
+        Assert.True(music.isPlaying);
     }
 
     class RecordCommand : SimpleCommand

@@ -165,7 +165,7 @@ public class NetworkTests
             // A request with arguments carries the bytes PushArgs wrote; its reply reaches Lua.
             Lua("RequestDispatch.Send(300, 2, 7, 32, 'hi')");
             StepUntil(() => Util.GetLuaFeild("Network", "waiting") == null && server.Received.Any(p => p.Id == 300));
-            Assert.Equal("070068690000000000000000000000000000000000000000000000000000000000", Convert.ToHexString(server.Received.Last(p => p.Id == 300).Body));
+            Assert.Equal("07006869" + new string('0', 60), Convert.ToHexString(server.Received.Last(p => p.Id == 300).Body));
             Assert.Equal(300L, Util.GetLuaFeild("ResponseDispatch", "last"));
 
             // The server goes away: Lua hears of it, and a request is not sent but noticed.

@@ -5,7 +5,6 @@ using System.Linq;
 using FendaFen;
 using Framework;
 using Framework.Manager;
-using Framework.Utils;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -34,54 +33,66 @@ public class TablesTests
     [Fact]
     public void CheckVersionLoadsTheTablesAndEntersTheGame()
     {
-        UnityHost.Reset();
-        Program.BuildScene("http://127.0.0.1:8123/");
-        UnityHost.Step();
-        BattleManager before = MainGameManager.Instance.GetBattleMgr();
-
-        // The Lua screens start it by reflection, as the tester does.
-        Util.ExcuteLuaString("luanet.import_type('Framework.LuaHelper').GetGameManager():CheckVersion()");
-        for (int i = 0; i < 600 && !true.Equals(Util.GetLuaFeild("GameManager", "inGame")); i++)
+        string dir = Path.Combine(Path.GetTempPath(), "tables-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string oldDir = UnityHost.PersistentDataPath;
+        try
         {
+            UnityHost.Reset();
+            UnityHost.PersistentDataPath = dir;
+            Program.BuildScene("http://127.0.0.1:8123/");
             UnityHost.Step();
+            BattleManager before = MainGameManager.Instance.GetBattleMgr();
+
+            // The Lua screens start it by reflection, as the tester does.
+            Util.ExcuteLuaString("luanet.import_type('Framework.LuaHelper').GetGameManager():CheckVersion()");
+            for (int i = 0; i < 600 && !true.Equals(Util.GetLuaFeild("GameManager", "inGame")); i++)
+            {
+                UnityHost.Step();
+            }
+            Assert.Equal(true, Util.GetLuaFeild("GameManager", "inGame"));
+
+            // The cache and every table are in DataManager's lists.
+            DataManager data = LuaHelper.GetDataManager();
+            Assert.Equal("100", data.mCache.CurHeroId);
+            Assert.Equal(1, data.mCache.SubMissIndex);
+            Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, data.mActList.Select(a => a.ID));
+            Assert.Equal("3,3,2,2001", data.mActList[2].BossData1);
+            Assert.Equal(2, data.mBaseBoardList.Count);
+            Assert.Equal(30, Assert.Single(data.mBaseMonsterList).Life);
+            Assert.Equal("1001", Assert.Single(data.mBaseHeroList).BaseSk);
+            Assert.Equal(30, Assert.Single(data.mHeroSkillList).Consume);
+            Assert.Equal(2, data.mVictoryReqList.Count);
+            Assert.Equal(new[] { 2, 27 }, data.mCommonList.Select(c => c.ID));
+            Assert.Equal(new[] { 6, 7 }, data.mVIPItemList.Select(v => v.ID));
+            Assert.Empty(data.mYanJList);
+            Assert.Empty(data.mSoulGrassList);
+            Assert.Contains(data.mSoundList, s => s.ID == (int)BattleConfigSounds.MONKEYANGERY_VIDEO);
+            Assert.Equal("Level 3", ConfigManager.String(116, "3"));
+
+            // MainGameManager is initialised, the views ran, and the player's state answers.
+            Assert.NotNull(MainGameManager.Instance.GetBattleMgr());
+            Assert.NotSame(before, MainGameManager.Instance.GetBattleMgr());
+            Assert.NotNull(Util.GetLuaFeild("PlayInfoWin", "Awake"));
+            Assert.Equal("100", data.CurHeroId);
+            Assert.Equal(1001, data.GetRoleSkillId(1));
+            Assert.Equal(new List<int> { 1001 }, data.GetRoleActiveSkills());
+            Assert.Equal(100, data.GetRolePropertyValue((int)EnumRoleProperty.roleproperty_maxSkillPower));
+            Assert.Equal(3, data.GetItemCount(3100302));
+            Assert.Equal(10, data.GetItemGold(3100302));
+            Assert.Equal(1001, data.SelectSubLevel);
+
+            // C# writes the cache back whole; the next read gives what it wrote.
+            data.SetBattleScorerCount(250);
+            data.InitData();
+            Assert.Equal(250, data.mCache.BattleScorerCount);
         }
-        Assert.Equal(true, Util.GetLuaFeild("GameManager", "inGame"));
-
-        // The cache and every table are in DataManager's lists.
-        DataManager data = LuaHelper.GetDataManager();
-        Assert.Equal("100", data.mCache.CurHeroId);
-        Assert.Equal(1, data.mCache.SubMissIndex);
-        Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, data.mActList.Select(a => a.ID));
-        Assert.Equal("3,3,2,2001", data.mActList[2].BossData1);
-        Assert.Equal(2, data.mBaseBoardList.Count);
-        Assert.Equal(30, Assert.Single(data.mBaseMonsterList).Life);
-        Assert.Equal("1001", Assert.Single(data.mBaseHeroList).BaseSk);
-        Assert.Equal(30, Assert.Single(data.mHeroSkillList).Consume);
-        Assert.Equal(2, data.mVictoryReqList.Count);
-        Assert.Equal(new[] { 2, 27 }, data.mCommonList.Select(c => c.ID));
-        Assert.Equal(new[] { 6, 7 }, data.mVIPItemList.Select(v => v.ID));
-        Assert.Empty(data.mYanJList);
-        Assert.Empty(data.mSoulGrassList);
-        Assert.Contains(data.mSoundList, s => s.ID == (int)BattleConfigSounds.MONKEYANGERY_VIDEO);
-        Assert.Equal("Level 3", ConfigManager.String(116, "3"));
-
-        // MainGameManager is initialised, the views ran, and the player's state answers.
-        Assert.NotNull(MainGameManager.Instance.GetBattleMgr());
-        Assert.NotSame(before, MainGameManager.Instance.GetBattleMgr());
-        Assert.NotNull(Util.GetLuaFeild("PlayInfoWin", "Awake"));
-        Assert.Equal("100", data.CurHeroId);
-        Assert.Equal(1001, data.GetRoleSkillId(1));
-        Assert.Equal(new List<int> { 1001 }, data.GetRoleActiveSkills());
-        Assert.Equal(100, data.GetRolePropertyValue((int)EnumRoleProperty.roleproperty_maxSkillPower));
-        Assert.Equal(3, data.GetItemCount(3100302));
-        Assert.Equal(10, data.GetItemGold(3100302));
-        Assert.Equal(1001, data.SelectSubLevel);
-
-        // C# writes the cache back whole; the next read gives what it wrote.
-        data.SetBattleScorerCount(250);
-        data.InitData();
-        Assert.Equal(250, data.mCache.BattleScorerCount);
-        UnityHost.Reset();
+        finally
+        {
+            UnityHost.Reset();
+            UnityHost.PersistentDataPath = oldDir;
+            Directory.Delete(dir, true);
+        }
     }
 
     [Fact]

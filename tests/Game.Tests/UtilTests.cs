@@ -79,7 +79,7 @@ public class UtilTests
         w.WriteUint(3106001);
         w.WriteUshort(2);
         byte[] bytes = w.ToBytes();
-        Assert.Equal(16, bytes.Length);
+        Assert.Equal(18, bytes.Length);
         Assert.Equal(new byte[] { 1, 0 }, new[] { bytes[0], bytes[1] });
 
         ByteBuffer r = new ByteBuffer(bytes);

@@ -9,4 +9,11 @@ function ShareUtil.disConnectNotice(text, msgId)
     Framework.Util.Log("[ShareUtil] disconnect notice: " .. tostring(text) .. " " .. tostring(msgId))
 end
 
+-- A use limit of the battle items was reached (n = the VIP table row, 6 hammer, 7 shuffle):
+-- the notice kind is kept for the screen to show.
+function ShareUtil.setNoticeType(kind, n)
+    ShareUtil.noticeType = n
+    Framework.Util.Log("[ShareUtil] notice type " .. tostring(kind) .. " " .. tostring(n))
+end
+
 return ShareUtil

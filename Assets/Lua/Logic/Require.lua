@@ -126,4 +126,4 @@ function DataManager.SetFailCause(tag, items)
     DataManager.failItems = items
 end
 
-dofile(CS.LuaDir .. "Logic/SceneManager.lua")
+dofile(assert(CS.Find("Logic/SceneManager")))
