@@ -240,8 +240,9 @@ namespace FendaFen
             }
             else
             {
-                // Each piece's gravity slides it onto its new cell; queueing both now also covers a
-                // settle check that runs before they start to move.
+                // Each piece's gravity slides it onto its new cell; queueing both (which starts the
+                // settle) also covers a settle check that runs before they start to move. The other
+                // cases start it when their pieces are destroyed.
                 Exchange(a, b);
                 MainGameManager.ClearChessPiecesSlotListManager.IsAddList(a);
                 MainGameManager.ClearChessPiecesSlotListManager.IsAddList(b);
@@ -258,7 +259,6 @@ namespace FendaFen
             pieces.IsControlFuncChess = true;
             pieces.IsTagMonstSkill = true;
             pieces.IsTagBomb = true;
-            pieces.DropChess();
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ public class BoardTests
         for (int i = 0; i < frames; i++)
         {
             UnityHost.Step();
-            if (i > 30 && MainGameManager.BattleMgr.IsConvered() && MainGameManager.BattleMgr.IsWaitGuideBegin)
+            if (i > 60 && MainGameManager.BattleMgr.IsConvered() && MainGameManager.BattleMgr.IsWaitGuideBegin)
             {
                 return;
             }
@@ -237,6 +237,8 @@ public class BoardTests
         }
         List<ChessPiecesSlot> cleared = Pieces(hit);
         ChessPiecesSlot corner = At(0, 0);
+        // The piece the drag swaps out of the row or column leaves it.
+        cleared.Remove(power == ChessType.PowerChessCOL ? At(4, 5) : power == ChessType.PowerChessROW ? At(5, 4) : null);
 
         if (power == ChessType.PowerChessCOL)
         {

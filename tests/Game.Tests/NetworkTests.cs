@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -104,11 +105,15 @@ public class NetworkTests
         Assert.ThrowsAny<Exception>(() => net.ReadInt32(r));
     }
 
+    /// <summary>
+    /// The server stand-in on a free port, and the game booted with a fresh persistent folder.
+    /// </summary>
     static GameServer.Server StartGame()
     {
         GameServer.Server server = new GameServer.Server(0);
         server.Start();
         UnityHost.Reset();
+        UnityHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "net-" + Guid.NewGuid().ToString("N"));
         NetworkManager._loginSocketSession = null;
         NetworkManager._gameSocketSession = null;
         Program.BuildScene("http://127.0.0.1:8123/");
@@ -120,6 +125,14 @@ public class NetworkTests
     /// <summary>
     /// Steps frames (the sockets work on their own threads meanwhile) until the condition holds.
     /// </summary>
+    static void EndGame(GameServer.Server server)
+    {
+        server.Stop();
+        UnityHost.Reset();
+        Directory.Delete(UnityHost.PersistentDataPath, true);
+        UnityHost.PersistentDataPath = null;
+    }
+
     static void StepUntil(Func<bool> done)
     {
         for (int i = 0; i < 1000; i++)
@@ -176,8 +189,7 @@ public class NetworkTests
         }
         finally
         {
-            server.Stop();
-            UnityHost.Reset();
+            EndGame(server);
         }
     }
 
@@ -215,8 +227,7 @@ public class NetworkTests
         }
         finally
         {
-            server.Stop();
-            UnityHost.Reset();
+            EndGame(server);
         }
     }
 }
