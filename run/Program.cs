@@ -81,7 +81,10 @@ public static class Program
         AppConst.WebUrl = webUrl;
 
         GameObject guiRoot = new GameObject(GameRoot.GUI_ROOT_NAME);
-        guiRoot.AddComponent<UIRoot>();
+        UIRoot uiRoot = guiRoot.AddComponent<UIRoot>();
+        uiRoot.scalingStyle = UIRoot.Scaling.Flexible;
+        uiRoot.minimumHeight = 1280;
+        uiRoot.maximumHeight = 1280;
         GameObject cameraObj = new GameObject("Camera");
         cameraObj.transform.parent = guiRoot.transform;
         Camera camera = cameraObj.AddComponent<Camera>();

@@ -35,17 +35,16 @@ public class BoardTests
     }
 
     /// <summary>
-    /// Steps frames until the board takes a move again (at most frames).
+    /// Steps frames until the board has taken moves for 0.75 s (past the no-move check that runs
+    /// 0.5 s after a settle), at most frames.
     /// </summary>
     internal static void Settle(int frames = 900)
     {
-        for (int i = 0; i < frames; i++)
+        int calm = 0;
+        for (int i = 0; i < frames && calm < 45; i++)
         {
             UnityHost.Step();
-            if (i > 60 && MainGameManager.BattleMgr.IsConvered() && MainGameManager.BattleMgr.IsWaitGuideBegin)
-            {
-                return;
-            }
+            calm = MainGameManager.BattleMgr.IsConvered() && MainGameManager.BattleMgr.IsWaitGuideBegin ? calm + 1 : 0;
         }
     }
 
