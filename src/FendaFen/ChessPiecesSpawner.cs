@@ -167,7 +167,7 @@ namespace FendaFen
         }
 
         /// <summary>
-        /// Reshuffles the unlocked plain pieces over their cells until no line stands and a move
+        /// Deals the unlocked plain pieces again over their cells until no line stands and a move
         /// exists (at most 20 tries), then lets play go on.
         /// </summary>
         public IEnumerator RefRespawn(bool bIsItem)
@@ -190,18 +190,19 @@ namespace FendaFen
             }
             for (int n = 0; n < 20; n++)
             {
-                for (int i = pieces.Count - 1; i > 0; i--)
+                // Cells are dealt in scan order, each a random remaining piece whose colour starts
+                // no line with the two cells left of or below it, where one is left.
+                List<ChessPiecesSlot> rest = new List<ChessPiecesSlot>(pieces);
+                foreach (Vector2 cell in cells)
                 {
-                    int j = Random.Range(0, i + 1);
-                    ChessPiecesSlot t = pieces[i];
-                    pieces[i] = pieces[j];
-                    pieces[j] = t;
-                }
-                for (int i = 0; i < pieces.Count; i++)
-                {
-                    pieces[i].Chess.JewelPosition = cells[i];
-                    ChessGribScript[(int)cells[i].x, (int)cells[i].y] = pieces[i];
-                    ChessGrib[(int)cells[i].x, (int)cells[i].y] = pieces[i].gameObject;
+                    int x = (int)cell.x;
+                    int y = (int)cell.y;
+                    List<ChessPiecesSlot> fit = rest.FindAll(p => !MakesLine(x, y, (int)p.Chess.JewelType));
+                    ChessPiecesSlot pick = fit.Count > 0 ? fit[Random.Range(0, fit.Count)] : rest[Random.Range(0, rest.Count)];
+                    rest.Remove(pick);
+                    pick.Chess.JewelPosition = cell;
+                    ChessGribScript[x, y] = pick;
+                    ChessGrib[x, y] = pick.gameObject;
                 }
                 if (!pieces.Exists(p => p.getListcount() >= 3) && MainGameManager.ChessSupporter.isNoMoreMove())
                 {
@@ -453,12 +454,20 @@ namespace FendaFen
             List<int> colours = new List<int>();
             for (int c = 0; c < ColourCount(); c++)
             {
-                if (!(IsColour(x - 1, y, c) && IsColour(x - 2, y, c)) && !(IsColour(x, y - 1, c) && IsColour(x, y - 2, c)))
+                if (!MakesLine(x, y, c))
                 {
                     colours.Add(c);
                 }
             }
             return colours.Count > 0 ? colours[Random.Range(0, colours.Count)] : (int)RandomColour();
+        }
+
+        /// <summary>
+        /// True when colour on (x, y) completes three with the two cells left of it or below it.
+        /// </summary>
+        private bool MakesLine(int x, int y, int colour)
+        {
+            return (IsColour(x - 1, y, colour) && IsColour(x - 2, y, colour)) || (IsColour(x, y - 1, colour) && IsColour(x, y - 2, colour));
         }
 
         private bool IsColour(int x, int y, int colour)

@@ -13,16 +13,20 @@ using Xunit;
 public class BoardTests
 {
     /// <summary>
-    /// Boots the game, starts level id (Data/Act1.json) and steps until the goal intro has ended
-    /// and the board is ready for a move.
+    /// Boots the game, starts level id (Data/Act1.json, after edit changes the loaded tables) and
+    /// steps until the goal intro has ended and the board is ready for a move.
     /// </summary>
-    internal static void StartLevel(int id)
+    internal static void StartLevel(int id, System.Action<DataManager> edit = null)
     {
         UnityHost.Reset();
         Program.BuildScene("localhost");
         UnityHost.Step();
         Lua("CS.Game():EnterGame()");
         UnityHost.Step(60);
+        if (edit != null)
+        {
+            edit(LuaHelper.GetDataManager());
+        }
         Lua("DataManager.SelectSubLevel = " + id + "; DataManager.SelectLevel = \"1\"");
         Lua("local p = CS.Panel(); p:ShowWin(\"PlayInfoWin\"); p:ShowWin(\"PlayingTopInfoWin\"); p:ShowWin(\"PlayingOperationWin\"); SceneManager.ChangeSceneByName(\"SCENE_WINCONDITIONINFOWIN\", 2, false)");
         Lua("Framework.Util.EnterBattle()");
@@ -67,8 +71,9 @@ public class BoardTests
     }
 
     /// <summary>
-    /// Paints every plain piece with colour (x + 2y) % 5, which leaves no line and no move, then
-    /// the given cells: "x,y=c".
+    /// Paints every plain piece with colour (x + 2y) % 5, which leaves no line and no move, but
+    /// for one spare move in the bottom-left corner (swap (0,2) and (1,2)) that keeps the board
+    /// from a reshuffle, then the given cells: "x,y=c".
     /// </summary>
     internal static void Paint(params string[] cells)
     {
@@ -82,6 +87,7 @@ public class BoardTests
                 }
             }
         }
+        At(0, 1).Chess.JewelType = NumType.ZERO;
         foreach (string cell in cells)
         {
             At(cell[0] - '0', cell[2] - '0').Chess.JewelType = (NumType)(cell[4] - '0');
@@ -255,5 +261,113 @@ public class BoardTests
 
         Assert.All(cleared, p => Assert.True(p == null));
         Assert.True(corner != null);
+    }
+
+    [Theory]
+    [InlineData(ChessType.PowerChessROW, ChessType.PowerChessCOL)]
+    [InlineData(ChessType.PowerChessROW, ChessType.PowerChessBOOM)]
+    [InlineData(ChessType.PowerChessBOOM, ChessType.PowerChessBOOM)]
+    [InlineData(ChessType.PowerChessMAG, ChessType.PowerChessMAG)]
+    [InlineData(ChessType.PowerChessMAG, ChessType.PowerChessROW)]
+    public void TwoPowerPiecesSwappedFireTheirCombination(ChessType moved, ChessType target)
+    {
+        StartLevel(1001);
+        Paint();
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(4, 4), moved);
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(5, 4), target);
+        // Centred on the target's cell (5,4); the wand and row piece turn every piece of the row
+        // piece's colour, 3, into power pieces that go off in turn.
+        System.Func<int, int, bool> hit;
+        if (moved == ChessType.PowerChessMAG)
+        {
+            hit = target == ChessType.PowerChessMAG ? (x, y) => true : (x, y) => (x + 2 * y) % 5 == 3;
+        }
+        else if (moved == target)
+        {
+            hit = (x, y) => (x - 5) * (x - 5) + (y - 4) * (y - 4) <= 9 && (x - 5) * (x - 5) + (y - 4) * (y - 4) != 8;
+        }
+        else if (target == ChessType.PowerChessBOOM)
+        {
+            hit = (x, y) => System.Math.Abs(x - 5) <= 1 || System.Math.Abs(y - 4) <= 1;
+        }
+        else
+        {
+            hit = (x, y) => x == 5 || y == 4;
+        }
+        List<ChessPiecesSlot> cleared = Pieces(hit);
+
+        Drag(At(4, 4), 40, 0);
+        Settle(2400);
+
+        Assert.All(cleared, p => Assert.True(p == null));
+    }
+
+    /// <summary>
+    /// Level 1004 with board rows 2-4 of obstacles, goals for each and a piece painted to match
+    /// next to them: row 2 a gas at x 2; row 3 a mouse at x 0, a stone under x 1, a cage over x 3;
+    /// row 4 a wall at x 1 and a case at x 2.
+    /// </summary>
+    static void EditObstacleLevel(DataManager dm)
+    {
+        dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0017100,0000900,0000900,0000900,0000900,0000900,0000900" });
+        dm.mBaseBoardList.Add(new BaseBoardItem { ID = 8, TileMapData = "2100900,0000901,0000900,1000900,0000900,0000900,0000900,0000900,0000900" });
+        dm.mBaseBoardList.Add(new BaseBoardItem { ID = 9, TileMapData = "0000900,0004100,0018100,0000900,0000900,0000900,0000900,0000900,0000900" });
+        dm.mActList.FindItem<ActItem>(1004, "ID").PartData = "1,1,7,8,9,1,1,1,1";
+        dm.mVictoryReqList.FindItem<VictoryReqItem>(1, "ID").VictoryReqData = "1,81,5;2,41,5;2,181,5;2,171,5";
+    }
+
+    [Fact]
+    public void StoneWallCaseGasCageAndMouseLoseALevelWhenHitAndCount()
+    {
+        StartLevel(1004, EditObstacleLevel);
+        Assert.IsType<ChessWallSlot>(At(1, 4));
+        Assert.IsType<ChessCaseChess>(At(2, 4));
+        Assert.IsType<ChessGasChess>(At(2, 2));
+        Assert.Equal(ThirdChessType.CAGE, At(3, 3).mThirdChessType);
+        Assert.Equal(ThirdChessType.MOUSE, At(0, 3).mThirdChessType);
+        Assert.Equal(1, MainGameManager.PlayinfoSpawner.BoardGribObj[1, 3].cell.Count);
+        DataManager dm = LuaHelper.GetDataManager();
+        int cages = dm.mDesItemIDCage1;
+        int papers = dm.mDesItemIDPaper1;
+        Paint("1,2=3", "3,3=3");
+        ChessPiecesSlot caged = At(3, 3);
+        ChessPiecesSlot wall = At(1, 4);
+
+        // (1,2) moves up: (1,3), (2,3) and the caged (3,3) make a line next to all of them.
+        Drag(At(1, 2), 0, 40);
+        Settle();
+
+        Assert.Equal(0, MainGameManager.PlayinfoSpawner.BoardGribObj[1, 3].cell.Count);
+        Assert.True(wall == null);
+        Assert.False(At(1, 4) is ChessWallSlot || At(2, 4) is ChessCaseChess || At(2, 2) is ChessGasChess);
+        Assert.True(caged != null);
+        Assert.Equal(ThirdChessType.NONE, caged.mThirdChessType);
+        Assert.Equal(ThirdChessType.NONE, At(0, 3).mThirdChessType);
+        Assert.Equal(cages + 1, dm.mDesItemIDCage1);
+        Assert.Equal(papers + 1, dm.mDesItemIDPaper1);
+        Assert.All(MainGameManager.BattleMgr.ListClearanceTarget[0].ListGetChessClear, goal => Assert.Equal(1, goal.HaveCount));
+    }
+
+    [Fact]
+    public void MatchesNextToTheMonsterLowerItsHpBarUntilItDies()
+    {
+        StartLevel(1003);
+        MonstBattleData boss = MainGameManager.MonstAndTrapController.ListMonst[0];
+        Assert.Null(At(3, 3));
+        Assert.Equal(1f, boss.MonstHpObj.mProgressBar.value);
+
+        // Each time (3,2), (4,2) and (5,2) line up under the boss at (3,3)-(4,4).
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        Settle();
+        Assert.True(boss.MonsterHP < 30 && boss.MonsterHP > 0);
+        Assert.Equal(boss.MonsterHP / 30f, boss.MonstHpObj.mProgressBar.value, 3);
+
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        Settle();
+        Assert.True(boss.MonsterHP <= 0);
+        Assert.True(MainGameManager.BattleMgr.IsHaveMonst());
+        Assert.NotNull(At(3, 3));
     }
 }
