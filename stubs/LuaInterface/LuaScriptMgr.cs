@@ -221,6 +221,8 @@ return k
     /// </summary>
     public void Init()
     {
+        // A second Init (GameManager.GotoLogin after InitNew) replaces the state it opened before.
+        Destroy();
         m_lua = new NLua.Lua();
         m_lua.LoadCLRPackage();
         m_state = m_lua.State;

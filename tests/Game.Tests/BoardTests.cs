@@ -65,6 +65,17 @@ public class BoardTests
         }
     }
 
+    /// <summary>
+    /// Steps frames until the condition holds, at most frames.
+    /// </summary>
+    internal static void StepUntil(System.Func<bool> condition, int frames)
+    {
+        for (int i = 0; i < frames && !condition(); i++)
+        {
+            UnityHost.Step();
+        }
+    }
+
     internal static ChessPiecesSlot At(int x, int y)
     {
         return MainGameManager.ChessPiecesSpawner.ChessGribScript[x, y];
@@ -102,35 +113,47 @@ public class BoardTests
     }
 
     [Fact]
-    public void BoardFillsEveryCellOfTheLevel()
+    public void BoardFillsEveryCellOfTheLevelWithoutALine()
     {
         StartLevel(1001);
 
         string tree = Program.Tree("GUIRoot/PlayInfoWin/mChessPiecesObj");
-        int pieces = 0;
         for (int x = 0; x < 9; x++)
         {
             for (int y = 0; y < 9; y++)
             {
-                Assert.NotNull(At(x, y));
+                Assert.NotNull(MainGameManager.PlayinfoSpawner.BoardGribObj[x, y]);
                 Assert.Equal(new Vector2(x, y), At(x, y).Chess.JewelPosition);
-                Assert.Contains("SlotItem_" + (x * 10 + y), tree);
-                pieces++;
+                Assert.Contains("SlotItem_" + (x * 10 + y) + " [ChessPiecesSlot", tree);
+                Assert.True(At(x, y).getListcount() < 3);
             }
         }
-        Assert.Equal(81, pieces);
+        // The new board had no line to clear.
+        Assert.Equal(0, MainGameManager.BattleMgr.BattleScoreCount);
         Assert.True(MainGameManager.ChessSupporter.isNoMoreMove());
     }
 
-    [Fact]
-    public void DragMakingThreeClearsThemAndTheColumnsFallAndRefill()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void MoveMakingThreeClearsThemAndTheColumnsFallAndRefill(bool taps)
     {
         StartLevel(1001);
         Paint("4,2=2");
         ChessPiecesSlot[] line = { At(3, 2), At(4, 2), At(5, 1) };
         ChessPiecesSlot above = At(4, 3);
 
-        Drag(At(5, 1), 0, 40);
+        // A drag up from (5,1), or a tap on it, then on (5,2).
+        if (taps)
+        {
+            UICamera.Click(At(5, 1).gameObject);
+            Assert.True(MainGameManager.Instance.GetPlayInfoWin().m_SelectSpr.activeSelf);
+            UICamera.Click(At(5, 2).gameObject);
+        }
+        else
+        {
+            Drag(At(5, 1), 0, 40);
+        }
         Settle();
 
         foreach (ChessPiecesSlot gone in line)
@@ -172,7 +195,7 @@ public class BoardTests
     }
 
     /// <summary>
-    /// The original pieces of the cells where keep(x, y) holds; the rest are checked destroyed.
+    /// The pieces now on the cells where where(x, y) holds.
     /// </summary>
     static List<ChessPiecesSlot> Pieces(System.Func<int, int, bool> where)
     {
@@ -369,5 +392,319 @@ public class BoardTests
         Assert.True(boss.MonsterHP <= 0);
         Assert.True(MainGameManager.BattleMgr.IsHaveMonst());
         Assert.NotNull(At(3, 3));
+    }
+
+    [Fact]
+    public void GrassAndMiceActAtTheEndOfAMove()
+    {
+        // Level 1001 with a soul grass on (6,6) that turns one neighbour a turn into level-1 gas,
+        // and a mouse of two layers over the piece on (8,8).
+        StartLevel(1001, dm =>
+        {
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,0020000,0000900,0000900" });
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 8, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,0000900,0000900,2200900" });
+            dm.mSoulGrassList.Add(new SoulGrassItem { ID = 3001, GrassSize = 1, GrassLife = 10, GrassResName = "Grass3001" });
+            ActItem act = dm.mActList.FindItem<ActItem>(1001, "ID");
+            act.PartData = "1,1,1,1,1,1,7,1,8";
+            act.GrassData1 = "3001,0,1,6,6,1,171";
+        });
+        ChessPiecesSlot mouse = At(8, 8);
+        Assert.Equal(ThirdChessType.MOUSE, mouse.mThirdChessType);
+        Assert.Equal(2, mouse.mThirdChessLayer);
+        Assert.Null(At(6, 6));
+
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        Settle();
+
+        List<ChessPiecesSlot> mice = Pieces((x, y) => At(x, y) != null && At(x, y).mThirdChessType == ThirdChessType.MOUSE);
+        ChessPiecesSlot moved = Assert.Single(mice);
+        Assert.NotSame(mouse, moved);
+        Assert.Equal(ThirdChessType.NONE, mouse.mThirdChessType);
+        Assert.Contains(new[] { At(5, 6), At(7, 6), At(6, 5), At(6, 7) }, p => p is ChessGasChess);
+    }
+
+    [Fact]
+    public void HintShowsAMoveAfterFiveIdleSeconds()
+    {
+        StartLevel(1001);
+        Paint();
+        // A touch restarts the idle time.
+        MainGameManager.ChessSupporter.StopSuggestionAnim();
+        // The spare move: (1,2) to (0,2) lines up with (0,0) and (0,1). A hinted piece shows a
+        // face ("_Tur2" or "_Tur3").
+        ChessPiecesSlot[] hint = { At(1, 2), At(0, 1), At(0, 0) };
+        UnityHost.Step(120);
+        Assert.All(hint, p => Assert.EndsWith("_Tur1", Face(p)));
+
+        UnityHost.Step(240);
+
+        Assert.All(hint, p => Assert.Equal("Suggesttion", p.transform.GetChild(0).GetComponent<Animation>().lastPlayed));
+        Assert.All(hint, p => Assert.DoesNotContain("_Tur1", Face(p)));
+        Assert.False(MainGameManager.ChessSupporter.isNomove);
+    }
+
+    static string Face(ChessPiecesSlot p)
+    {
+        return p.transform.FindChild("pt_ChessSlot/pt_ChessSlotMod/pt_Spr").GetComponent<UISprite>().spriteName;
+    }
+
+    [Fact]
+    public void BoardWithNoMoveLeftIsDealtAgain()
+    {
+        StartLevel(1001);
+        Paint("0,1=2");
+        List<ChessPiecesSlot> before = Pieces((x, y) => true);
+        Assert.False(MainGameManager.ChessSupporter.isNoMoreMove());
+
+        // Any change to the board ends in a settle, which checks for a move.
+        MainGameManager.ChessPiecesController.DropChess();
+        Settle();
+
+        Assert.Equal(1, MainGameManager.ChessPiecesSpawner.ControleMaxRefCount);
+        Assert.True(MainGameManager.ChessSupporter.isNoMoreMove());
+        List<ChessPiecesSlot> after = Pieces((x, y) => true);
+        Assert.Equal(81, after.Count);
+        Assert.All(before, p => Assert.Contains(p, after));
+        Assert.All(after, p => Assert.True(p.getListcount() < 3));
+        Assert.True(MainGameManager.BattleMgr.IsConvered());
+    }
+
+    [Fact]
+    public void NoMoveCheckFindsMatchesPowerPairsAndWands()
+    {
+        StartLevel(1001);
+        ChessSupporter supporter = MainGameManager.ChessSupporter;
+        Paint();
+        Assert.True(supporter.isNoMoreMove());
+        Assert.False(supporter.isNomove);
+
+        Paint("0,1=2");
+        Assert.False(supporter.isNoMoreMove());
+        Assert.True(supporter.isNomove);
+
+        // One power piece is no move; two side by side are, unless one is locked; a wand next to
+        // any coloured piece is.
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(4, 4), ChessType.PowerChessROW);
+        Assert.False(supporter.isNoMoreMove());
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(4, 5), ChessType.PowerChessBOOM);
+        Assert.True(supporter.isNoMoreMove());
+        At(4, 5).IsLock = true;
+        Assert.False(supporter.isNoMoreMove());
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(8, 8), ChessType.PowerChessMAG);
+        Assert.True(supporter.isNoMoreMove());
+    }
+
+    [Fact]
+    public void HammerDestroysTheTappedPieceAndIsSpent()
+    {
+        StartLevel(1001);
+        PlayingOperationWin win = MainGameManager.Instance.GetPlayingOperationWin();
+        int hammers = win.ItemType1Count;
+        ChessPiecesSlot piece = At(4, 4);
+
+        UICamera.Click(win.m_ItemType1);
+        Assert.True(win.mIsHammerUseed);
+        UICamera.Click(piece.gameObject);
+        Settle();
+
+        Assert.True(piece == null);
+        Assert.NotNull(At(4, 4));
+        Assert.False(win.mIsHammerUseed);
+        Assert.Equal(hammers - 1, win.ItemType1Count);
+        Assert.Equal(0, MainGameManager.BattleMgr.GetCountStep);
+    }
+
+    [Fact]
+    public void ShuffleItemTurnsPiecesIntoPowerPieces()
+    {
+        StartLevel(1001);
+        PlayingOperationWin win = MainGameManager.Instance.GetPlayingOperationWin();
+        int shuffles = win.ItemType2Count;
+
+        UICamera.Click(win.m_ItemType2);
+        Settle();
+
+        // Common row 27: three pieces.
+        Assert.Equal(3, Pieces((x, y) => At(x, y).IsPowerChess()).Count);
+        Assert.Equal(shuffles - 1, win.ItemType2Count);
+    }
+
+    [Fact]
+    public void ClearItemDealsTheBoardAgain()
+    {
+        StartLevel(1001);
+        PlayingOperationWin win = MainGameManager.Instance.GetPlayingOperationWin();
+        int clears = win.ItemType3Count;
+        List<ChessPiecesSlot> before = Pieces((x, y) => true);
+
+        UICamera.Click(win.m_ItemType3);
+        Settle();
+
+        Assert.Equal(1, MainGameManager.ChessPiecesSpawner.ControleMaxRefCount);
+        Assert.Equal(clears - 1, win.ItemType3Count);
+        Assert.All(before, p => Assert.True(p != null));
+        Assert.True(MainGameManager.ChessSupporter.isNoMoreMove());
+    }
+
+    [Fact]
+    public void ReachingTheGoalWinsWithLastBangStarsAndTheUpgradeWindow()
+    {
+        StartLevel(1001);
+        Paint();
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(4, 4), ChessType.PowerChessMAG);
+        MainGameManager.ChessPiecesSpawner.SkillPowerChess(At(5, 4), ChessType.PowerChessMAG);
+
+        // Two wands clear the board: far past the 300 points of the goal.
+        Drag(At(4, 4), 40, 0);
+        StepUntil(() => GameObject.Find("GUIRoot/UpgradeWin") != null, 6000);
+
+        BattleManager battle = MainGameManager.BattleMgr;
+        Assert.NotNull(GameObject.Find("GUIRoot/UpgradeWin"));
+        Assert.True(battle.mbIsClearan);
+        Assert.Equal(true, Util.GetLuaFeild("DataManager", "BattleState"));
+        // The last bang spends the 19 moves left, each a point score and a power piece.
+        Assert.Equal(battle.MoveLimit, battle.GetCountStep);
+        Assert.Equal(3, battle.ManyStars());
+        Assert.Equal(battle.BattleScoreCount, LuaHelper.GetDataManager().mCache.BattleScorerCount);
+        Assert.Contains("\"BattleScorerCount\":" + battle.BattleScoreCount, (string)Util.GetLuaFeild("DataManager", "cacheJson"));
+    }
+
+    [Fact]
+    public void RunningOutOfStepsLosesWithTheScoreAsFailCause()
+    {
+        StartLevel(1001, dm => dm.mActList.FindItem<ActItem>(1001, "ID").MoveLimit = 1);
+        Paint("4,2=2");
+
+        Drag(At(5, 1), 0, 40);
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+
+        Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));
+        Assert.True(MainGameManager.BattleMgr.mbIsClearan);
+        Assert.Equal(false, Util.GetLuaFeild("DataManager", "BattleState"));
+        Assert.Equal((long)FailResult.No_Scored_Have, Util.GetLuaFeild("DataManager", "failCause"));
+    }
+
+    [Fact]
+    public void RunningOutOfTimeLosesOnATimeLevel()
+    {
+        StartLevel(1002, dm => dm.mActList.FindItem<ActItem>(1002, "ID").MoveLimit = 3);
+
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+
+        Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));
+        Assert.True(MainGameManager.Timer.IsOverTime());
+        Assert.Equal((long)FailResult.No_Scored_Have, Util.GetLuaFeild("DataManager", "failCause"));
+    }
+
+    [Fact]
+    public void GuideShowsItsFingerAndStepsOnWhenTheMoveIsMade()
+    {
+        StartLevel(1001);
+        Paint("4,2=2");
+        Lua("GuideCore.GotoNext = function() GuideCore.stepped = true end");
+        // What the Lua guide does for a move step: the finger over (5,1), dragging up.
+        MainGameManager.PlayInfoData.IsGuide = true;
+        Singleton<ChessBoardManager>.Instance.ChessGuide("EffChessPos:(5,1)|EffChessState:2|TalkValue:Drag it up|TalkCharsPerSecond:10|");
+        GameObject finger = Singleton<ChessBoardManager>.Instance.Finger;
+        Assert.NotNull(finger);
+        Assert.Equal(new Vector3(78, -234, 0), finger.transform.localPosition);
+
+        Drag(At(5, 1), 0, 40);
+        Settle();
+
+        Assert.True(finger == null);
+        Assert.False(MainGameManager.PlayInfoData.IsGuide);
+        Assert.Equal(true, Util.GetLuaFeild("GuideCore", "stepped"));
+    }
+
+    [Fact]
+    public void DropItemsSpawnAtTheTopAndAreCollectedOnThePickRow()
+    {
+        // Level 1005 where every new piece is a drop item while the goal wants one, picked up on
+        // the top row.
+        StartLevel(1005, dm =>
+        {
+            ActItem act = dm.mActList.FindItem<ActItem>(1005, "ID");
+            act.FallObjData = "0,100";
+            act.DropPick = "0,8;1,8;2,8;3,8;4,8;5,8;6,8;7,8;8,8";
+        });
+        ChessTypeData goal = MainGameManager.BattleMgr.ListClearanceTarget[0].ListGetChessClear[0];
+        Assert.Equal(ChessType.WakanDropChess, goal.ChessType);
+        Assert.Equal(0, goal.HaveCount);
+
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        Settle();
+
+        // Three cells were refilled: two drop items (FallObjMax) and a piece.
+        Assert.True(goal.HaveCount >= 2);
+        Assert.Equal(goal.HaveCount, LuaHelper.GetDataManager().mGetFallingObjects);
+        Assert.Empty(Pieces((x, y) => At(x, y) != null && At(x, y).ChessTypeFunc == ChessSelectType.GETCHESSITEM));
+    }
+
+    [Fact]
+    public void GasSpreadsToANeighbourAfterAMoveThatMissesIt()
+    {
+        StartLevel(1001, dm =>
+        {
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,0000900,0000900,0017100" });
+            dm.mActList.FindItem<ActItem>(1001, "ID").PartData = "1,1,1,1,1,1,1,1,7";
+        });
+        Assert.IsType<ChessGasChess>(At(8, 8));
+
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        Settle();
+
+        Assert.True(At(7, 8) is ChessGasChess ^ At(8, 7) is ChessGasChess);
+        ChessPiecesSlot gas = At(7, 8) is ChessGasChess ? At(7, 8) : At(8, 7);
+        Assert.Equal(NumType.ONE, gas.Chess.JewelType);
+        Assert.True(gas.IsLock);
+    }
+
+    [Fact]
+    public void BombLosesTheLevelWhenItsCountRunsOut()
+    {
+        // A bomb of colour 1 on (8,8) with one move left on its counter.
+        StartLevel(1001, dm =>
+        {
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,0000900,0000900,0007100" });
+            ActItem act = dm.mActList.FindItem<ActItem>(1001, "ID");
+            act.PartData = "1,1,1,1,1,1,1,1,7";
+            act.BombNum = "8,8,1";
+        });
+        PosTitleCount counter = At(8, 8).GetComponent<PosTitleCount>();
+        Assert.Equal(ChessType.SpecialGeneralChessBomb, At(8, 8).Chess.JewelPower);
+        Assert.Equal(1, counter.GetCount());
+
+        Paint("4,2=2");
+        Drag(At(5, 1), 0, 40);
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+
+        Assert.Equal(0, counter.GetCount());
+        Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));
+        Assert.Equal((long)FailResult.No_Bomb_Bang, Util.GetLuaFeild("DataManager", "failCause"));
+    }
+
+    [Fact]
+    public void MatchQueueClearsEveryQueuedLineInOneCall()
+    {
+        StartLevel(1001);
+        // Four lines of colour 0 (rows 8 and 5, x 0-2 and 4-6), queued with a piece in no line
+        // between each.
+        Paint("0,8=0", "1,8=0", "2,8=0", "4,8=0", "5,8=0", "6,8=0", "0,5=0", "1,5=0", "2,5=0", "4,5=0", "5,5=0", "6,5=0");
+        List<ChessPiecesSlot> lines = Pieces((x, y) => (y == 8 || y == 5) && x != 3 && x < 7);
+        ClearChessPiecesSlotListManager queue = MainGameManager.ClearChessPiecesSlotListManager;
+        foreach (ChessPiecesSlot start in new[] { At(1, 8), At(5, 8), At(1, 5), At(5, 5) })
+        {
+            queue.IsAddList(At(8, 0));
+            queue.IsAddList(start);
+        }
+
+        Assert.True(queue.FuncClearChessPiecesSlot());
+
+        Assert.All(lines, p => Assert.True(p.IsNeedDes));
+        Assert.Empty(queue.ClearChessPieceSlotList);
     }
 }

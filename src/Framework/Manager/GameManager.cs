@@ -131,6 +131,8 @@ namespace Framework.Manager
         //升级下载界面时显示
         public void InitDownloadWin(bool showLoading, bool showProcess)
         {
+            // "loading" follows "confirm": the confirm window gives way to the new one.
+            if (m_loadingWin != null) Destroy(m_loadingWin);
             m_loadingWin = GameObject.Instantiate(AppConst.IsUseNewBundle ? Util.LoadResource("ResExport/Windows/LoadingWin") : m_loadingAsset.LoadAsset(LOADING_NAME)) as GameObject;
             m_loadingWin.name = LOADING_NAME;
             m_isLoading = true;
@@ -204,6 +206,8 @@ namespace Framework.Manager
                 }
                 else if (str.CompareTo("ok") == 0)
                 {
+                    // No "www" message follows when no bundle is to be loaded: the download is over.
+                    m_isDownloading = false;
                     StartCoroutine(FinishDownload());
                 }
                 else if (str.CompareTo("failed") == 0)
