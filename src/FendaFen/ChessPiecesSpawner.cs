@@ -191,7 +191,7 @@ namespace FendaFen
             for (int n = 0; n < 20; n++)
             {
                 // Cells are dealt in scan order, each a random remaining piece whose colour starts
-                // no line with the two cells left of or below it, where one is left.
+                // no line with the two cells left of or below it (any remaining piece if none fits).
                 List<ChessPiecesSlot> rest = new List<ChessPiecesSlot>(pieces);
                 foreach (Vector2 cell in cells)
                 {

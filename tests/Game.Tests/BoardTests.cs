@@ -19,6 +19,7 @@ public class BoardTests
     internal static void StartLevel(int id, System.Action<DataManager> edit = null)
     {
         UnityHost.Reset();
+        UnityEngine.Random.InitState(id);
         Program.BuildScene("localhost");
         UnityHost.Step();
         Lua("CS.Game():EnterGame()");
@@ -250,7 +251,8 @@ public class BoardTests
     [InlineData(ChessType.PowerChessMAG)]
     public void MatchedPowerPieceClearsItsRowColumnAreaOrColour(ChessType power)
     {
-        StartLevel(1001);
+        // A goal out of reach: the level stays open, with no last bang over the whole board.
+        StartLevel(1001, dm => dm.mActList.FindItem<ActItem>(1001, "ID").ModeData1 = 100000);
         // (4,4) has colour 2; the drag lines it up with two more of colour 2, or swaps the wand
         // with (5,4) of colour 3.
         Paint(power == ChessType.PowerChessCOL ? new[] { "4,3=2", "3,5=2" } : power == ChessType.PowerChessMAG ? new string[0] : new[] { "3,4=2", "5,3=2" });

@@ -97,6 +97,32 @@ public class HeroSkillTests
     }
 
     [Fact]
+    public void FullBarArmsTheSkillAndATapOnABarrierBreaksIt()
+    {
+        // Level 1001 with a one-hit barrier (YanJ 1) on (6,6).
+        BoardTests.StartLevel(1001, dm =>
+        {
+            dm.mYanJList.Add(new YanJItem { ID = 1, YanJiaTimes1 = 0, Name = "Barrier", JgImage = "Barrier1" });
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,0006000,0000900,0000900" });
+            ActItem act = dm.mActList.FindItem<ActItem>(1001, "ID");
+            act.PartData = "1,1,1,1,1,1,7,1,1";
+            act.Puzzle1 = "6,6,1,1";
+        });
+        YanJiaBattleData barrier = MainGameManager.MonstAndTrapController.ListYanJia[0];
+        Assert.Null(BoardTests.At(6, 6));
+        Win.GetPowerPre(30, false);
+
+        UICamera.Click(Win.m_BtnPlayerSkill);
+        UICamera.Click(barrier.YanJiaObj);
+
+        Assert.True(MainGameManager.BattleMgr.IsHeroSkilling);
+        Assert.Equal(0, Win.PowerSum);
+        BoardTests.Settle();
+        Assert.Equal(0, barrier.MonsterPointID.MonstSize);
+        Assert.NotNull(BoardTests.At(6, 6));
+    }
+
+    [Fact]
     public void TapOnTheBoardCastsOnlyWithAMonsterInRange()
     {
         BoardTests.StartLevel(1003);
