@@ -493,4 +493,38 @@ public class UiJobsTests : IDisposable
         Assert.StartsWith("LoginWin", holder.transform.GetChild(0).name);
         Assert.Equal(Application.persistentDataPath + "/", HotUpdateMgr.Instance.m_strResOutRoot);
     }
+
+    /// <summary>Sound: a Sound-table id's clip plays on the source of its kind; the switches silence it.</summary>
+    [Fact]
+    public void SoundIdPlaysItsClipOnItsSourceAndIsSilentWhenSwitchedOff()
+    {
+        MusicManager music = LuaHelper.GetMusicManager();
+        // The boot's background music, id 13, loops on the music source.
+        Assert.Equal("s13", music.m_cAudioSource.clip.name);
+        Assert.True(music.m_cAudioSource.isPlaying);
+        Assert.True(music.m_cAudioSource.loop);
+
+        music.PlaySpare(125);
+        Assert.Equal("s125", music.m_cAudioSourceEffictSpare.clip.name);
+        Assert.True(music.m_cAudioSourceEffictSpare.isPlaying);
+        music.OverlapVideo(125, ChessType.ObstacCASE);
+        Assert.True(music.m_cAudioSourceEffictCASE.isPlaying);
+        Assert.Null(music.m_cAudioSourceEffictWall.clip);
+
+        // Effects off: no source takes the clip.
+        music.StateOtherMusic(false);
+        music.StoneVideo(125);
+        music.Play(125);
+        Assert.Null(music.m_cAudioSourceStone.clip);
+        Assert.Null(music.m_cAudioSourceEffict.clip);
+
+        // Music off stops the track; a new track chosen meanwhile starts when it is back on.
+        music.StateBgMusic(false);
+        Assert.False(music.m_cAudioSource.isPlaying);
+        music.PlayBacksoundID(125);
+        Assert.False(music.m_cAudioSource.isPlaying);
+        music.StateBgMusic(true);
+        Assert.Equal("s125", music.m_cAudioSource.clip.name);
+        Assert.True(music.m_cAudioSource.isPlaying);
+    }
 }
