@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using Framework;
-using Framework.Utils;
 using UnityEngine;
 
 /// <summary>
@@ -71,13 +69,10 @@ public static class Program
     /// Builds the scene as the game's scene file holds it and wakes it: GUIRoot (UIRoot) with its
     /// child Camera (Camera, UICamera), then GameRoot (LuaResource, GameRoot, whose serialized
     /// m_GuiRoot and m_UICamera point at them). AppConst.WebUrl is set before GameRoot wakes;
-    /// GameRoot.Awake then starts the game. Call UnityHost.Reset first to build it again.
+    /// GameRoot.Awake then starts the game.
     /// </summary>
     public static GameRoot BuildScene(string webUrl)
     {
-        // A player starts with fresh statics. The facade's StartUp command is removed after its
-        // first run, so a second build in one process (tests) needs a new facade.
-        typeof(Singleton<GameFacade>).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         AppConst.WebUrl = webUrl;
 
         GameObject guiRoot = new GameObject(GameRoot.GUI_ROOT_NAME);
@@ -103,7 +98,7 @@ public static class Program
 
     /// <summary>
     /// Points the login server setting the Lua layer reads (Network.host, Network.port; see
-    /// Network.Connect in Logic/GameManager.lua) at HOST:PORT.
+    /// Network.Connect in Logic/Network.lua) at HOST:PORT.
     /// </summary>
     public static void SetServer(string hostPort)
     {
@@ -157,7 +152,7 @@ public static class Program
                     UICamera.Press(dragged, false);
                     break;
                 case "lua":
-                    Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").DoString(rest);
+                    LuaHelper.GetLuaManager().DoString(rest);
                     break;
                 default:
                     Console.WriteLine("error: unknown command " + command);

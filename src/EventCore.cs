@@ -8,9 +8,6 @@ public static class EventCore
 {
     private static Dictionary<string, List<RMetaEventHandler>> m_dicListeners = new Dictionary<string, List<RMetaEventHandler>>();
 
-    /// <summary>
-    /// Adds the handler for the event, once: a handler already added for it is not added again.
-    /// </summary>
     public static void addRMetaEventListener(string type, RMetaEventHandler handler)
     {
         List<RMetaEventHandler> list;
@@ -19,10 +16,7 @@ public static class EventCore
             list = new List<RMetaEventHandler>();
             m_dicListeners.Add(type, list);
         }
-        if (!list.Contains(handler))
-        {
-            list.Add(handler);
-        }
+        list.Add(handler);
     }
 
     public static void removeRMetaEventListener(string type, RMetaEventHandler handler)

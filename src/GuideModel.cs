@@ -35,10 +35,11 @@ public class GuideModel
     }
 
     /// <summary>
-    /// Names no UI of its own: the guide layer is built by the Lua GuideCore.
+    /// A guide's layer opens: a guide runs until GuideCore.CloseGuideLayer. The layer itself is Lua.
     /// </summary>
     public void InitGuideUI()
     {
+        m_bGuiding = true;
     }
 
     /// <summary>

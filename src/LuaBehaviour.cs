@@ -1,7 +1,6 @@
 using Framework;
 using Framework.Core;
 using Framework.Manager;
-using Framework.Utils;
 using UnityEngine;
 
 /// <summary>
@@ -18,22 +17,22 @@ public class LuaBehaviour : View
 
     protected LuaScriptMgr LuaManager
     {
-        get { return Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr"); }
+        get { return LuaHelper.GetLuaManager(); }
     }
 
     protected NetworkManager NetManager
     {
-        get { return Singleton<GameFacade>.Instance.GetManager<NetworkManager>("NetworkManager"); }
+        get { return LuaHelper.GetNetManager(); }
     }
 
     protected MusicManager MusicManager
     {
-        get { return Singleton<GameFacade>.Instance.GetManager<MusicManager>("MusicManager"); }
+        get { return LuaHelper.GetMusicManager(); }
     }
 
     protected DataManager DataManager
     {
-        get { return Singleton<GameFacade>.Instance.GetManager<DataManager>("DataManager"); }
+        get { return LuaHelper.GetDataManager(); }
     }
 
     /// <summary>

@@ -165,7 +165,7 @@ namespace FendaFen
         /// True when a and b, swapped, make a line of three or more; the line goes into line. The
         /// board is left as it was.
         /// </summary>
-        public bool IsSwapMatch(ChessPiecesSlot a, ChessPiecesSlot b, List<ChessPiecesSlot> line = null)
+        private bool IsSwapMatch(ChessPiecesSlot a, ChessPiecesSlot b, List<ChessPiecesSlot> line = null)
         {
             Exchange(a, b);
             List<ChessPiecesSlot> found = a.getListcount() >= 3 ? a.getList() : (b.getListcount() >= 3 ? b.getList() : null);
@@ -202,7 +202,7 @@ namespace FendaFen
         /// <summary>
         /// A piece the player can move: settled, shown, not locked and not an obstacle.
         /// </summary>
-        public bool IsMovable(ChessPiecesSlot s)
+        private bool IsMovable(ChessPiecesSlot s)
         {
             return s != null && !s.IsLock && !s.isMove && !s.IsNeedDes && s.transform.GetChild(0).gameObject.activeSelf
                 && !MainGameManager.ChessPiecesSpawner.IsObstacleChess(s.Chess.JewelPower);
@@ -390,6 +390,9 @@ namespace FendaFen
             return ChessType.GeneralChess;
         }
 
+        /// <summary>
+        /// The bomb piece at (x, y) blasts the 13 cells within two steps of it (a diamond).
+        /// </summary>
         public void PBoom(int x, int y)
         {
             List<ChessPiecesSlot> pieces = new List<ChessPiecesSlot>();
@@ -409,6 +412,9 @@ namespace FendaFen
             DestroyList(pieces, true);
         }
 
+        /// <summary>
+        /// The row piece at (x, y) blasts the whole of row y.
+        /// </summary>
         public void PDestroyRow(int x, int y)
         {
             List<ChessPiecesSlot> pieces = new List<ChessPiecesSlot>();
@@ -419,6 +425,9 @@ namespace FendaFen
             DestroyList(pieces, true);
         }
 
+        /// <summary>
+        /// The column piece at (x, y) blasts the whole of column x.
+        /// </summary>
         public void PDestroyCollumn(int x, int y)
         {
             List<ChessPiecesSlot> pieces = new List<ChessPiecesSlot>();
@@ -512,7 +521,7 @@ namespace FendaFen
         /// </summary>
         public bool IsChess(ChessPiecesSlot s)
         {
-            return s != null && s.ChessTypeFunc == ChessSelectType.CHESSPIECES && (int)s.Chess.JewelPower == 0 && !s.IsNeedDes && s.mThirdChessType == ThirdChessType.NONE;
+            return s != null && s.ChessTypeFunc == ChessSelectType.CHESSPIECES && s.Chess.JewelPower == ChessType.GeneralChess && !s.IsNeedDes && s.mThirdChessType == ThirdChessType.NONE;
         }
 
         public void SelectChessCaseC(int x, int y, List<ChessPiecesSlot> pieces, List<ChessBoardSlot> cells)
@@ -669,12 +678,12 @@ namespace FendaFen
         /// </summary>
         private static bool IsColoured(ChessPiecesSlot s)
         {
-            return s.ChessTypeFunc == ChessSelectType.CHESSPIECES && ((int)s.Chess.JewelPower == 0 || (s.IsPowerChess() && !IsMag(s)) || s.IsSpecialChess());
+            return s.ChessTypeFunc == ChessSelectType.CHESSPIECES && (s.Chess.JewelPower == ChessType.GeneralChess || (s.IsPowerChess() && !IsMag(s)) || s.IsSpecialChess());
         }
 
         private static bool IsPlainFree(ChessPiecesSlot s)
         {
-            return s != null && (int)s.Chess.JewelPower == 0 && !s.IsLock && s.ChessTypeFunc == ChessSelectType.CHESSPIECES;
+            return s != null && s.Chess.JewelPower == ChessType.GeneralChess && !s.IsLock && s.ChessTypeFunc == ChessSelectType.CHESSPIECES;
         }
 
         private static Point CellOf(ChessPiecesSlot s)

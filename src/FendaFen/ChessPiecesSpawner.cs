@@ -72,8 +72,7 @@ namespace FendaFen
                         num = StartColour(x, y) + 1;
                     }
                     int count = MainGameManager.PlayInfoData.mPowerPosCount.Count > 0 ? MainGameManager.PlayInfoData.mPowerPosCount[idx][x, y] : 1;
-                    MakePiece(type, num, x, y, count, CellPos(x, y));
-                    if (IsDrop(type))
+                    if (MakePiece(type, num, x, y, count, CellPos(x, y)).IsDropChess())
                     {
                         MainGameManager.BattleMgr.HaveFallObj++;
                         MainGameManager.BattleMgr.mHaveFalledNum++;
@@ -124,7 +123,7 @@ namespace FendaFen
                 type = MainGameManager.BattleMgr.GetChessID();
             }
             ChessPiecesSlot slot = MakePiece(type, 0, x, y, 1, new Vector2((x - 4) * 78, (y - 3) * 78));
-            if (IsDrop(type))
+            if (slot.IsDropChess())
             {
                 MainGameManager.BattleMgr.HaveFallObj++;
                 MainGameManager.BattleMgr.mHaveFalledNum++;
@@ -177,7 +176,7 @@ namespace FendaFen
             List<Vector2> cells = new List<Vector2>();
             foreach (ChessPiecesSlot slot in ChessGribScript)
             {
-                if (slot != null && (int)slot.Chess.JewelPower == 0 && slot.ChessTypeFunc == ChessSelectType.CHESSPIECES && !slot.IsLock && slot.mThirdChessType == ThirdChessType.NONE && !slot.IsNeedDes)
+                if (MainGameManager.ChessController.IsChess(slot) && !slot.IsLock)
                 {
                     pieces.Add(slot);
                     cells.Add(slot.Chess.JewelPosition);
@@ -270,7 +269,7 @@ namespace FendaFen
         public void ChessLastBangChangePower(GameObject go)
         {
             ChessPiecesSlot slot = go != null ? go.GetComponent<ChessPiecesSlot>() : null;
-            if (slot != null && !slot.IsNeedDes && (int)slot.Chess.JewelPower == 0)
+            if (slot != null && !slot.IsNeedDes && slot.Chess.JewelPower == ChessType.GeneralChess)
             {
                 SkillPowerChess(slot, m_LastBangPowers[Random.Range(0, m_LastBangPowers.Length)]);
             }
@@ -320,7 +319,7 @@ namespace FendaFen
             NumType jewel = JewelTypeOf(type, num);
             GameObject go = InventoryDisplay.Instantiate(LuaHelper.GetPanelManager().GetObjAssetBundleObj("ResExport/ItemRes/PT/" + PrefabName(type, jewel)),
                 Singleton<MainGameManager>.Instance.GetPlayInfoWin().mChessPiecesObj.transform, x * 10 + y, localPos);
-            // Child 0 is the visual root: hidden when the piece dies, and its Animation plays the hints.
+            // Missing art: the placeholder prefab's layout (child 0 the visual root) is built as it is looked up.
             go.transform.FindChild("pt_ChessSlot/pt_ChessSlotMod/pt_Spr");
             ChessPiecesSlot slot;
             if (type == ChessType.ObstacleWall)
@@ -355,10 +354,11 @@ namespace FendaFen
             bool obstacle = IsObstacleChess(type);
             slot.Chess.JewelPower = type;
             slot.Chess.JewelPosition = new Vector2(x, y);
-            slot.Chess.JewelType = jewel;
+            bool drop = slot.IsDropChess();
+            slot.Chess.JewelType = drop ? NumType.NONE : jewel;
             slot.IsLock = obstacle;
-            slot.IsCanLinkXC = !obstacle && !IsDrop(type);
-            slot.ChessTypeFunc = IsDrop(type) ? ChessSelectType.GETCHESSITEM : ChessSelectType.CHESSPIECES;
+            slot.IsCanLinkXC = !obstacle && !drop;
+            slot.ChessTypeFunc = drop ? ChessSelectType.GETCHESSITEM : ChessSelectType.CHESSPIECES;
 
             if (type == ChessType.GeneralChess)
             {
@@ -392,13 +392,12 @@ namespace FendaFen
 
             ChessGribScript[x, y] = slot;
             ChessGrib[x, y] = go;
-            slot.Start();
             return slot;
         }
 
         /// <summary>
         /// JewelType of a new piece: its colour (0-based) for coloured pieces, the wand's own type,
-        /// an obstacle's level, NONE for a drop item.
+        /// an obstacle's level.
         /// </summary>
         private NumType JewelTypeOf(ChessType type, int num)
         {
@@ -409,10 +408,6 @@ namespace FendaFen
             if (IsObstacleChess(type))
             {
                 return (NumType)Mathf.Clamp(num, 1, type == ChessType.ObstacleMAGICGAS ? 3 : 9);
-            }
-            if (IsDrop(type))
-            {
-                return NumType.NONE;
             }
             return num >= 1 && num <= ColourCount() ? (NumType)(num - 1) : RandomColour();
         }
@@ -430,7 +425,8 @@ namespace FendaFen
                 case ChessType.SpecialGeneralStepBag: return "pt_8_StepsBag";
                 case ChessType.SpecialGeneralTimeBag: return "pt_8_TimesBag";
             }
-            return IsDrop(type) ? "Drop_" + LuaHelper.GetDataManager().GetItemID(type) : "pt_1_" + ((int)jewel + 1);
+            int item = LuaHelper.GetDataManager().GetItemID(type);
+            return item > 0 ? "Drop_" + item : "pt_1_" + ((int)jewel + 1);
         }
 
         private void PowerLook(GameObject go, ChessType power)
@@ -483,11 +479,6 @@ namespace FendaFen
         private NumType RandomColour()
         {
             return (NumType)Random.Range(0, ColourCount());
-        }
-
-        private static bool IsDrop(ChessType type)
-        {
-            return (int)type >= (int)ChessType.CoatDropChessNo && (int)type <= (int)ChessType.WakanDropChess;
         }
 
         private static Vector2 CellPos(int x, int y)

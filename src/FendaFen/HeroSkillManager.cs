@@ -108,8 +108,12 @@ namespace FendaFen
             {
                 return;
             }
-            // Condition n reads the n-th skill counter of DataManager in declaration order; 1 (the main skill) and 9 (defence buffs, GetBuffId) are no passive triggers.
-            int[] counters = { 0, dm.mClickSkill, dm.mClickValue, dm.mYanJia3NumBL, dm.mYanJia3NumLEWW, dm.mIsUpOneScoreStar, dm.mFiveStep1Num, dm.mCombosNum, dm.mWoodenOneNum, dm.mWoodenThreeNum, dm.mWoodenNum5, dm.mOpertional, dm.mGetFallingObjects, dm.mCrossDiamondExchange, dm.mHengshuHuhuan, dm.mShuLingHuHuan, dm.mLevelFinish, dm.mOpenTreasure, dm.ProtectHeroSkill, dm.m_nLianSkillID, dm.m_nSkillTargetNum, dm.m_nMonsterDead };
+            // Condition n reads the n-th skill counter of DataManager in declaration order;
+            // 1 (the main skill) and 9 (defence buffs, GetBuffId) are no passive triggers.
+            int[] counters = { 0, dm.mClickSkill, dm.mClickValue, dm.mYanJia3NumBL, dm.mYanJia3NumLEWW, dm.mIsUpOneScoreStar,
+                dm.mFiveStep1Num, dm.mCombosNum, dm.mWoodenOneNum, dm.mWoodenThreeNum, dm.mWoodenNum5, dm.mOpertional,
+                dm.mGetFallingObjects, dm.mCrossDiamondExchange, dm.mHengshuHuhuan, dm.mShuLingHuHuan, dm.mLevelFinish,
+                dm.mOpenTreasure, dm.ProtectHeroSkill, dm.m_nLianSkillID, dm.m_nSkillTargetNum, dm.m_nMonsterDead };
             for (int i = 1; i < m_ListActiveSkill.Count; i++)
             {
                 int id = m_ListActiveSkill[i];

@@ -207,14 +207,5 @@ namespace Framework
                 m_writer.Flush();
             }
         }
-
-        /// <summary>
-        /// The bytes read as UTF-8 text (BattleLogMgr stores this string and reads it back as
-        /// UTF-8).
-        /// </summary>
-        public override string ToString()
-        {
-            return Encoding.UTF8.GetString(ToBytes());
-        }
     }
 }

@@ -9,6 +9,14 @@ namespace Framework
     /// </summary>
     public static class LuaHelper
     {
+        /// <summary>
+        /// Until its Init the Lua manager finds nothing and runs nothing.
+        /// </summary>
+        public static LuaScriptMgr GetLuaManager()
+        {
+            return Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr");
+        }
+
         public static DataManager GetDataManager()
         {
             return Singleton<GameFacade>.Instance.GetManager<DataManager>("DataManager");

@@ -46,20 +46,9 @@ namespace Framework
         /// </summary>
         public string FindOne(string text)
         {
-            if (string.IsNullOrEmpty(text))
+            foreach ((int start, string key) in Matches(text))
             {
-                return null;
-            }
-            for (int i = 0; i < text.Length; i++)
-            {
-                Node node = m_root;
-                for (int j = i; j < text.Length && node.m_children.TryGetValue(text[j], out node); j++)
-                {
-                    if (node.m_key != null)
-                    {
-                        return node.m_key;
-                    }
-                }
+                return key;
             }
             return null;
         }
@@ -70,27 +59,18 @@ namespace Framework
         public IEnumerable<string> FindAll(string text)
         {
             List<string> result = new List<string>();
-            if (string.IsNullOrEmpty(text))
+            foreach ((int start, string key) in Matches(text))
             {
-                return result;
-            }
-            for (int i = 0; i < text.Length; i++)
-            {
-                Node node = m_root;
-                for (int j = i; j < text.Length && node.m_children.TryGetValue(text[j], out node); j++)
+                if (!result.Contains(key))
                 {
-                    if (node.m_key != null && !result.Contains(node.m_key))
-                    {
-                        result.Add(node.m_key);
-                    }
+                    result.Add(key);
                 }
             }
             return result;
         }
 
         /// <summary>
-        /// Masks with c every character of the longest key starting at each position, so
-        /// overlapping keys are all masked.
+        /// Masks with c every character of every key found, so overlapping keys are all masked.
         /// </summary>
         public string Replace(string text, char c)
         {
@@ -99,23 +79,32 @@ namespace Framework
                 return text;
             }
             char[] chars = text.ToCharArray();
-            for (int i = 0; i < text.Length; i++)
+            foreach ((int start, string key) in Matches(text))
             {
-                int length = 0;
-                Node node = m_root;
-                for (int j = i; j < text.Length && node.m_children.TryGetValue(text[j], out node); j++)
-                {
-                    if (node.m_key != null)
-                    {
-                        length = j - i + 1;
-                    }
-                }
-                for (int k = i; k < i + length; k++)
+                for (int k = start; k < start + key.Length; k++)
                 {
                     chars[k] = c;
                 }
             }
             return new string(chars);
+        }
+
+        /// <summary>
+        /// Each key in the text with the position it starts at, by position and then by length.
+        /// </summary>
+        private IEnumerable<(int, string)> Matches(string text)
+        {
+            for (int i = 0; text != null && i < text.Length; i++)
+            {
+                Node node = m_root;
+                for (int j = i; j < text.Length && node.m_children.TryGetValue(text[j], out node); j++)
+                {
+                    if (node.m_key != null)
+                    {
+                        yield return (i, node.m_key);
+                    }
+                }
+            }
         }
     }
 }

@@ -35,7 +35,6 @@ namespace Framework
         private static GameObject m_guiRoot;
         private static Transform m_uiCamera;
         private static Util m_instance;
-        private static List<string> m_luaPaths = new List<string>();
         private static bool m_sceneInit;
 
         public static Util Instance
@@ -202,21 +201,12 @@ namespace Framework
         #region Lua
 
         /// <summary>
-        /// The Lua manager CmdStartUp adds to the facade, or null before it is added; until its
-        /// Init it finds nothing and runs nothing.
-        /// </summary>
-        private static LuaScriptMgr GetLuaManager()
-        {
-            return Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr");
-        }
-
-        /// <summary>
         /// Calls Lua module.func(args) and returns its results; null when Lua is not started or
         /// has no such module or function.
         /// </summary>
         public static object[] CallMethod(string module, string func, params object[] args)
         {
-            LuaScriptMgr mgr = GetLuaManager();
+            LuaScriptMgr mgr = LuaHelper.GetLuaManager();
             if (mgr == null)
             {
                 return null;
@@ -229,7 +219,7 @@ namespace Framework
         /// </summary>
         public static object GetLuaFeild(string module, string field)
         {
-            LuaScriptMgr mgr = GetLuaManager();
+            LuaScriptMgr mgr = LuaHelper.GetLuaManager();
             if (mgr == null || string.IsNullOrEmpty(module) || string.IsNullOrEmpty(field))
             {
                 return null;
@@ -242,7 +232,7 @@ namespace Framework
         /// </summary>
         public static void SetLuaFeild(string module, string field, object value)
         {
-            LuaScriptMgr mgr = GetLuaManager();
+            LuaScriptMgr mgr = LuaHelper.GetLuaManager();
             if (mgr != null)
             {
                 mgr[module + "." + field] = value;
@@ -251,7 +241,7 @@ namespace Framework
 
         public static void ExcuteLuaString(string chunk)
         {
-            LuaScriptMgr mgr = GetLuaManager();
+            LuaScriptMgr mgr = LuaHelper.GetLuaManager();
             if (mgr != null)
             {
                 mgr.DoString(chunk);
@@ -264,32 +254,15 @@ namespace Framework
         /// </summary>
         public static void AddLuaPath(string path)
         {
-            if (string.IsNullOrEmpty(path))
+            if (!string.IsNullOrEmpty(path))
             {
-                return;
-            }
-            if (!path.EndsWith("/"))
-            {
-                path += "/";
-            }
-            if (!m_luaPaths.Contains(path))
-            {
-                m_luaPaths.Add(path);
                 LuaScriptMgr.AddSearchPath(path);
             }
         }
 
         public static void RemoveLuaPath(string path)
         {
-            if (string.IsNullOrEmpty(path))
-            {
-                return;
-            }
-            if (!path.EndsWith("/"))
-            {
-                path += "/";
-            }
-            if (m_luaPaths.Remove(path))
+            if (!string.IsNullOrEmpty(path))
             {
                 LuaScriptMgr.RemoveSearchPath(path);
             }
@@ -308,24 +281,17 @@ namespace Framework
         }
 
         /// <summary>
-        /// The first file of the module among the added Lua paths, or null.
+        /// The first file of the module among the added Lua paths (Lua's package.path), or null.
         /// </summary>
         public static string SearchLuaPath(string name)
         {
-            if (string.IsNullOrEmpty(name))
+            LuaScriptMgr mgr = LuaHelper.GetLuaManager();
+            if (mgr == null || string.IsNullOrEmpty(name))
             {
                 return null;
             }
-            name = LuaName(name);
-            foreach (string path in m_luaPaths)
-            {
-                string file = path + name + ".lua";
-                if (File.Exists(file))
-                {
-                    return file;
-                }
-            }
-            return null;
+            object[] found = mgr.CallLuaFunction("package.searchpath", LuaName(name), mgr["package.path"]);
+            return found != null && found.Length > 0 ? found[0] as string : null;
         }
 
         /// <summary>The packaged file of the module.</summary>
@@ -1091,21 +1057,10 @@ namespace Framework
             }
         }
 
-        private static string Md5Hex(byte[] bytes)
-        {
-            byte[] hash = System.Security.Cryptography.MD5.HashData(bytes);
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < hash.Length; i++)
-            {
-                sb.Append(hash[i].ToString("x2"));
-            }
-            return sb.ToString();
-        }
-
         /// <summary>The lower-case hex MD5 of the UTF-8 bytes of s.</summary>
         public static string MD5(string s)
         {
-            return Md5Hex(Encoding.UTF8.GetBytes(s ?? ""));
+            return LuaResource.ComputeMD5Str(s ?? "");
         }
 
         public static string HashToMD5Hex(string s)
@@ -1121,7 +1076,8 @@ namespace Framework
         /// <summary>The lower-case hex MD5 of the file; "" when it is missing.</summary>
         public static string GetMD5HashFromFile(string path)
         {
-            return File.Exists(path) ? Md5Hex(File.ReadAllBytes(path)) : "";
+            long size = 0;
+            return PlotResource.ComputeMD5(path, ref size);
         }
 
         /// <summary>The file's size in bytes as text; "0" when it is missing.</summary>

@@ -1,5 +1,5 @@
-// Start of the server stand-in (see Server.cs): --port N (0 = a free one), --game-port N (the
-// port put in reply 17, default its own), --lifetime SECONDS (default 600: it then exits).
+// Start of the server stand-in (see Server.cs): --port N (0 = a free one), --lifetime SECONDS
+// (default 600: it then exits).
 using System;
 using System.Threading;
 
@@ -10,7 +10,6 @@ namespace GameServer
         public static int Main(string[] args)
         {
             int port = 0;
-            int gamePort = 0;
             int lifetime = 600;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -20,18 +19,15 @@ namespace GameServer
                     case "--port":
                         port = value;
                         break;
-                    case "--game-port":
-                        gamePort = value;
-                        break;
                     case "--lifetime":
                         lifetime = value;
                         break;
                     default:
-                        Console.Error.WriteLine("usage: GameServer [--port N] [--game-port N] [--lifetime SECONDS]");
+                        Console.Error.WriteLine("usage: GameServer [--port N] [--lifetime SECONDS]");
                         return 2;
                 }
             }
-            Server server = new Server(port, gamePort);
+            Server server = new Server(port);
             server.Start();
             Thread.Sleep(TimeSpan.FromSeconds(lifetime));
             server.Stop();

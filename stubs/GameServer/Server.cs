@@ -17,13 +17,12 @@ namespace GameServer
     {
         public int Conn;
         public ushort Id;
-        public ushort Size;
         public byte[] Body;
     }
 
     /// <summary>
-    /// TCP server on 127.0.0.1. Reply 17 carries GamePort (its own port unless set); every other
-    /// reply is the bare header of the id received.
+    /// TCP server on 127.0.0.1. Reply 17 (the game server's port) carries its own port, so that it
+    /// serves as the game server too; every other reply is the bare header of the id received.
     /// </summary>
     public class Server
     {
@@ -33,12 +32,9 @@ namespace GameServer
         private readonly CancellationTokenSource m_stop = new CancellationTokenSource();
         private int m_connCount;
 
-        public int GamePort;
-
-        public Server(int port, int gamePort = 0)
+        public Server(int port)
         {
             m_listener = new TcpListener(IPAddress.Loopback, port);
-            GamePort = gamePort;
         }
 
         public int Port { get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; } }
@@ -54,10 +50,6 @@ namespace GameServer
         public void Start()
         {
             m_listener.Start();
-            if (GamePort == 0)
-            {
-                GamePort = Port;
-            }
             Console.WriteLine("listening 127.0.0.1:" + Port);
             Task.Run(AcceptLoop);
         }
@@ -149,12 +141,13 @@ namespace GameServer
             Console.WriteLine("recv conn=" + conn + " id=" + id + " size=" + size + " body=" + Convert.ToHexString(body));
             lock (m_received)
             {
-                m_received.Add(new Packet { Conn = conn, Id = id, Size = size, Body = body });
+                m_received.Add(new Packet { Conn = conn, Id = id, Body = body });
             }
             byte[] reply;
             if (id == 17)
             {
-                reply = new byte[] { 6, 0, 17, 0, (byte)GamePort, (byte)(GamePort >> 8) };
+                int port = Port;
+                reply = new byte[] { 6, 0, 17, 0, (byte)port, (byte)(port >> 8) };
             }
             else
             {

@@ -237,6 +237,7 @@ return k
         m_kernel = m_state.Ref(KeraLua.LuaRegistry.Index);
         SetPackagePath();
         Type.GetType("LuaBinder, Game", true).GetMethod("Bind").Invoke(null, new object[] { m_state.Handle });
+        LinkBases();
     }
 
     /// <summary>
@@ -279,15 +280,10 @@ return k
 
     /// <summary>
     /// Runs Lua file name ("a/b", ".lua" optional) from the first search path that has it and returns
-    /// its results. A missing file is logged and gives null, as does a state not open; a Lua error is
-    /// thrown.
+    /// its results. A missing file is logged and gives null; a Lua error is thrown.
     /// </summary>
     public object[] DoFile(string fileName)
     {
-        if (m_lua == null)
-        {
-            return null;
-        }
         string name = fileName.EndsWith(".lua") ? fileName.Substring(0, fileName.Length - 4) : fileName;
         foreach (string path in m_searchPaths)
         {
@@ -300,20 +296,15 @@ return k
                 return PCallResults(top + 1, 0);
             }
         }
-        Debug.LogError("Loader lua file failed: " + name + ".lua");
+        Debug.LogError("DoFile: " + name + ".lua is on no search path");
         return null;
     }
 
     /// <summary>
-    /// Runs a chunk of Lua and returns its results (null when the state is not open); a Lua error is
-    /// thrown.
+    /// Runs a chunk of Lua and returns its results; a Lua error is thrown.
     /// </summary>
     public object[] DoString(string chunk)
     {
-        if (m_lua == null)
-        {
-            return null;
-        }
         int top = m_state.GetTop();
         PushKernel(m_state, "traceback");
         Check(m_state.LoadString(chunk, "chunk"), top);
@@ -321,15 +312,11 @@ return k
     }
 
     /// <summary>
-    /// Calls the Lua function at a dotted path ("Module.func") and returns its results; null when the
-    /// state is not open or there is no such function. A Lua error is thrown.
+    /// Calls the Lua function at a dotted path ("Module.func") and returns its results; null when there
+    /// is no such function. A Lua error is thrown.
     /// </summary>
     public object[] CallLuaFunction(string name, params object[] args)
     {
-        if (m_lua == null)
-        {
-            return null;
-        }
         int top = m_state.GetTop();
         PushKernel(m_state, "traceback");
         if (!PushPath(name))
@@ -345,34 +332,13 @@ return k
     }
 
     /// <summary>
-    /// The Lua function at a dotted path, or null when the state is not open or there is none.
-    /// </summary>
-    public LuaFunction GetLuaFunction(string name)
-    {
-        if (m_lua == null)
-        {
-            return null;
-        }
-        int top = m_state.GetTop();
-        PushKernel(m_state, "traceback");
-        LuaFunction func = PushPath(name) ? new LuaFunction(this, m_state.Ref(KeraLua.LuaRegistry.Index)) : null;
-        m_state.SetTop(top);
-        return func;
-    }
-
-    /// <summary>
     /// The value at a dotted path ("Module.field", or a global), read as Lua reads it (a wrap's getters
     /// run), converted as GetVarObject does; null when missing. Setting creates missing tables on the path.
-    /// Before Init there is nothing to read or set.
     /// </summary>
     public object this[string path]
     {
         get
         {
-            if (m_lua == null)
-            {
-                return null;
-            }
             int top = m_state.GetTop();
             PushKernel(m_state, "traceback");
             PushKernel(m_state, "getpath");
@@ -382,10 +348,6 @@ return k
         }
         set
         {
-            if (m_lua == null)
-            {
-                return;
-            }
             int top = m_state.GetTop();
             PushKernel(m_state, "traceback");
             PushKernel(m_state, "setpath");
@@ -434,7 +396,7 @@ return k
     /// <summary>
     /// Publishes a wrap: the dotted global table libName gets the methods, its fields read and write
     /// through the getters and setters, and objects of type t (or a subtype) pushed to Lua get the same
-    /// members, then those of the nearest wrapped type among baseType and its ancestors.
+    /// members, then (see LinkBases) those of the nearest wrapped type among baseType and its ancestors.
     /// </summary>
     public static void RegisterLib(IntPtr L, string libName, Type t, LuaMethod[] regs, LuaField[] fields, Type baseType)
     {
@@ -462,16 +424,24 @@ return k
         mgr.Check(s.PCall(5, 1, 0), top);
         mgr.m_classes[t] = s.Ref(KeraLua.LuaRegistry.Index);
         mgr.m_baseTypes[t] = baseType;
-        foreach (KeyValuePair<Type, Type> c in mgr.m_baseTypes)
+    }
+
+    /// <summary>
+    /// Sets each wrap class's base to the class of the nearest wrapped type among the base type its wrap
+    /// named and that type's ancestors, once every wrap is registered.
+    /// </summary>
+    void LinkBases()
+    {
+        foreach (KeyValuePair<Type, Type> c in m_baseTypes)
         {
-            s.RawGetInteger(KeraLua.LuaRegistry.Index, mgr.m_classes[c.Key]);
-            PushString(s, "base");
-            if (!mgr.PushClass(s, c.Value))
+            m_state.RawGetInteger(KeraLua.LuaRegistry.Index, m_classes[c.Key]);
+            PushString(m_state, "base");
+            if (!PushClass(m_state, c.Value))
             {
-                s.PushNil();
+                m_state.PushNil();
             }
-            s.RawSet(-3);
-            s.Pop(1);
+            m_state.RawSet(-3);
+            m_state.Pop(1);
         }
     }
 
@@ -612,16 +582,17 @@ return k
         }
     }
 
+    /// <summary>
+    /// The state of handle L. Every callback runs on the main state (the Lua layer starts no coroutines).
+    /// </summary>
     internal static KeraLua.Lua State(IntPtr L)
     {
-        LuaScriptMgr mgr;
-        return m_states.TryGetValue(L, out mgr) ? mgr.m_state : KeraLua.Lua.FromIntPtr(L);
+        return m_states[L].m_state;
     }
 
     static LuaScriptMgr Of(IntPtr L)
     {
-        LuaScriptMgr mgr;
-        return m_states.TryGetValue(L, out mgr) ? mgr : m_states[KeraLua.Lua.FromIntPtr(L).MainThread.Handle];
+        return m_states[L];
     }
 
     static void PushString(KeraLua.Lua s, string str)
@@ -650,7 +621,7 @@ return k
     static int ArgError(IntPtr L, int stackPos, string expected)
     {
         KeraLua.Lua s = State(L);
-        return LuaDLL.luaL_error(L, string.Format("bad argument #{0} ({1} expected, got {2})", stackPos, expected, s.TypeName(s.Type(stackPos))));
+        return LuaDLL.luaL_error(L, string.Format("argument {0}: {1} expected, got {2}", stackPos, expected, s.TypeName(s.Type(stackPos))));
     }
 
     public static void Push(IntPtr L, string str)
@@ -742,12 +713,7 @@ return k
         }
         else
         {
-            LuaScriptMgr mgr = Of(L);
-            mgr.m_lua.Push(o);
-            if (L != mgr.Handle)
-            {
-                mgr.m_state.XMove(s, 1);
-            }
+            Of(L).m_lua.Push(o);
         }
     }
 
@@ -761,13 +727,8 @@ return k
         {
             return null;
         }
-        LuaScriptMgr mgr = Of(L);
         s.PushCopy(stackPos);
-        if (L != mgr.Handle)
-        {
-            s.XMove(mgr.m_state, 1);
-        }
-        object o = mgr.m_lua.Pop();
+        object o = Of(L).m_lua.Pop();
         return o is NLua.LuaBase ? null : o;
     }
 
@@ -852,7 +813,7 @@ return k
         object o = GetNetObjectSelf(L, stackPos, type);
         if (o is UnityEngine.Object && (UnityEngine.Object)o == null)
         {
-            LuaDLL.luaL_error(L, string.Format("bad argument #{0} ({1} has been destroyed)", stackPos, type));
+            LuaDLL.luaL_error(L, string.Format("argument {0}: the {1} has been destroyed", stackPos, type));
         }
         return o;
     }
@@ -1006,7 +967,7 @@ return k
         int n = State(L).GetTop();
         if (n != count)
         {
-            LuaDLL.luaL_error(L, string.Format("no overload for method takes '{0}' arguments", n));
+            LuaDLL.luaL_error(L, string.Format("{0} arguments given where the method takes {1}", n, count));
         }
     }
 

@@ -2,19 +2,11 @@
 namespace LuaInterface
 {
     /// <summary>
-    /// The numbers are Lua's own (lua.h), the same as KeraLua's LuaType.
+    /// The types the wraps compare with; the numbers are Lua's own (lua.h), the same as KeraLua's LuaType.
     /// </summary>
     public enum LuaTypes
     {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
-        LUA_TBOOLEAN = 1,
-        LUA_TLIGHTUSERDATA = 2,
-        LUA_TNUMBER = 3,
-        LUA_TSTRING = 4,
         LUA_TTABLE = 5,
         LUA_TFUNCTION = 6,
-        LUA_TUSERDATA = 7,
-        LUA_TTHREAD = 8,
     }
 }

@@ -36,12 +36,11 @@ public static class NGUITools
 
 public static class NGUIText
 {
-    private static readonly Regex s_Symbols = new Regex(
-        @"\[(?:[0-9a-fA-F]{6}(?:[0-9a-fA-F]{2})?|-|/?(?:b|i|u|s|c|sub|sup|url)|url=[^\]]*)\]");
+    private static readonly Regex s_Colours = new Regex(@"\[(?:[0-9a-fA-F]{6}|-)\]");
 
-    /// <summary>The text without its markup: colours ([rrggbb], [rrggbbaa], [-]) and [b] [i] [u] [s] [c] [sub] [sup] [url=..] tags.</summary>
+    /// <summary>The text without its colour markup: [rrggbb] starts a colour, [-] ends it.</summary>
     public static string StripSymbols(string text)
     {
-        return text == null ? null : s_Symbols.Replace(text, "");
+        return s_Colours.Replace(text, "");
     }
 }

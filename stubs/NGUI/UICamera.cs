@@ -1,9 +1,10 @@
 // Stand-in for NGUI's touch handling (UICamera, UIEventListener), written for this project from its callers.
 // There is no screen: the host (the start's click/press/drag commands) and the tests name the touched object.
+using System;
 using UnityEngine;
 
 /// <summary>
-/// The touch dispatcher. Each call sends the message NGUI sends to the collider under a finger
+/// The touch dispatcher. Each call sends the message a finger on the object's collider gives
 /// (OnPress(bool), OnClick, OnDragStart/OnDrag(Vector2)/OnDragEnd) to every script on the object,
 /// private methods too; the object's UIEventListener turns them into its delegates. One finger:
 /// a press lasts until Press(go, false); a drag gesture starts with the first Drag on an object
@@ -26,7 +27,7 @@ public class UICamera : MonoBehaviour
         {
             return false;
         }
-        go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnClick", null);
         return true;
     }
 
@@ -36,16 +37,12 @@ public class UICamera : MonoBehaviour
         {
             return false;
         }
-        if (pressed)
-        {
-            s_Pressed = go;
-        }
-        else
+        if (!pressed)
         {
             EndDrag();
-            s_Pressed = null;
         }
-        go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
+        s_Pressed = pressed ? go : null;
+        go.SendMessage("OnPress", pressed);
         return true;
     }
 
@@ -59,9 +56,9 @@ public class UICamera : MonoBehaviour
         {
             EndDrag();
             s_Dragged = go;
-            go.SendMessage("OnDragStart", null, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnDragStart", null);
         }
-        go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        go.SendMessage("OnDrag", delta);
         return true;
     }
 
@@ -71,8 +68,15 @@ public class UICamera : MonoBehaviour
         s_Dragged = null;
         if (dragged != null)
         {
-            dragged.SendMessage("OnDragEnd", null, SendMessageOptions.DontRequireReceiver);
+            dragged.SendMessage("OnDragEnd", null);
         }
+    }
+
+    /// <summary>Lifts the finger without a message (UnityHost.Reset).</summary>
+    internal static void Reset()
+    {
+        s_Pressed = null;
+        s_Dragged = null;
     }
 
     private static bool CanTouch(GameObject go)
@@ -84,15 +88,11 @@ public class UICamera : MonoBehaviour
 /// <summary>Turns the touch messages its object receives into delegate calls.</summary>
 public class UIEventListener : MonoBehaviour
 {
-    public delegate void VoidDelegate(GameObject go);
-    public delegate void BoolDelegate(GameObject go, bool state);
-    public delegate void VectorDelegate(GameObject go, Vector2 delta);
-
-    public VoidDelegate onClick;
-    public BoolDelegate onPress;
-    public VectorDelegate onDrag;
-    public VoidDelegate onDragStart;
-    public VoidDelegate onDragEnd;
+    public Action<GameObject> onClick;
+    public Action<GameObject, bool> onPress;
+    public Action<GameObject, Vector2> onDrag;
+    public Action<GameObject> onDragStart;
+    public Action<GameObject> onDragEnd;
 
     /// <summary>The object's listener, added if it has none.</summary>
     public static UIEventListener Get(GameObject go)

@@ -7,24 +7,14 @@ using UnityEngine;
 /// <summary>A callback kept in a list that a script runs when something ends.</summary>
 public class EventDelegate
 {
-    public delegate void Callback();
+    private readonly Action m_Callback;
 
-    private Callback m_Callback;
-
-    public EventDelegate(Callback call)
+    private EventDelegate(Action call)
     {
         m_Callback = call;
     }
 
-    public void Execute()
-    {
-        if (m_Callback != null)
-        {
-            m_Callback();
-        }
-    }
-
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+    public static EventDelegate Add(List<EventDelegate> list, Action callback)
     {
         EventDelegate del = new EventDelegate(callback);
         list.Add(del);
@@ -35,47 +25,37 @@ public class EventDelegate
     {
         foreach (EventDelegate del in list.ToArray())
         {
-            del.Execute();
+            del.m_Callback?.Invoke();
         }
     }
 }
 
 /// <summary>
-/// A tween that plays while it is enabled: after delay seconds it goes from its start to its end
-/// over duration seconds, one step a frame; at the end it disables itself and runs onFinished.
+/// A tween that plays from the time it is enabled: it goes from its start to its end over duration
+/// seconds, one step a frame; at the end it disables itself and runs onFinished.
 /// </summary>
 public abstract class UITweener : MonoBehaviour
 {
     public float duration = 1f;
-    public float delay;
     [NonSerialized]
     public List<EventDelegate> onFinished = new List<EventDelegate>();
-    private float m_Elapsed;
-    private float m_Factor;
+    private float m_Start;
 
-    /// <summary>How far the tween has gone, 0 to 1.</summary>
-    public float tweenFactor
-    {
-        get { return m_Factor; }
-    }
-
-    public void AddOnFinished(EventDelegate.Callback del)
+    public void AddOnFinished(Action del)
     {
         EventDelegate.Add(onFinished, del);
     }
 
+    private void OnEnable()
+    {
+        m_Start = Time.time;
+    }
+
     private void Update()
     {
-        m_Elapsed += Time.deltaTime;
-        if (m_Elapsed < delay)
-        {
-            return;
-        }
-        m_Factor = duration > 0f ? Mathf.Clamp01((m_Elapsed - delay) / duration) : 1f;
-        // A duration of n frames ends on its n-th frame, though the frame times sum a hair short.
-        m_Factor = m_Factor > 0.9999f ? 1f : m_Factor;
-        OnUpdate(m_Factor);
-        if (m_Factor >= 1f)
+        float factor = duration > 0f ? Mathf.Clamp01((Time.time - m_Start) / duration) : 1f;
+        OnUpdate(factor);
+        if (factor >= 1f)
         {
             enabled = false;
             EventDelegate.Execute(onFinished);
@@ -98,16 +78,15 @@ public class TweenScale : UITweener
 }
 
 /// <summary>
-/// Shows its UILabel's text a few characters at a time (charsPerSecond), from the text the label has
-/// when the effect is enabled; when all of it shows, the effect stops and runs onFinished.
+/// Shows its UILabel's text one more character a frame, from the text the label has when the effect
+/// is enabled; when all of it shows, the effect stops and runs onFinished.
 /// </summary>
 public class TypewriterEffect : MonoBehaviour
 {
-    public int charsPerSecond = 20;
     [NonSerialized]
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     private string m_FullText;
-    private float m_Shown;
+    private int m_Shown;
 
     private void OnEnable()
     {
@@ -124,12 +103,11 @@ public class TypewriterEffect : MonoBehaviour
         if (m_FullText == null)
         {
             m_FullText = label.text;
-            m_Shown = 0f;
+            m_Shown = 0;
         }
-        m_Shown += Time.deltaTime * charsPerSecond;
-        int count = Math.Min((int)m_Shown, m_FullText.Length);
-        label.text = m_FullText.Substring(0, count);
-        if (count >= m_FullText.Length)
+        m_Shown = Math.Min(m_Shown + 1, m_FullText.Length);
+        label.text = m_FullText.Substring(0, m_Shown);
+        if (m_Shown == m_FullText.Length)
         {
             enabled = false;
             EventDelegate.Execute(onFinished);

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    /// <summary>The nine anchor points of a rectangle, row by row from the top left.</summary>
+    /// <summary>The nine anchor points of a rectangle, row by row from the top left (Lua gives their numbers).</summary>
     public enum Pivot
     {
         TopLeft,
@@ -23,8 +23,8 @@ public class UIWidget : MonoBehaviour
 
     public Color color = Color.white;
     public int depth;
-    public int width = 100;
-    public int height = 100;
+    public int width;
+    public int height;
 }
 
 public class UISprite : UIWidget
@@ -73,24 +73,15 @@ public class UIAnchor : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-    public delegate void OnClippingMoved(UIPanel panel);
-
     /// <summary>Called each time the clip offset changes (a scroll view moving its content).</summary>
-    public OnClippingMoved onClipMove;
+    public Action<UIPanel> onClipMove;
     public int depth;
     public int sortingOrder;
     public string sortingLayerName;
     public int startingRenderQueue = 3000;
     /// <summary>Clip area: centre x, y and size z, w in local units; a zero size means the whole screen.</summary>
     public Vector4 baseClipRegion;
-    private float m_Alpha = 1f;
     private Vector2 m_ClipOffset;
-
-    public float alpha
-    {
-        get { return m_Alpha; }
-        set { m_Alpha = Mathf.Clamp01(value); }
-    }
 
     public Vector2 clipOffset
     {
@@ -134,8 +125,8 @@ public class UIPanel : MonoBehaviour
 }
 
 /// <summary>
-/// The UI's root: it scales its object so that activeHeight virtual pixels span two world units
-/// (78 units are then 0.121875 world units at a height of 1280).
+/// The UI's root: each frame it scales its object so that activeHeight virtual pixels span two world
+/// units (78 units are then 0.121875 world units at a height of 1280, as the board's moves expect).
 /// </summary>
 public class UIRoot : MonoBehaviour
 {
@@ -144,9 +135,9 @@ public class UIRoot : MonoBehaviour
         Flexible,
     }
 
-    public Scaling scalingStyle = Scaling.Flexible;
-    public int minimumHeight = 320;
-    public int maximumHeight = 1536;
+    public Scaling scalingStyle;
+    public int minimumHeight;
+    public int maximumHeight;
 
     /// <summary>The screen height kept within minimumHeight and maximumHeight.</summary>
     public int activeHeight
@@ -154,17 +145,7 @@ public class UIRoot : MonoBehaviour
         get { return Math.Max(minimumHeight, Math.Min(maximumHeight, Screen.height)); }
     }
 
-    private void Awake()
-    {
-        UpdateScale();
-    }
-
     private void Update()
-    {
-        UpdateScale();
-    }
-
-    private void UpdateScale()
     {
         float s = 2f / activeHeight;
         transform.localScale = new Vector3(s, s, s);
@@ -209,11 +190,9 @@ public class UIInput : MonoBehaviour
     }
 }
 
-/// <summary>A scrolling text list: keeps the last paragraphHistory lines and shows them on textLabel.</summary>
+/// <summary>A scrolling text list: keeps the lines added, in order.</summary>
 public class UITextList : MonoBehaviour
 {
-    public UILabel textLabel;
-    public int paragraphHistory = 100;
     private List<string> m_Paragraphs = new List<string>();
 
     public IList<string> paragraphs
@@ -224,13 +203,5 @@ public class UITextList : MonoBehaviour
     public void Add(string text)
     {
         m_Paragraphs.Add(text);
-        if (m_Paragraphs.Count > paragraphHistory)
-        {
-            m_Paragraphs.RemoveRange(0, m_Paragraphs.Count - paragraphHistory);
-        }
-        if (textLabel != null)
-        {
-            textLabel.text = string.Join("\n", m_Paragraphs);
-        }
     }
 }

@@ -6,26 +6,14 @@ using System.Collections.Generic;
 
 public static class PhoneSdk
 {
-    /// <summary>
-    /// A notification the game scheduled: when it is due and how often it repeats (zero: once).
-    /// </summary>
-    public class Notification
-    {
-        public int Id;
-        public string Title;
-        public string Message;
-        public DateTime Due;
-        public TimeSpan Repeat;
-    }
-
     private static string m_account;
     private static bool m_paymentsSucceed;
 
+    /// <summary>The scheduled local notifications: id to message.</summary>
+    public static readonly Dictionary<int, string> Notifications = new Dictionary<int, string>();
+
     /// <summary>Text held by the clipboard.</summary>
     public static string Clipboard = "";
-
-    /// <summary>Scheduled notifications by id.</summary>
-    public static readonly Dictionary<int, Notification> Notifications = new Dictionary<int, Notification>();
 
     /// <summary>For tests only: the account a sign-in answers with (null: not signed in).</summary>
     public static void SignIn(string account)
@@ -37,6 +25,15 @@ public static class PhoneSdk
     public static void SetPaymentsSucceed(bool paid)
     {
         m_paymentsSucceed = paid;
+    }
+
+    /// <summary>Back to not signed in, unpaid, no notifications and an empty clipboard (UnityHost.Reset).</summary>
+    internal static void Reset()
+    {
+        m_account = null;
+        m_paymentsSucceed = false;
+        Clipboard = "";
+        Notifications.Clear();
     }
 
     /// <summary>The signed-in account, or null when not signed in.</summary>
@@ -51,9 +48,10 @@ public static class PhoneSdk
         return m_paymentsSucceed;
     }
 
+    /// <summary>Keeps the notification under its id (this host shows none).</summary>
     public static void Schedule(int id, string title, string message, DateTime due, TimeSpan repeat)
     {
-        Notifications[id] = new Notification { Id = id, Title = title, Message = message, Due = due, Repeat = repeat };
+        Notifications[id] = message;
     }
 
     public static void Cancel(int id)

@@ -12,20 +12,19 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
+        OSXEditor,
+        OSXPlayer,
+        WindowsPlayer,
+        IPhonePlayer,
+        Android,
+        LinuxPlayer,
     }
 
     public enum NetworkReachability
     {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2,
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork,
     }
 
     /// <summary>
@@ -87,18 +86,15 @@ namespace UnityEngine
             get { return true; }
         }
 
-        public static int targetFrameRate { get; set; } = -1;
+        public static int targetFrameRate { get; set; }
 
         public static bool runInBackground { get; set; }
 
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-        /// <summary>Set by Quit; the host reads it (UnityHost.QuitRequested).</summary>
-        internal static bool s_quit;
-
+        /// <summary>Logs the request; the host decides when a run ends (its quit command).</summary>
         public static void Quit()
         {
-            s_quit = true;
             Debug.Log("Application.Quit");
         }
     }
@@ -122,10 +118,6 @@ namespace UnityEngine
                         foreach (string line in File.ReadAllLines(s_file))
                         {
                             string[] f = line.Split('\t');
-                            if (f.Length != 3)
-                            {
-                                continue;
-                            }
                             string key = Uri.UnescapeDataString(f[1]), value = Uri.UnescapeDataString(f[2]);
                             s_values[key] = f[0] == "i" ? int.Parse(value) : (object)value;
                         }
@@ -215,8 +207,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The asset a file at path (any extension) stands for: an image is a blank Texture2D, a sound a blank
-        /// AudioClip, a text or .bytes file a TextAsset; a prefab, other art, or no file a placeholder prefab.
+        /// The asset a file at path (any extension) stands for: a .txt or .bytes file a TextAsset, an image a
+        /// blank Texture2D, a sound a blank AudioClip; a prefab, other art, or no file a placeholder prefab.
         /// </summary>
         private static Object LoadFile(string path)
         {
@@ -229,7 +221,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (ext == ".txt" || ext == ".bytes" || ext == ".json" || ext == ".xml" || ext == ".csv" || ext == ".lua")
+                if (ext == ".txt" || ext == ".bytes")
                 {
                     return new TextAsset(File.ReadAllBytes(file));
                 }
@@ -333,7 +325,7 @@ namespace UnityEngine
             catch (Exception e)
             {
                 m_bytes = new byte[0];
-                m_error = "Couldn't open file " + path + ": " + e.Message;
+                m_error = "cannot read " + path + ": " + e.Message;
             }
             m_done = true;
         }

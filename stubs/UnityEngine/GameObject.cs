@@ -4,20 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
-    }
-
     public static class LayerMask
     {
-        private static readonly string[] s_builtIn = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-
-        /// <summary>The number of a built-in layer; -1 for any other name (the project's own layers are not known here).</summary>
+        /// <summary>0 for "Default", the layer every object starts on; -1 for any other name (no other layer is set up here).</summary>
         public static int NameToLayer(string layerName)
         {
-            return string.IsNullOrEmpty(layerName) ? -1 : System.Array.IndexOf(s_builtIn, layerName);
+            return layerName == "Default" ? 0 : -1;
         }
     }
 
@@ -77,7 +69,6 @@ namespace UnityEngine
         public bool active
         {
             get { return activeInHierarchy; }
-            set { SetActive(value); }
         }
 
         public void SetActive(bool value)
@@ -281,21 +272,15 @@ namespace UnityEngine
             return default(T);
         }
 
-        /// <summary>Calls the method of that name (any visibility) on every MonoBehaviour of this object.</summary>
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        /// <summary>Calls the method of that name (any visibility) on every MonoBehaviour of this object that has one.</summary>
+        public void SendMessage(string methodName, object value)
         {
-            bool found = false;
             foreach (Component c in m_components.ToArray())
             {
-                if (c is MonoBehaviour mb && !mb.m_destroyed && UnityHost.FindMethod(mb.GetType(), methodName) != null)
+                if (c is MonoBehaviour mb && !mb.m_destroyed)
                 {
-                    found = true;
                     UnityHost.CallMessage(mb, methodName, value);
                 }
-            }
-            if (!found && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
 
@@ -416,7 +401,7 @@ namespace UnityEngine
             }
             if (this is Transform)
             {
-                Debug.LogError("Destroying the transform component is not allowed.");
+                Debug.LogError("Destroy: the Transform of " + name + " goes only with its GameObject");
                 return;
             }
             if (this is MonoBehaviour mb)

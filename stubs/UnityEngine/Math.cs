@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's value types: Vector2/3/4, Quaternion, Mathf, Color, Color32, Rect, Random, Keyframe, AnimationCurve.
+// Stand-in for UnityEngine's value types: Vector2/3/4, Quaternion, Mathf, Color, Color32, Random, Keyframe, AnimationCurve.
 using System;
 using System.Collections.Generic;
 
@@ -25,15 +25,6 @@ namespace UnityEngine
             get { return x * x + y * y; }
         }
 
-        public Vector2 normalized
-        {
-            get
-            {
-                float m = (float)Math.Sqrt(x * x + y * y);
-                return m > 1e-5f ? this / m : zero;
-            }
-        }
-
         public static Vector2 operator +(Vector2 a, Vector2 b)
         {
             return new Vector2(a.x + b.x, a.y + b.y);
@@ -45,11 +36,6 @@ namespace UnityEngine
         }
 
         public static Vector2 operator *(Vector2 a, float d)
-        {
-            return new Vector2(a.x * d, a.y * d);
-        }
-
-        public static Vector2 operator *(float d, Vector2 a)
         {
             return new Vector2(a.x * d, a.y * d);
         }
@@ -77,21 +63,6 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v)
         {
             return new Vector2(v.x, v.y);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector2 v && x == v.x && y == v.y;
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")";
         }
     }
 
@@ -199,21 +170,6 @@ namespace UnityEngine
         {
             return !(a == b);
         }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector3 v && x == v.x && y == v.y && z == v.z;
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
-        }
     }
 
     public struct Vector4
@@ -279,40 +235,7 @@ namespace UnityEngine
         public static Quaternion Inverse(Quaternion q)
         {
             float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-            if (n == 0f)
-            {
-                return identity;
-            }
             return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                float sx = 2f * (w * x - y * z);
-                float ex, ey, ez;
-                if (Mathf.Abs(sx) < 0.99999f)
-                {
-                    ex = (float)Math.Asin(sx);
-                    ey = Mathf.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
-                    ez = Mathf.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
-                }
-                else
-                {
-                    ex = (float)(Math.PI / 2 * Math.Sign(sx));
-                    ey = Mathf.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z));
-                    ez = 0f;
-                }
-                return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
-            }
-            set { this = Euler(value); }
-        }
-
-        private static float Wrap(float a)
-        {
-            a %= 360f;
-            return a < 0f ? a + 360f : a;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
@@ -330,20 +253,13 @@ namespace UnityEngine
             Vector3 t = Vector3.Cross(u, v) * 2f;
             return v + t * q.w + Vector3.Cross(u, t);
         }
-
     }
 
     public static class Mathf
     {
-        public const float Rad2Deg = (float)(180 / Math.PI);
         public static float Abs(float f)
         {
             return Math.Abs(f);
-        }
-
-        public static int Abs(int v)
-        {
-            return Math.Abs(v);
         }
 
         public static float Min(float a, float b)
@@ -351,17 +267,7 @@ namespace UnityEngine
             return a < b ? a : b;
         }
 
-        public static int Min(int a, int b)
-        {
-            return a < b ? a : b;
-        }
-
         public static float Max(float a, float b)
-        {
-            return a > b ? a : b;
-        }
-
-        public static int Max(int a, int b)
         {
             return a > b ? a : b;
         }
@@ -403,11 +309,6 @@ namespace UnityEngine
         {
             return (float)Math.Atan2(y, x);
         }
-
-        public static int RoundToInt(float f)
-        {
-            return (int)Math.Round(f);
-        }
     }
 
     public struct Color
@@ -425,86 +326,19 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
-        }
-
         public static Color white
         {
             get { return new Color(1f, 1f, 1f, 1f); }
         }
-
-        public static bool operator ==(Color x, Color y)
-        {
-            return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
-        }
-
-        public static bool operator !=(Color x, Color y)
-        {
-            return !(x == y);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Color c && this == c;
-        }
-
-        public override int GetHashCode()
-        {
-            return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1);
-        }
-
-        public static implicit operator Color32(Color c)
-        {
-            return new Color32((byte)(Mathf.Clamp01(c.r) * 255f + 0.5f), (byte)(Mathf.Clamp01(c.g) * 255f + 0.5f), (byte)(Mathf.Clamp01(c.b) * 255f + 0.5f), (byte)(Mathf.Clamp01(c.a) * 255f + 0.5f));
-        }
-
-        public override string ToString()
-        {
-            return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";
-        }
     }
 
+    /// <summary>A colour of four bytes (the type a notification's background comes in).</summary>
     public struct Color32
     {
         public byte r;
         public byte g;
         public byte b;
         public byte a;
-
-        public Color32(byte r, byte g, byte b, byte a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static implicit operator Color(Color32 c)
-        {
-            return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-        }
-
-        public override string ToString()
-        {
-            return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
-        }
-    }
-
-    public struct Rect
-    {
-        public float x;
-        public float y;
-        public float width;
-        public float height;
-
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
     }
 
     /// <summary>The engine's random numbers (seedable with InitState).</summary>
@@ -553,14 +387,6 @@ namespace UnityEngine
         public float value;
         public float inTangent;
         public float outTangent;
-
-        public Keyframe(float time, float value)
-        {
-            this.time = time;
-            this.value = value;
-            inTangent = 0f;
-            outTangent = 0f;
-        }
 
         public Keyframe(float time, float value, float inTangent, float outTangent)
         {

@@ -21,11 +21,9 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A render target; Graphics.Blit records what was drawn into it.</summary>
+    /// <summary>A render target (nothing is drawn into it).</summary>
     public class RenderTexture : Texture
     {
-        internal Texture m_drawn;
-
         public RenderTexture(int width, int height, int depth)
         {
             this.width = width;
@@ -46,38 +44,30 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A blank material named after its shader; no shader reads its values here.</summary>
     public class Material : Object
     {
-        private readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
-
-        /// <summary>A blank material named after its shader.</summary>
         public Material(Shader shader)
         {
             name = shader?.name;
         }
 
-        public int renderQueue { get; set; } = 2000;
+        public int renderQueue { get; set; }
 
         public void SetFloat(string propertyName, float value)
         {
-            m_floats[propertyName] = value;
         }
     }
 
+    /// <summary>Nothing is rendered: a blit draws nothing.</summary>
     public static class Graphics
     {
-        /// <summary>Draws source into dest (recorded on dest: nothing is rendered).</summary>
         public static void Blit(Texture source, RenderTexture dest)
         {
-            if (dest != null)
-            {
-                dest.m_drawn = source;
-            }
         }
 
         public static void Blit(Texture source, RenderTexture dest, Material mat)
         {
-            Blit(source, dest);
         }
     }
 
@@ -126,14 +116,14 @@ namespace UnityEngine
     public class BoxCollider2D : Behaviour
     {
         public Vector2 offset;
-        public Vector2 size = new Vector2(1f, 1f);
+        public Vector2 size;
     }
 
     public class Camera : Behaviour
     {
         public bool orthographic;
-        public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
+        public float orthographicSize;
+        public float fieldOfView;
         public RenderTexture targetTexture;
     }
 
@@ -172,11 +162,6 @@ namespace UnityEngine
             Begin(oneShot, "PlayOneShot");
         }
 
-        public void PlayOneShot(AudioClip oneShot, float volumeScale)
-        {
-            Begin(oneShot, "PlayOneShot");
-        }
-
         private void Begin(AudioClip what, string how)
         {
             m_playing = what != null;
@@ -201,19 +186,13 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// No controller runs: the animator keeps the triggers and bools set, and its current state is the last
-    /// trigger set, entered when it was set; a state plays for one second (normalizedTime 1 when done).
+    /// No controller runs: the current state is the last trigger set, entered when it was set; a state
+    /// plays for one second (normalizedTime 1 when done). Bools lead nowhere without a controller.
     /// </summary>
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, bool> m_bools = new Dictionary<string, bool>();
         private string m_state = "";
         private float m_stateStart;
-
-        public string lastTrigger
-        {
-            get { return m_state; }
-        }
 
         public void SetTrigger(string name)
         {
@@ -223,12 +202,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value)
         {
-            m_bools[name] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            return m_bools.TryGetValue(name, out bool v) && v;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
@@ -255,17 +228,15 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>How a clip ends: both modes used here play it once.</summary>
+    /// <summary>How a clip ends: every clip here plays once.</summary>
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
+        Once,
     }
 
     public enum PlayMode
     {
-        StopSameLayer = 0,
-        StopAll = 4,
+        StopAll,
     }
 
     /// <summary>A clip of curves, each bound to a child path, a component type and a property ("localPosition.x", "m_Enabled"...).</summary>
@@ -323,12 +294,13 @@ namespace UnityEngine
             m_clips[newName] = clip;
         }
 
-        public bool Play(string animation)
+        /// <summary>Plays the clip in place of the one playing (the only layer there is).</summary>
+        public bool Play(string animation, PlayMode mode)
         {
-            return Play(animation, PlayMode.StopSameLayer);
+            return Play(animation);
         }
 
-        public bool Play(string animation, PlayMode mode)
+        public bool Play(string animation)
         {
             lastPlayed = animation;
             if (!m_clips.TryGetValue(animation, out AnimationClip clip) || clip == null)
@@ -383,7 +355,7 @@ namespace UnityEngine
                 }
                 float t = Time.time - anim.m_start;
                 float length = anim.m_current.length;
-                bool end = t >= length - 1e-4f;
+                bool end = t >= length;
                 anim.Sample(end ? length : t);
                 if (end)
                 {
@@ -410,7 +382,7 @@ namespace UnityEngine
                 string p = c.property;
                 if (c.type == typeof(Transform))
                 {
-                    bool scale = p.StartsWith("m_LocalScale") || p.StartsWith("localScale");
+                    bool scale = p.StartsWith("m_LocalScale");
                     Vector3 vec = scale ? target.localScale : target.localPosition;
                     if (p.EndsWith(".x"))
                     {
@@ -447,25 +419,18 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        Space = 32,
+        Space,
     }
 
-    /// <summary>Input state the host feeds: keys pressed this frame (UnityHost.PressKey).</summary>
+    /// <summary>There is no keyboard: no key is ever pressed.</summary>
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
-
-        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool multiTouchEnabled { get; set; }
 
         public static bool GetKeyDown(KeyCode key)
         {
-            return s_down.Contains(key);
+            return false;
         }
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
     }
 
     /// <summary>The screen size (set by SetResolution; 450×800 until then).</summary>

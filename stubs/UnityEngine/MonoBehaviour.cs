@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour (script life cycle, coroutines, Invoke) and the yield instructions.
+// Stand-in for UnityEngine.MonoBehaviour (script life cycle, coroutines) and the yield instructions.
 using System.Collections;
 using System.Reflection;
 
@@ -37,7 +37,7 @@ namespace UnityEngine
             UnityHost.CallMessage(this, "OnDisable", null);
         }
 
-        /// <summary>The end of a script: OnDisable, OnDestroy (if it ever woke), no more coroutines or invokes.</summary>
+        /// <summary>The end of a script: OnDisable, OnDestroy (if it ever woke), no more coroutines.</summary>
         internal void Finish()
         {
             if (m_destroyed)
@@ -54,7 +54,6 @@ namespace UnityEngine
             }
             m_destroyed = true;
             UnityHost.StopCoroutines(this, null);
-            UnityHost.CancelInvokes(this, null);
             UnityHost.RemoveBehaviour(this);
         }
 
@@ -68,22 +67,16 @@ namespace UnityEngine
             return UnityHost.StartCoroutine(this, routine, null);
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
         /// <summary>Starts the coroutine method of that name (any visibility); StopCoroutine(name) stops it.</summary>
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo m = UnityHost.FindMethod(GetType(), methodName);
             if (m == null)
             {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                Debug.LogError("StartCoroutine: " + GetType().Name + " has no method " + methodName);
                 return null;
             }
-            IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            return UnityHost.StartCoroutine(this, routine, methodName);
+            return UnityHost.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
         }
 
         public void StopCoroutine(string methodName)
@@ -97,40 +90,6 @@ namespace UnityEngine
             {
                 UnityHost.StopCoroutines(this, routine);
             }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                UnityHost.StopCoroutines(this, routine);
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            UnityHost.StopCoroutines(this, null);
-        }
-
-        /// <summary>Calls the method of that name after time seconds of game time.</summary>
-        public void Invoke(string methodName, float time)
-        {
-            UnityHost.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            UnityHost.AddInvoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            UnityHost.CancelInvokes(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            UnityHost.CancelInvokes(this, methodName);
         }
     }
 
@@ -154,11 +113,11 @@ namespace UnityEngine
     /// <summary>Waits the given seconds of scaled game time.</summary>
     public sealed class WaitForSeconds : YieldInstruction
     {
-        internal float m_Seconds;
+        internal float m_seconds;
 
         public WaitForSeconds(float seconds)
         {
-            m_Seconds = seconds;
+            m_seconds = seconds;
         }
     }
 
@@ -173,11 +132,6 @@ namespace UnityEngine
         public bool isDone
         {
             get { return true; }
-        }
-
-        public float progress
-        {
-            get { return 1f; }
         }
     }
 

@@ -15,7 +15,6 @@ namespace UnityEngine
         internal bool m_destroyed;
         internal int m_id = ++s_nextId;
         private string m_name;
-        internal bool m_dontDestroy;
 
         public virtual string name
         {
@@ -107,13 +106,9 @@ namespace UnityEngine
             obj.DestroyNow();
         }
 
-        /// <summary>Marks the object to outlive scene loads (this host has one scene and never unloads it).</summary>
+        /// <summary>Does nothing here: this host has one scene and never unloads it, so every object outlives scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
-            if ((object)target != null)
-            {
-                target.m_dontDestroy = true;
-            }
         }
 
         /// <summary>The first component of the type on an active object, in the order the objects were made.</summary>
@@ -152,11 +147,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Makes copies of GameObjects as Instantiate does: children, components and their serialized fields.</summary>
+    /// <summary>Makes copies of GameObjects as Instantiate does: children, components and their fields.</summary>
     internal static class Cloner
     {
         private static readonly Dictionary<Type, List<FieldInfo>> s_fields = new Dictionary<Type, List<FieldInfo>>();
-        private static readonly Assembly s_engine = typeof(Object).Assembly;
 
         /// <summary>
         /// The copy is a root placed where the original is in the world (or at position/rotation when given),
@@ -166,7 +160,7 @@ namespace UnityEngine
         {
             if (original == null)
             {
-                throw new ArgumentException("The Object you want to instantiate is null.");
+                throw new ArgumentException("Instantiate: nothing to copy (null or destroyed)");
             }
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
             if (srcGo == null)
@@ -222,50 +216,44 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Fields copied: every instance field of the stand-ins' own classes (the engine's state), and, of the
-        /// game's classes, the fields Unity's serializer keeps (public or [SerializeField], not [NonSerialized]
-        /// or readonly, of a serializable type). References into the copied tree point to the copies.
+        /// Fields copied: of the stand-ins' own classes every instance field (the engine's state), of the game's
+        /// classes the public and [SerializeField] ones holding values, strings, engine objects or arrays and
+        /// lists of those; never readonly, [NonSerialized] or delegate fields. The others keep what the copy's
+        /// constructor gave them.
         /// </summary>
         private static List<FieldInfo> FieldsOf(Type type)
         {
-            lock (s_fields)
+            if (s_fields.TryGetValue(type, out List<FieldInfo> list))
             {
-                if (s_fields.TryGetValue(type, out List<FieldInfo> list))
-                {
-                    return list;
-                }
-                list = new List<FieldInfo>();
-                for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                {
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        if (typeof(Delegate).IsAssignableFrom(f.FieldType))
-                        {
-                            continue;
-                        }
-                        if (t.Assembly == s_engine || ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && !f.IsInitOnly && Serializable(f.FieldType)))
-                        {
-                            list.Add(f);
-                        }
-                    }
-                }
-                s_fields[type] = list;
                 return list;
             }
+            list = new List<FieldInfo>();
+            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    bool kept = t.Assembly == typeof(Object).Assembly || ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Copyable(f.FieldType));
+                    if (kept && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    {
+                        list.Add(f);
+                    }
+                }
+            }
+            s_fields[type] = list;
+            return list;
         }
 
-        private static bool Serializable(Type t)
+        private static bool Copyable(Type t)
         {
             if (t.IsArray)
             {
-                return Serializable(t.GetElementType());
+                return Copyable(t.GetElementType());
             }
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
             {
-                return Serializable(t.GetGenericArguments()[0]);
+                return Copyable(t.GetGenericArguments()[0]);
             }
-            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
-                || (t.IsValueType && t.Assembly == s_engine) || (t.IsSerializable && !t.IsGenericType && !typeof(IEnumerable).IsAssignableFrom(t));
+            return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t);
         }
 
         private static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
@@ -276,17 +264,13 @@ namespace UnityEngine
             }
             foreach (FieldInfo f in FieldsOf(src.GetType()))
             {
-                f.SetValue(dst, CopyValue(f.GetValue(src), map, 0));
+                f.SetValue(dst, CopyValue(f.GetValue(src), map));
             }
         }
 
-        /// <summary>A copy of a field's value: arrays, lists, dictionaries and serializable classes are copied, engine objects mapped.</summary>
-        private static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+        /// <summary>A field's value for the copy: engine objects in the copied tree mapped to their copies, arrays and lists copied.</summary>
+        private static object CopyValue(object v, Dictionary<Object, Object> map)
         {
-            if (v == null || v is string || v.GetType().IsValueType || depth > 7)
-            {
-                return v;
-            }
             if (v is Object o)
             {
                 return map.TryGetValue(o, out Object m) ? m : o;
@@ -296,35 +280,16 @@ namespace UnityEngine
                 Array n = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
                 for (int i = 0; i < a.Length; i++)
                 {
-                    n.SetValue(CopyValue(a.GetValue(i), map, depth + 1), i);
+                    n.SetValue(CopyValue(a.GetValue(i), map), i);
                 }
                 return n;
             }
-            Type type = v.GetType();
-            if (v is IList list && type.IsGenericType)
+            if (v is IList list && v.GetType().IsGenericType)
             {
-                IList n = (IList)Activator.CreateInstance(type);
+                IList n = (IList)Activator.CreateInstance(v.GetType());
                 foreach (object e in list)
                 {
-                    n.Add(CopyValue(e, map, depth + 1));
-                }
-                return n;
-            }
-            if (v is IDictionary dict && type.IsGenericType)
-            {
-                IDictionary n = (IDictionary)Activator.CreateInstance(type);
-                foreach (DictionaryEntry e in dict)
-                {
-                    n[e.Key] = CopyValue(e.Value, map, depth + 1);
-                }
-                return n;
-            }
-            if (type.IsSerializable && !(v is IEnumerable) && type.GetConstructor(Type.EmptyTypes) != null)
-            {
-                object n = Activator.CreateInstance(type);
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                {
-                    f.SetValue(n, CopyValue(f.GetValue(v), map, depth + 1));
+                    n.Add(CopyValue(e, map));
                 }
                 return n;
             }

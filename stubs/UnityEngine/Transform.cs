@@ -1,16 +1,9 @@
 // Stand-in for UnityEngine.Transform: parent/children, look-up by name or path, local and world position, rotation, scale.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World = 0,
-        Self = 1,
-    }
-
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_parent;
         internal readonly List<Transform> m_children = new List<Transform>();
@@ -42,7 +35,6 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles
         {
-            get { return m_localRotation.eulerAngles; }
             set { m_localRotation = Quaternion.Euler(value); }
         }
 
@@ -80,12 +72,6 @@ namespace UnityEngine
             return b == 0f ? 0f : a / b;
         }
 
-        /// <summary>Moves by translation (world units), along this transform's own axes (Self) or the world axes.</summary>
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position += relativeTo == Space.Self ? rotation * translation : translation;
-        }
-
         public Transform parent
         {
             get { return m_parent; }
@@ -108,13 +94,6 @@ namespace UnityEngine
             if (p == m_parent)
             {
                 return;
-            }
-            for (Transform t = p; t != null; t = t.m_parent)
-            {
-                if (t == this)
-                {
-                    return;
-                }
             }
             Vector3 pos = position;
             Quaternion rot = rotation;
@@ -227,11 +206,6 @@ namespace UnityEngine
                 t = next;
             }
             return t;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_children.ToArray().GetEnumerator();
         }
     }
 }

@@ -7,19 +7,11 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// Runs the engine: Step() plays one frame of 1/60 s (Start, FixedUpdate, Update, Invoke, coroutines,
+    /// Runs the engine: Step() plays one frame of 1/60 s (Start, FixedUpdate, Update, coroutines,
     /// LateUpdate, end-of-frame coroutines, then the destroys due). Runs and tests drive it frame by frame.
     /// </summary>
     public static class UnityHost
     {
-        private class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string name;
-            public float time;
-            public float rate;
-        }
-
         private class DestroyEntry
         {
             public Object obj;
@@ -29,7 +21,6 @@ namespace UnityEngine
         private static readonly List<GameObject> s_objects = new List<GameObject>();
         private static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-        private static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         private static readonly List<DestroyEntry> s_destroys = new List<DestroyEntry>();
         private static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -42,12 +33,6 @@ namespace UnityEngine
                 Application.s_persistentDataPath = value;
                 PlayerPrefs.ClearCache();
             }
-        }
-
-        /// <summary>True once the game has called Application.Quit.</summary>
-        public static bool QuitRequested
-        {
-            get { return Application.s_quit; }
         }
 
         public static void Step(int frames)
@@ -75,22 +60,17 @@ namespace UnityEngine
             }
             CallAll(all, "FixedUpdate");
             CallAll(all, "Update");
-            RunInvokes();
             RunCoroutines(false);
             Animation.AdvanceAll();
             CallAll(all, "LateUpdate");
             RunCoroutines(true);
             RunDestroys();
-            Input.s_down.Clear();
         }
 
-        /// <summary>Makes Input.GetKeyDown(key) true during the next frame.</summary>
-        public static void PressKey(KeyCode key)
-        {
-            Input.s_down.Add(key);
-        }
-
-        /// <summary>Destroys every object and clears time, coroutines, invokes and the PlayerPrefs/Resources caches.</summary>
+        /// <summary>
+        /// Destroys every object and clears time, coroutines, the PlayerPrefs/Resources caches, the touch
+        /// state (UICamera) and what tests set on the phone SDK stand-in.
+        /// </summary>
         public static void Reset()
         {
             foreach (GameObject go in s_objects.ToArray())
@@ -110,14 +90,13 @@ namespace UnityEngine
             s_objects.Clear();
             s_behaviours.Clear();
             s_coroutines.Clear();
-            s_invokes.Clear();
             s_destroys.Clear();
             Time.Clear();
             Animation.Clear();
-            Application.s_quit = false;
-            Input.s_down.Clear();
             PlayerPrefs.ClearCache();
             Resources.ClearCache();
+            UICamera.Reset();
+            PhoneSdk.Reset();
         }
 
         /// <summary>Calls a message (e.g. OnApplicationPause with true) on every live script that has it.</summary>
@@ -240,7 +219,7 @@ namespace UnityEngine
             }
             if (owner.m_destroyed || owner.m_gameObject == null || !owner.m_gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.m_gameObject?.name + "' is inactive!");
+                Debug.LogError("StartCoroutine: " + owner.m_gameObject?.name + " is not active");
                 return null;
             }
             Coroutine co = new Coroutine { m_owner = owner, m_routine = routine, m_name = name };
@@ -298,7 +277,7 @@ namespace UnityEngine
                 }
                 if (y is WaitForSeconds w)
                 {
-                    co.m_until = Time.time + w.m_Seconds;
+                    co.m_until = Time.time + w.m_seconds;
                 }
                 return;
             }
@@ -350,7 +329,7 @@ namespace UnityEngine
             }
             if (w is WaitForSeconds)
             {
-                return Time.Reached(co.m_until);
+                return Time.time >= co.m_until;
             }
             if (w is Coroutine c)
             {
@@ -367,51 +346,16 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Stops the owner's coroutines: all (which null), by method name, by IEnumerator or by Coroutine.</summary>
+        /// <summary>Stops the owner's coroutines: all (which null), by method name or by IEnumerator.</summary>
         internal static void StopCoroutines(MonoBehaviour owner, object which)
         {
             foreach (Coroutine co in s_coroutines.ToArray())
             {
-                if (co.m_owner == (object)owner && (which == null || co == which || co.m_routine == which || (which is string s && co.m_name == s)))
+                if (co.m_owner == (object)owner && (which == null || co.m_routine == which || (which is string s && co.m_name == s)))
                 {
                     co.m_done = true;
                     s_coroutines.Remove(co);
                 }
-            }
-        }
-
-        internal static void AddInvoke(MonoBehaviour owner, string name, float time, float rate)
-        {
-            s_invokes.Add(new InvokeEntry { owner = owner, name = name, time = Time.time + time, rate = rate });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour owner, string name)
-        {
-            s_invokes.RemoveAll(e => e.owner == (object)owner && (name == null || e.name == name));
-        }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeEntry e in s_invokes.ToArray())
-            {
-                if (!s_invokes.Contains(e) || !Time.Reached(e.time))
-                {
-                    continue;
-                }
-                if (e.owner.m_destroyed)
-                {
-                    s_invokes.Remove(e);
-                    continue;
-                }
-                if (e.rate < 0f)
-                {
-                    s_invokes.Remove(e);
-                }
-                else
-                {
-                    e.time += Math.Max(e.rate, Time.deltaTime);
-                }
-                CallMessage(e.owner, e.name, null);
             }
         }
 
@@ -424,7 +368,7 @@ namespace UnityEngine
         {
             foreach (DestroyEntry e in s_destroys.ToArray())
             {
-                if (Time.Reached(e.time))
+                if (Time.time >= e.time)
                 {
                     s_destroys.Remove(e);
                     try
@@ -480,12 +424,6 @@ namespace UnityEngine
                 s_timeScale = value;
                 deltaTime = Frame * value;
             }
-        }
-
-        /// <summary>Whether the game time has reached t (within a rounding step).</summary>
-        internal static bool Reached(float t)
-        {
-            return s_time >= t - 1e-4;
         }
 
         internal static void Advance()

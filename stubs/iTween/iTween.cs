@@ -7,14 +7,12 @@ using UnityEngine;
 /// <summary>
 /// One tween, as a component on the moved object, updated each frame. MoveTo, MoveAdd and ScaleTo
 /// add one; a new move (MoveTo or MoveAdd) replaces a running move on the same object, a new
-/// ScaleTo a running scale. Keys (case-insensitive): time (seconds, default 1), delay, easetype
-/// (an EaseType or its name; default linear), oncomplete (a method name, sent as a message to
-/// oncompletetarget, else to the moved object, with oncompleteparams as its argument).
-/// MoveTo: position (a Vector3 or a Transform's position) and/or x, y, z, in world space, or in
-/// local space with islocal true. MoveAdd: x, y, z in world units along the object's own axes
-/// (iTween's self space; islocal does not change it). ScaleTo: scale (a Vector3 or a Transform's
-/// scale) and/or x, y, z, always the local scale. Other keys (such as scale given to MoveTo) are
-/// not read.
+/// ScaleTo a running scale. Keys: time (seconds), easetype (an EaseType; linear without one),
+/// oncomplete (a method name, sent as a message to the moved object at the end).
+/// MoveTo: position (a Vector3) and/or x, y, z, in world space, or in local space with islocal true.
+/// MoveAdd: x, y, z in world units along the object's own axes (islocal does not change it).
+/// ScaleTo: scale (a Vector3) and/or x, y, z, always the local scale. Other keys (such as scale
+/// given to MoveTo) are not read.
 /// </summary>
 public class iTween : MonoBehaviour
 {
@@ -36,10 +34,9 @@ public class iTween : MonoBehaviour
     private Kind m_Kind;
     private Hashtable m_Args;
     private float m_Time;
-    private float m_Delay;
+    private float m_Start;
     private EaseType m_Ease;
     private bool m_IsLocal;
-    private float m_Elapsed;
     private bool m_Begun;
     private bool m_Done;
     private float m_LastEase;
@@ -50,13 +47,9 @@ public class iTween : MonoBehaviour
     public static Hashtable Hash(params object[] args)
     {
         Hashtable table = new Hashtable();
-        if (args.Length % 2 != 0)
-        {
-            Debug.LogError("iTween.Hash: an odd number of arguments");
-        }
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
-            table[args[i] is string key ? key.ToLowerInvariant() : args[i]] = args[i + 1];
+            table[args[i]] = args[i + 1];
         }
         return table;
     }
@@ -78,15 +71,6 @@ public class iTween : MonoBehaviour
 
     private static void Launch(GameObject target, Hashtable args, Kind kind)
     {
-        if (target == null)
-        {
-            return;
-        }
-        Hashtable table = new Hashtable();
-        foreach (DictionaryEntry e in args)
-        {
-            table[e.Key is string key ? key.ToLowerInvariant() : e.Key] = e.Value;
-        }
         foreach (iTween running in target.GetComponents<iTween>())
         {
             if (!running.m_Done && (running.m_Kind == Kind.ScaleTo) == (kind == Kind.ScaleTo))
@@ -97,11 +81,11 @@ public class iTween : MonoBehaviour
         }
         iTween tween = target.AddComponent<iTween>();
         tween.m_Kind = kind;
-        tween.m_Args = table;
-        tween.m_Time = table.ContainsKey("time") ? ToFloat(table["time"]) : 1f;
-        tween.m_Delay = table.ContainsKey("delay") ? ToFloat(table["delay"]) : 0f;
-        tween.m_Ease = ToEase(table["easetype"]);
-        tween.m_IsLocal = table.ContainsKey("islocal") && Convert.ToBoolean(table["islocal"], CultureInfo.InvariantCulture);
+        tween.m_Args = args;
+        tween.m_Time = ToFloat(args["time"]);
+        tween.m_Start = Time.time;
+        tween.m_Ease = args["easetype"] is EaseType ease ? ease : EaseType.linear;
+        tween.m_IsLocal = Equals(args["islocal"], true);
     }
 
     private void Update()
@@ -110,34 +94,24 @@ public class iTween : MonoBehaviour
         {
             return;
         }
-        m_Elapsed += Time.deltaTime;
-        if (m_Elapsed < m_Delay)
-        {
-            return;
-        }
         if (!m_Begun)
         {
             Begin();
         }
-        // The sum of frame times falls a hair short of a whole second, so a tween of n frames
-        // ends on its n-th frame.
-        float t = m_Time > 0f ? (m_Elapsed - m_Delay) / m_Time : 1f;
-        t = t > 0.9999f ? 1f : t;
+        float t = m_Time > 0f ? (Time.time - m_Start) / m_Time : 1f;
         Apply(t >= 1f ? 1f : Ease(m_Ease, t));
         if (t >= 1f)
         {
             m_Done = true;
-            string method = m_Args["oncomplete"] as string;
-            if (!string.IsNullOrEmpty(method))
+            if (m_Args["oncomplete"] is string method)
             {
-                GameObject receiver = m_Args["oncompletetarget"] as GameObject ?? gameObject;
-                receiver.SendMessage(method, m_Args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
+                gameObject.SendMessage(method, null);
             }
             Destroy(this);
         }
     }
 
-    /// <summary>Reads the start and the end when the tween starts (after its delay).</summary>
+    /// <summary>Reads the start and the end when the tween first runs.</summary>
     private void Begin()
     {
         m_Begun = true;
@@ -150,17 +124,13 @@ public class iTween : MonoBehaviour
         if (m_Kind == Kind.MoveTo)
         {
             m_From = m_IsLocal ? t.localPosition : t.position;
-            object position = m_Args["position"];
-            Transform goal = position as Transform;
-            m_To = goal != null ? (m_IsLocal ? goal.localPosition : goal.position) : position is Vector3 v ? v : m_From;
+            m_To = ReadAxes(m_Args["position"] is Vector3 v ? v : m_From);
         }
         else
         {
             m_From = t.localScale;
-            object scale = m_Args["scale"];
-            m_To = scale is Transform goal ? goal.localScale : scale is Vector3 v ? v : m_From;
+            m_To = ReadAxes(m_Args["scale"] is Vector3 v ? v : m_From);
         }
-        m_To = ReadAxes(m_To);
     }
 
     private Vector3 ReadAxes(Vector3 v)
@@ -178,7 +148,7 @@ public class iTween : MonoBehaviour
         switch (m_Kind)
         {
             case Kind.MoveAdd:
-                t.Translate(m_To * (e - m_LastEase), Space.Self);
+                t.position += t.rotation * (m_To * (e - m_LastEase));
                 m_LastEase = e;
                 break;
             case Kind.MoveTo:
@@ -217,23 +187,6 @@ public class iTween : MonoBehaviour
             default:
                 return t;
         }
-    }
-
-    private static EaseType ToEase(object value)
-    {
-        if (value == null)
-        {
-            return EaseType.linear;
-        }
-        if (value is EaseType ease)
-        {
-            return ease;
-        }
-        if (value is string name)
-        {
-            return (EaseType)Enum.Parse(typeof(EaseType), name, true);
-        }
-        return (EaseType)Convert.ToInt32(value, CultureInfo.InvariantCulture);
     }
 
     private static float ToFloat(object value)

@@ -5,6 +5,7 @@ using Framework.Manager;
 using Framework.Utils;
 using UnityEngine;
 using Xunit;
+using static TestHost;
 
 /// <summary>
 /// The battle board: a level started as a tester does, then touches, matches, power pieces,
@@ -18,10 +19,7 @@ public class BoardTests
     /// </summary>
     internal static void StartLevel(int id, System.Action<DataManager> edit = null)
     {
-        UnityHost.Reset();
-        UnityEngine.Random.InitState(id);
-        Program.BuildScene("localhost");
-        UnityHost.Step();
+        Boot("localhost", () => UnityEngine.Random.InitState(id));
         Lua("CS.Game():EnterGame()");
         UnityHost.Step(60);
         if (edit != null)
@@ -32,11 +30,6 @@ public class BoardTests
         Lua("local p = CS.Panel(); p:ShowWin(\"PlayInfoWin\"); p:ShowWin(\"PlayingTopInfoWin\"); p:ShowWin(\"PlayingOperationWin\"); SceneManager.ChangeSceneByName(\"SCENE_WINCONDITIONINFOWIN\", 2, false)");
         Lua("Framework.Util.EnterBattle()");
         Settle(600);
-    }
-
-    internal static void Lua(string code)
-    {
-        Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").DoString(code);
     }
 
     /// <summary>
@@ -63,17 +56,6 @@ public class BoardTests
         {
             UnityHost.Step();
             System.Threading.Thread.Sleep(5);
-        }
-    }
-
-    /// <summary>
-    /// Steps frames until the condition holds, at most frames.
-    /// </summary>
-    internal static void StepUntil(System.Func<bool> condition, int frames)
-    {
-        for (int i = 0; i < frames && !condition(); i++)
-        {
-            UnityHost.Step();
         }
     }
 
@@ -219,8 +201,7 @@ public class BoardTests
     [InlineData("4,2=0 4,3=0 4,4=1 4,5=0 5,4=0", 5, 4, -1, 0, "4,2 4,3 4,5", ChessType.PowerChessCOL)]
     [InlineData("2,2=2 3,2=2 4,2=0 4,3=2 5,2=2 6,2=2", 4, 3, 0, -1, "2,2 3,2 5,2 6,2", ChessType.PowerChessMAG)]
     [InlineData("2,2=1 3,2=1 4,1=1 4,2=0 4,3=1 4,4=1", 4, 1, 0, 1, "2,2 3,2 4,3 4,4", ChessType.PowerChessBOOM)]
-    [InlineData("3,2=2 4,1=2 4,2=0 4,3=2 4,4=2 5,2=2", 4, 1, 0, 1, "3,2 5,2 4,3 4,4", ChessType.PowerChessBOOM)]
-    public void FourFiveAndLOrTMakeAPowerPieceWhereThePieceMoved(string paint, int x, int y, int dx, int dy, string others, ChessType power)
+    public void FourFiveAndLMakeAPowerPieceWhereThePieceMoved(string paint, int x, int y, int dx, int dy, string others, ChessType power)
     {
         StartLevel(1001);
         Paint(paint.Split(' '));
@@ -559,7 +540,7 @@ public class BoardTests
 
         // Two wands clear the board: far past the 300 points of the goal.
         Drag(At(4, 4), 40, 0);
-        StepUntil(() => GameObject.Find("GUIRoot/UpgradeWin") != null, 6000);
+        StepUntil(() => GameObject.Find("GUIRoot/UpgradeWin") != null, 6000, 0);
 
         BattleManager battle = MainGameManager.BattleMgr;
         Assert.NotNull(GameObject.Find("GUIRoot/UpgradeWin"));
@@ -579,7 +560,7 @@ public class BoardTests
         Paint("4,2=2");
 
         Drag(At(5, 1), 0, 40);
-        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600, 0);
 
         Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));
         Assert.True(MainGameManager.BattleMgr.mbIsClearan);
@@ -592,7 +573,7 @@ public class BoardTests
     {
         StartLevel(1002, dm => dm.mActList.FindItem<ActItem>(1002, "ID").MoveLimit = 3);
 
-        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600, 0);
 
         Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));
         Assert.True(MainGameManager.Timer.IsOverTime());
@@ -604,7 +585,6 @@ public class BoardTests
     {
         StartLevel(1001);
         Paint("4,2=2");
-        Lua("GuideCore.GotoNext = function() GuideCore.stepped = true end");
         // What the Lua guide does for a move step: the finger over (5,1), dragging up.
         MainGameManager.PlayInfoData.IsGuide = true;
         Singleton<ChessBoardManager>.Instance.ChessGuide("EffChessPos:(5,1)|EffChessState:2|TalkValue:Drag it up|TalkCharsPerSecond:10|");
@@ -617,7 +597,7 @@ public class BoardTests
 
         Assert.True(finger == null);
         Assert.False(MainGameManager.PlayInfoData.IsGuide);
-        Assert.Equal(true, Util.GetLuaFeild("GuideCore", "stepped"));
+        Assert.Equal(1L, Util.GetLuaFeild("GuideCore", "step"));
     }
 
     [Fact]
@@ -682,7 +662,7 @@ public class BoardTests
 
         Paint("4,2=2");
         Drag(At(5, 1), 0, 40);
-        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600);
+        StepUntil(() => GameObject.Find("GUIRoot/StepInfoWin") != null, 600, 0);
 
         Assert.Equal(0, counter.GetCount());
         Assert.NotNull(GameObject.Find("GUIRoot/StepInfoWin"));

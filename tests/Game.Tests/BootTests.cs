@@ -23,8 +23,7 @@ public class BootTests
         Console.SetOut(log);
         try
         {
-            Program.BuildScene("http://127.0.0.1:8123/");
-            UnityHost.Step();
+            TestHost.Boot("http://127.0.0.1:8123/");
         }
         finally
         {

@@ -187,7 +187,7 @@ public class HeroSkillTests
                 Condition = "6", CdtData = "2", Obj = "-1", Range = "1", Effect = "1", MathType = "1", Data1Type = "1", Data1 = "10",
                 Data2Type = "0", Data2 = "0", Data3Type = "0", Data3 = "0", Txt = "",
             });
-            BoardTests.Lua("CS.Player().roles[100].active[2] = 1002");
+            TestHost.Lua("CS.Player().roles[100].active[2] = 1002");
         });
         Assert.Equal(new[] { 1001, 1002 }, HeroSkillManager.Instance.m_ListActiveSkill);
 

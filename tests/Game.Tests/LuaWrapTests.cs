@@ -30,7 +30,7 @@ public class LuaWrapTests : IDisposable
 
         Assert.Equal(m_account + "-lua", AppConst.Account);
         Assert.Equal(!m_debugMode, AppConst.DebugMode);
-        Assert.Equal(new object[] { "GJCrush_", m_account + "-lua" }, read);
+        Assert.Equal(new object[] { AppConst.AppPrefix, m_account + "-lua" }, read);
     }
 
     [Fact]

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using FendaFen;
 using Framework;
 using Framework.Manager;
-using Framework.Utils;
 using UnityEngine;
 using Xunit;
+using static TestHost;
 
 /// <summary>
 /// The network: framing, the typed writers and readers, and the login, requests and battle log
@@ -112,44 +111,22 @@ public class NetworkTests
     {
         GameServer.Server server = new GameServer.Server(0);
         server.Start();
-        UnityHost.Reset();
-        UnityHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "net-" + Guid.NewGuid().ToString("N"));
-        NetworkManager._loginSocketSession = null;
-        NetworkManager._gameSocketSession = null;
-        Program.BuildScene("http://127.0.0.1:8123/");
+        Boot("http://127.0.0.1:8123/", () =>
+        {
+            UnityHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "net-" + Guid.NewGuid().ToString("N"));
+            NetworkManager._loginSocketSession = null;
+            NetworkManager._gameSocketSession = null;
+        });
         Program.SetServer("127.0.0.1:" + server.Port);
-        UnityHost.Step();
         return server;
     }
 
-    /// <summary>
-    /// Steps frames (the sockets work on their own threads meanwhile) until the condition holds.
-    /// </summary>
     static void EndGame(GameServer.Server server)
     {
         server.Stop();
         UnityHost.Reset();
         Directory.Delete(UnityHost.PersistentDataPath, true);
         UnityHost.PersistentDataPath = null;
-    }
-
-    static void StepUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 1000; i++)
-        {
-            UnityHost.Step();
-            if (done())
-            {
-                return;
-            }
-            Thread.Sleep(10);
-        }
-        Assert.Fail("timed out");
-    }
-
-    static void Lua(string code)
-    {
-        Util.ExcuteLuaString(code);
     }
 
     static string Ids(GameServer.Server server)
@@ -166,7 +143,7 @@ public class NetworkTests
             // Login server: verify, then the port request for zone AppConst.DoMainId; its reply
             // moves the client to the game server (the same stand-in): verify, then login.
             Lua("Network.Connect()");
-            StepUntil(() => true.Equals(Util.GetLuaFeild("Network", "loggedIn")));
+            Assert.True(StepUntil(() => true.Equals(Util.GetLuaFeild("Network", "loggedIn")), 1000, 10));
             Assert.Equal("1:1 1:17 2:1 2:2", Ids(server));
             Assert.Equal("EA030000", Convert.ToHexString(server.Received[1].Body));
             byte[] login = server.Received.First(p => p.Id == 2).Body;
@@ -177,13 +154,13 @@ public class NetworkTests
 
             // A request with arguments carries the bytes PushArgs wrote; its reply reaches Lua.
             Lua("RequestDispatch.Send(300, 2, 7, 32, 'hi')");
-            StepUntil(() => Util.GetLuaFeild("Network", "waiting") == null && server.Received.Any(p => p.Id == 300));
+            Assert.True(StepUntil(() => Util.GetLuaFeild("Network", "waiting") == null && server.Received.Any(p => p.Id == 300), 1000, 10));
             Assert.Equal("07006869" + new string('0', 60), Convert.ToHexString(server.Received.Last(p => p.Id == 300).Body));
             Assert.Equal(300L, Util.GetLuaFeild("ResponseDispatch", "last"));
 
             // The server goes away: Lua hears of it, and a request is not sent but noticed.
             server.Stop();
-            StepUntil(() => false.Equals(Util.GetLuaFeild("Network", "connected")));
+            Assert.True(StepUntil(() => false.Equals(Util.GetLuaFeild("Network", "connected")), 1000, 10));
             Lua("ShareUtil.notice = nil; RequestDispatch.Send(301)");
             Assert.Equal(301L, Util.GetLuaFeild("ShareUtil", "noticeMsgId"));
         }
@@ -207,13 +184,13 @@ public class NetworkTests
             Assert.NotEqual("", PlayerPrefs.GetString("BATTLE_LOG"));
 
             Lua("Network.Connect()");
-            StepUntil(() => true.Equals(Util.GetLuaFeild("Network", "loggedIn")));
+            Assert.True(StepUntil(() => true.Equals(Util.GetLuaFeild("Network", "loggedIn")), 1000, 10));
 
             // A new manager reads the saved log back; the next battle's end sends both.
             BattleLogMgr online = new BattleLogMgr();
             online.createLog(1, 1004);
             online.onEnd(false, 10);
-            StepUntil(() => server.Received.Any(p => p.Id == 2053));
+            Assert.True(StepUntil(() => server.Received.Any(p => p.Id == 2053), 1000, 10));
             byte[] body = server.Received.First(p => p.Id == 2053).Body;
             Assert.Equal(4 + 2 + 2 * 52, body.Length);
             Assert.Equal(1, BitConverter.ToInt32(body, 0));

@@ -9,14 +9,13 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using FendaFen;
 using Framework;
 using Framework.Manager;
-using Framework.Utils;
 using UnityEngine;
 using Xunit;
+using static TestHost;
 
 /// <summary>
 /// Resources and hot update: the resource check and download, asset and bundle loads, the Lua
@@ -93,22 +92,22 @@ public class ResourceTests
 
         public Scene(string url, Dictionary<string, string> files = null)
         {
-            UnityHost.Reset();
-            UnityHost.PersistentDataPath = Dir;
-            foreach (KeyValuePair<string, string> file in files ?? new Dictionary<string, string>())
+            Boot(url, () =>
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Dir, file.Key)));
-                File.WriteAllText(Path.Combine(Dir, file.Key), file.Value);
-            }
-            // A player starts with fresh statics: the initialisers read AppConst.WebUrl once a process,
-            // and the hot-update singletons keep the paths and lists of the test before.
-            AsyncImageDownload.Url = url + "Res/";
-            PlotResource.ServerPath = url + "Android/";
-            PlotResource.wwwList.Clear();
-            typeof(HotUpdateMgr).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(PlotManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Program.BuildScene(url);
-            UnityHost.Step();
+                UnityHost.PersistentDataPath = Dir;
+                foreach (KeyValuePair<string, string> file in files ?? new Dictionary<string, string>())
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Dir, file.Key)));
+                    File.WriteAllText(Path.Combine(Dir, file.Key), file.Value);
+                }
+                // A player starts with fresh statics: the initialisers read AppConst.WebUrl once a
+                // process, and the hot-update singletons keep the paths and lists of the test before.
+                AsyncImageDownload.Url = url + "Res/";
+                PlotResource.ServerPath = url + "Android/";
+                PlotResource.wwwList.Clear();
+                typeof(HotUpdateMgr).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                typeof(PlotManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            });
         }
 
         public void Dispose()
@@ -121,28 +120,9 @@ public class ResourceTests
         }
     }
 
-    /// <summary>
-    /// Steps frames, letting real time pass for the downloads, until done (at most max frames).
-    /// </summary>
-    static bool StepUntil(Func<bool> done, int max = 1500)
-    {
-        for (int i = 0; i < max && !done(); i++)
-        {
-            UnityHost.Step();
-            Thread.Sleep(2);
-        }
-        return done();
-    }
-
     static string Md5(string text)
     {
         return Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(text)));
-    }
-
-    static object Lua(string chunk)
-    {
-        object[] results = Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").DoString(chunk);
-        return results.Length > 0 ? results[0] : null;
     }
 
     static bool InGame()
@@ -442,12 +422,12 @@ public class ResourceTests
             UnityHost.Step();
 
             Lua("Sizes = {}; Framework.Util.GetPoltSize('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
-            Assert.True(StepUntil(() => 1L.Equals(Lua("return #Sizes"))));
+            Assert.True(StepUntil(() => 1L.Equals(Lua("return #Sizes")[0])));
             Lua("Framework.Util.DownloadPlot('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
-            Assert.True(StepUntil(() => (-1L).Equals(Lua("return Sizes[#Sizes]"))));
+            Assert.True(StepUntil(() => (-1L).Equals(Lua("return Sizes[#Sizes]")[0])));
 
             int total = p1.Length + m.Length + bg.Length;
-            Assert.Equal(total + "," + p1.Length + "," + m.Length + "," + bg.Length + ",-1", Lua("return table.concat(Sizes, ',')"));
+            Assert.Equal(total + "," + p1.Length + "," + m.Length + "," + bg.Length + ",-1", Lua("return table.concat(Sizes, ',')")[0]);
             Assert.Equal(bg, File.ReadAllText(Path.Combine(scene.Dir, "resexport/plot/bg.assetbundle")));
             // The clone list of this download was merged into the base list.
             Assert.Equal(server.OrderBy(s => s), File.ReadAllLines(Path.Combine(scene.Dir, "PlotMd5.txt")).OrderBy(s => s));

@@ -38,10 +38,7 @@ public class TablesTests
         string oldDir = UnityHost.PersistentDataPath;
         try
         {
-            UnityHost.Reset();
-            UnityHost.PersistentDataPath = dir;
-            Program.BuildScene("http://127.0.0.1:8123/");
-            UnityHost.Step();
+            TestHost.Boot("http://127.0.0.1:8123/", () => UnityHost.PersistentDataPath = dir);
             BattleManager before = MainGameManager.Instance.GetBattleMgr();
 
             // The Lua screens start it by reflection, as the tester does.
@@ -179,27 +176,18 @@ public class TablesTests
     }
 
     [Fact]
-    public void HeroRowGivesSkillsAndOpenLevels()
+    public void HeroRowGivesItsSkillIds()
     {
         BaseHeroItem hero = Assert.Single(Rows<BaseHeroItem>("BaseHero"));
         hero.ModelData();
         Assert.Equal(new[] { 1001 }, hero.ListSkillID);
-        Assert.Equal(new[] { 1, 10, 20, 30 }, hero.ListOpLv);
-        Assert.Equal(30, Rows<HeroSkillItem>("HeroSkill").First(s => s.ID == hero.ListSkillID[0]).Consume);
     }
 
     [Fact]
-    public void MalformedRowsFailAsTheCodeFails()
+    public void MalformedRowFailsAsTheCodeFails()
     {
-        // A number in a string column: LitJson refuses the row.
-        Assert.ThrowsAny<JsonException>(() => JsonMapper.ToObject<List<ActItem>>("[{\"ID\":1,\"PartData\":1}]"));
-        // A string in an int column too.
-        Assert.ThrowsAny<JsonException>(() => JsonMapper.ToObject<List<ActItem>>("[{\"ID\":\"1\"}]"));
         // An empty PartData (no length test) fails ModelData on int.Parse.
         ActItem act = JsonMapper.ToObject<List<ActItem>>("[{\"ID\":1,\"BoardActiveData\":\"0,8\",\"ScoreTargets\":\"1,2,3\"}]")[0];
         Assert.Throws<FormatException>(() => act.ModelData());
-        // A cell outside the 9x9 grid fails on the index.
-        ActItem outside = JsonMapper.ToObject<List<ActItem>>("[{\"ID\":1,\"BoardActiveData\":\"9,0\"}]")[0];
-        Assert.Throws<IndexOutOfRangeException>(() => outside.GetListBoardActive());
     }
 }

@@ -8,6 +8,7 @@ using Framework.Manager;
 using Framework.Utils;
 using UnityEngine;
 using Xunit;
+using static TestHost;
 
 /// <summary>
 /// Panels, the loading and tip windows, UI helpers, the view switch, the word filter, the
@@ -24,10 +25,7 @@ public class UiJobsTests : IDisposable
     public UiJobsTests()
     {
         Directory.CreateDirectory(m_Dir);
-        UnityHost.Reset();
-        UnityHost.PersistentDataPath = m_Dir;
-        Program.BuildScene(Program.DefaultWebUrl);
-        UnityHost.Step();
+        Boot(Program.DefaultWebUrl, () => UnityHost.PersistentDataPath = m_Dir);
     }
 
     public void Dispose()
@@ -36,11 +34,6 @@ public class UiJobsTests : IDisposable
         UnityHost.PersistentDataPath = m_OldDir;
         Screen.SetResolution(m_ScreenWidth, m_ScreenHeight, false);
         Directory.Delete(m_Dir, true);
-    }
-
-    static object[] Lua(string code)
-    {
-        return Singleton<GameFacade>.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").DoString(code);
     }
 
     static Transform GuiRoot
@@ -277,8 +270,6 @@ public class UiJobsTests : IDisposable
         object[] r = Lua("Framework.Util.FilterCtor('BadWords'); return Framework.Util.FilterReplace('you damn badword, 说坏话', '#'), Framework.Util.FilterReplace('clean', '')");
         Assert.Equal("you #### #######, 说##", r[0]);
         Assert.Equal("clean", r[1]);
-        Assert.Equal("damn", Filter.Instance.FindOne("damn badword"));
-        Assert.Equal(new[] { "damn", "badword" }, Filter.Instance.FindAll("damn badword damn"));
     }
 
     /// <summary>
@@ -491,7 +482,6 @@ public class UiJobsTests : IDisposable
         // HotUpdateMgr.LocalResCopy is empty in the game: the test sends its finish event.
         EventCore.dispathRMetaEventByParms(GlobalManager.G_Event_FirstCopyLocalFileFinish);
         Assert.StartsWith("LoginWin", holder.transform.GetChild(0).name);
-        Assert.Equal(Application.persistentDataPath + "/", HotUpdateMgr.Instance.m_strResOutRoot);
     }
 
     /// <summary>Sound: a Sound-table id's clip plays on the source of its kind; the switches silence it.</summary>

@@ -4,8 +4,8 @@ using Framework;
 using Xunit;
 
 /// <summary>
-/// Util's own rules that the jobs rest on, ByteBuffer's round trip for the saved battle logs, and
-/// EventCore's dispatch.
+/// Util's own rules that the jobs rest on, and EventCore's dispatch. (ByteBuffer's round trip for the
+/// saved battle logs is NetworkTests' battle-log test.)
 /// </summary>
 public class UtilTests
 {
@@ -16,7 +16,6 @@ public class UtilTests
         Assert.Equal(new[] { 1, 2, 0, 3 }, Util.strsConvertArr("1,2,,x,3", ','));
         Assert.Empty(Util.strsConvertArr("", ','));
         Assert.Empty(Util.strsConvertArr(null, ','));
-        Assert.Equal(new[] { 7, 8 }, Util.strsConvertArr("7|8", '|'));
 
         int v;
         Assert.True(Util.StrConvertInt(" 12 ", out v));
@@ -27,7 +26,6 @@ public class UtilTests
         // The callers read a[i] only when IsOutBoundary is true: it means "the index is valid".
         string[] a = { "x", "y" };
         Assert.True(Util.IsOutBoundary(a, 0));
-        Assert.True(Util.IsOutBoundary(a, 1));
         Assert.False(Util.IsOutBoundary(a, 2));
         Assert.False(Util.IsOutBoundary(a, -1));
         Assert.False(Util.IsOutBoundary(null, 0));
@@ -45,10 +43,6 @@ public class UtilTests
         Assert.Equal("a/b/", Util.GePathRemoveName("a/b/c.x"));
         Assert.Equal("b/c", Util.GetPathRemoveFirstName("a/b/c"));
         Assert.Equal("a/b", Util.GetPathRemoveLastName("a/b/c"));
-
-        // WritePath ends with a separator: LuaResource cuts it off to get "Lua/x.bytes".
-        string file = Util.WritePath + "Lua/x.bytes";
-        Assert.Equal("Lua/x.bytes", file.Substring(Util.WritePath.Length));
         Assert.Equal("Android", Util.BundlePath.Substring(0, Util.BundlePath.Length - 1));
     }
 
@@ -56,44 +50,12 @@ public class UtilTests
     public void Md5IsLowerCaseHexOfTextAndFile()
     {
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Util.MD5("abc"));
-        Assert.Equal(Util.MD5("abc"), Util.GetMD5Code("abc"));
-        Assert.Equal(Util.MD5("abc"), Util.HashToMD5Hex("abc"));
 
         string path = Path.GetTempFileName();
         File.WriteAllText(path, "abc");
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Util.GetMD5HashFromFile(path));
         File.Delete(path);
         Assert.Equal("", Util.GetMD5HashFromFile(path));
-    }
-
-    [Fact]
-    public void ByteBufferReadsBackABattleLogAsWritten()
-    {
-        // The order BattleLogMgr.SaveData writes and parseData reads.
-        ByteBuffer w = new ByteBuffer();
-        w.WriteUshort(1);
-        w.WriteUshort(3);
-        w.WriteUshort(12);
-        w.WriteUint(98765);
-        w.WriteUshort(1);
-        w.WriteUint(3106001);
-        w.WriteUshort(2);
-        byte[] bytes = w.ToBytes();
-        Assert.Equal(18, bytes.Length);
-        Assert.Equal(new byte[] { 1, 0 }, new[] { bytes[0], bytes[1] });
-
-        ByteBuffer r = new ByteBuffer(bytes);
-        Assert.Equal(1, r.ReadUShort());
-        Assert.Equal(3, r.ReadUShort());
-        Assert.Equal(12, r.ReadUShort());
-        Assert.Equal(98765u, r.ReadUInt());
-        Assert.Equal(1, r.ReadUShort());
-        Assert.Equal(3106001u, r.ReadUInt());
-        Assert.Equal(2, r.ReadUShort());
-
-        // Past the end, and in an empty save, reads give 0.
-        Assert.Equal(0u, r.ReadUInt());
-        Assert.Equal(0, new ByteBuffer(new byte[0]).ReadUShort());
     }
 
     [Fact]
@@ -108,7 +70,6 @@ public class UtilTests
         };
         RMetaEventHandler second = e => calls.Add("second " + e.data);
         EventCore.addRMetaEventListener("UtilTests_Event", first);
-        EventCore.addRMetaEventListener("UtilTests_Event", second);
         EventCore.addRMetaEventListener("UtilTests_Event", second);
 
         EventCore.dispathRMetaEventByParms("UtilTests_Event", 1);

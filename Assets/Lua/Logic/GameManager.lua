@@ -1,6 +1,6 @@
 -- Boot module: GameManager.cs runs it first (InitNew, GotoLogin). It defines the CS helper table
 -- and the Lua modules C# calls at boot: GameManager (its GameObject's name, through
--- LuaBehaviour.CallMethod) and PlotCore; the hook at the end runs the other modules' files. Each
+-- LuaBehaviour.CallMethod) and PlotCore; the list at the end runs the other modules' files. Each
 -- module keeps its state when a file runs a second time.
 
 luanet.load_assembly("Game")
@@ -20,7 +20,6 @@ CS.UISlider = luanet.ctype(luanet.import_type("UISlider"))
 CS.LuaDir = CS.Application.dataPath .. "/Lua/"
 CS.DataDir = CS.LuaDir .. "Data/"
 
-function CS.Data() return CS.LuaHelper.GetDataManager() end
 function CS.Panel() return CS.LuaHelper.GetPanelManager() end
 function CS.Net() return CS.LuaHelper.GetNetManager() end
 function CS.Res() return CS.LuaHelper.GetResManager() end
@@ -45,16 +44,6 @@ end
 -- The file of Lua module <name> (a/b) on the search paths DoFile uses, or nil.
 function CS.Find(name)
     return package.searchpath(name, package.path)
-end
-
--- Runs Lua file <name> when it exists; tells whether it ran.
-function CS.RunIfExists(name)
-    local file = CS.Find(name)
-    if file == nil then
-        return false
-    end
-    dofile(file)
-    return true
 end
 
 -- The player's state from Data/Player.lua (an empty table until that file exists), read once.
@@ -83,13 +72,7 @@ end
 
 -- The view files FinishDownload runs as View/<name> (it skips LoginWin), one result each.
 function GameManager.GetLuaViews()
-    local names = { "LoginWin" }
-    for _, name in ipairs({ "PlayInfoWin", "PlayingTopInfoWin", "PlayingOperationWin", "WinConditionInfoWin", "HeroProInfoWin" }) do
-        if CS.Find("View/" .. name) then
-            names[#names + 1] = name
-        end
-    end
-    return table.unpack(names)
+    return "LoginWin", "PlayInfoWin", "PlayingTopInfoWin", "PlayingOperationWin", "WinConditionInfoWin", "HeroProInfoWin"
 end
 
 -- End of FinishDownload: the game is entered and the login window closes.
@@ -120,8 +103,8 @@ function PlotCore.UpdatePercent(pct, down, total, kind)
     PlotCore.kind = kind
 end
 
--- Hook: the files the boot runs after this one, each when it exists; other parts add theirs to this
--- list. Logic/DataManager must run now: C# reads the Sound table right after the boot's files.
+-- The files the boot runs after this one. Logic/DataManager must run now: C# reads the Sound table
+-- right after the boot's files.
 for _, name in ipairs({ "Logic/Network", "Common/ShareUtil", "Logic/DataManager", "Core/BagCore" }) do
-    CS.RunIfExists(name)
+    dofile(assert(CS.Find(name)))
 end

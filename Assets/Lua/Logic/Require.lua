@@ -75,16 +75,26 @@ function StageCore.GetOpenStageID()
     return CS.Player().openStageId
 end
 
--- No guide screens are written and the guide tables are empty: no guide runs.
+-- No guide screens are written and the guide tables are empty: HasGuide finds none. A guide that
+-- runs counts its steps in GuideCore.step; GuideModel.m_bGuiding is true while its layer shows.
 GuideCore = GuideCore or {}
 
 function GuideCore.HasGuide(kind)
     return false
 end
 
-function GuideCore.InitGuide() end
-function GuideCore.GotoNext() end
-function GuideCore.CloseGuideLayer() end
+function GuideCore.InitGuide()
+    GuideCore.step = 0
+    GuideModel.Instance:InitGuideUI()
+end
+
+function GuideCore.GotoNext()
+    GuideCore.step = (GuideCore.step or 0) + 1
+end
+
+function GuideCore.CloseGuideLayer()
+    GuideModel.m_bGuiding = false
+end
 
 -- No shop is written: the request is kept and logged, nothing is bought.
 ShopWin = ShopWin or {}

@@ -49,6 +49,7 @@ namespace Framework.Manager
         public void Init()
         {
             m_strResOutRoot = HotUpdateMgr.Instance.m_strResOutRoot;
+            // HotUpdateMgr.Init is never called, so its out root may be empty: the write path stands in.
             if (string.IsNullOrEmpty(m_strResOutRoot)) m_strResOutRoot = Util.WritePath;
             m_plotClientMD5 = new CMD5Operation(EditorPlot.Instance.m_strPlotMd5FileName);
             m_plotClientCloneMD5 = new CMD5Operation(EditorPlot.Instance.m_strPlotCloneMd5FileName);
