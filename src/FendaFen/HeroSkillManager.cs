@@ -43,8 +43,9 @@ namespace FendaFen
 
         /// <summary>
         /// Casts the hero skill on the target the tap left in DataManager (a monster, a barrier, a
-        /// piece, a countdown barrier), or untargeted for a quick skill (Obj -1); nSkillStep goes to
-        /// the countdown-barrier cast. The charge is spent when the cast goes ahead.
+        /// piece, a countdown barrier), or untargeted for a quick skill (Obj -1), unless the row's
+        /// Effect chooses another cast (CastEffect); nSkillStep goes to the countdown-barrier cast.
+        /// The charge is spent when the cast goes ahead.
         /// </summary>
         public void CastHeroSkill(int skillId, bool bIsFront = false, int nSkillStep = 1)
         {
@@ -62,7 +63,11 @@ namespace FendaFen
             int act = MainGameManager.MonstAndTrapController.Acthero;
             int obj;
             Util.StrConvertInt(row.Obj, out obj);
-            if (obj == -1)
+            if (CastEffect(row))
+            {
+                // Steps, obstacles or a power piece: the target plays no part.
+            }
+            else if (obj == -1)
             {
                 GameManager.MyStartCoroutine(port.WaitTimeCutScreenMonstSkill(act));
             }
@@ -97,8 +102,8 @@ namespace FendaFen
 
         /// <summary>
         /// Casts the first passive skill whose condition counter has grown by the first number of
-        /// its CdtData since its last cast; the cast is untargeted (a random monster, or a 2x2
-        /// blast). Nothing happens outside a battle or while a hero skill runs.
+        /// its CdtData since its last cast; the cast is the row's Effect (CastEffect), or damage
+        /// untargeted (a random monster, or a 2x2 blast). Nothing happens outside a battle or while a hero skill runs.
         /// </summary>
         public void CheckHeroPassiveSkill()
         {
@@ -131,10 +136,46 @@ namespace FendaFen
                 {
                     m_dicPassiveCast[id] = counters[condition];
                     m_nlastCaseHeroSkillID = id;
-                    GameManager.MyStartCoroutine(Singleton<SkillPortManager>.Instance.WaitTimeCutScreenMonstSkill(MainGameManager.MonstAndTrapController.Acthero));
+                    if (!CastEffect(row))
+                    {
+                        GameManager.MyStartCoroutine(Singleton<SkillPortManager>.Instance.WaitTimeCutScreenMonstSkill(MainGameManager.MonstAndTrapController.Acthero));
+                    }
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// Starts the cast that the row's Effect names, other than damage: Data1 more steps, Data1
+        /// obstacles of the Data2 kinds (ChessLv codes) broken, or the tapped piece
+        /// (DataManager.ChessPiecesSlot) turned into the power piece of kind Data1. Tells whether it
+        /// started one; damage (1, an empty or another code) is left to the caller.
+        /// </summary>
+        private bool CastEffect(HeroSkillItem row)
+        {
+            int effect;
+            int data1;
+            Util.StrConvertInt(row.Effect, out effect);
+            Util.StrConvertInt(row.Data1, out data1);
+            SkillPortManager port = Singleton<SkillPortManager>.Instance;
+            // Effect codes: 1 damage, 2 steps, 3 obstacles, 4 power piece.
+            if (effect == 2)
+            {
+                GameManager.MyStartCoroutine(port.WaitTimeCutScreenAddOrReduceStep(data1));
+            }
+            else if (effect == 3)
+            {
+                GameManager.MyStartCoroutine(port.WaitTimeCutScreenDesWall10025(data1, SkillManager.Instance.ChessLvTrans(Util.strsConvertArr(row.Data2, ','))));
+            }
+            else if (effect == 4)
+            {
+                port.PowerDestroyChess(LuaHelper.GetDataManager().ChessPiecesSlot, (ChessType)data1);
+            }
+            else
+            {
+                return false;
+            }
+            return true;
         }
     }
 }

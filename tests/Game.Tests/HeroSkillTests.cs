@@ -160,6 +160,33 @@ public class HeroSkillTests
     }
 
     [Fact]
+    public void SkillRowsEffectChoosesTheCast()
+    {
+        // Hero 101's main skill 1101, Effect 2: Data1 (five) more steps, cast by the button alone.
+        BoardTests.StartLevel(1001, dm => TestHost.Lua("CS.Player().curHeroId = \"101\""));
+        Win.GetPowerPre(30, false);
+        UICamera.Click(Win.m_BtnPlayerSkill);
+        Assert.True(HeroSkillRuns(600));
+        Assert.Equal(20 + 5, MainGameManager.BattleMgr.MoveLimit);
+        Assert.Equal(0, Win.PowerSum);
+
+        // Skill 1102, Effect 3: Data1 (three) of the four walls on row 6 (Data2 4: walls) break.
+        BoardTests.StartLevel(1001, dm =>
+        {
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0004100,0000900,0004100,0000900,0004100,0000900,0004100,0000900" });
+            dm.mActList.FindItem<ActItem>(1001, "ID").PartData = "1,1,1,1,1,1,7,1,1";
+            TestHost.Lua("local p = CS.Player(); p.curHeroId = \"101\"; p.roles[101].skills[1] = 1102; p.roles[101].active[1] = 1102");
+        });
+        Assert.Equal(4, MainGameManager.ChessPiecesSpawner.ChessGribScript.Cast<ChessPiecesSlot>().Count(p => p is ChessWallSlot));
+        Win.GetPowerPre(30, false);
+        UICamera.Click(Win.m_BtnPlayerSkill);
+        Assert.True(HeroSkillRuns(600));
+        BoardTests.Settle();
+        Assert.Equal(1, MainGameManager.ChessPiecesSpawner.ChessGribScript.Cast<ChessPiecesSlot>().Count(p => p is ChessWallSlot));
+        Assert.Equal(0, Win.PowerSum);
+    }
+
+    [Fact]
     public void TooLittleChargeOpensTheHeroInfoWindow()
     {
         BoardTests.StartLevel(1001);

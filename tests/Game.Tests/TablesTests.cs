@@ -57,8 +57,8 @@ public class TablesTests
             Assert.Equal("3,3,2,2001", data.mActList[2].BossData1);
             Assert.Equal(2, data.mBaseBoardList.Count);
             Assert.Equal(30, Assert.Single(data.mBaseMonsterList).Life);
-            Assert.Equal("1001", Assert.Single(data.mBaseHeroList).BaseSk);
-            Assert.Equal(30, Assert.Single(data.mHeroSkillList).Consume);
+            Assert.Equal(new[] { "1001", "1101,1102,1103" }, data.mBaseHeroList.Select(h => h.BaseSk));
+            Assert.Equal(new[] { 1001, 1101, 1102, 1103 }, data.mHeroSkillList.Select(h => h.ID));
             Assert.Equal(2, data.mVictoryReqList.Count);
             Assert.Equal(new[] { 2, 27 }, data.mCommonList.Select(c => c.ID));
             Assert.Equal(new[] { 6, 7 }, data.mVIPItemList.Select(v => v.ID));
@@ -178,9 +178,9 @@ public class TablesTests
     [Fact]
     public void HeroRowGivesItsSkillIds()
     {
-        BaseHeroItem hero = Assert.Single(Rows<BaseHeroItem>("BaseHero"));
+        BaseHeroItem hero = Rows<BaseHeroItem>("BaseHero").First(h => h.ID == 101);
         hero.ModelData();
-        Assert.Equal(new[] { 1001 }, hero.ListSkillID);
+        Assert.Equal(new[] { 1101, 1102, 1103 }, hero.ListSkillID);
     }
 
     [Fact]

@@ -2,7 +2,7 @@
 -- CS.Player() reads it once; RoleCore, UserCore, StageCore (Logic/Require), BagCore and
 -- DataManager.GetItemGlod serve it to C#.
 --
--- Levels (Data/Act1.json, all on hero 100, SubMissIndex 1). To start one after EnterGame: set
+-- Levels (Data/Act1.json, all on hero curHeroId, SubMissIndex 1). To start one after EnterGame: set
 -- DataManager.SelectSubLevel to the id and DataManager.SelectLevel to its name, open the windows
 -- (CS.Panel():ShowWin of PlayInfoWin, PlayingTopInfoWin, PlayingOperationWin, and
 -- SceneManager.ChangeSceneByName("SCENE_WINCONDITIONINFOWIN", 2, false)), then
@@ -25,6 +25,15 @@ return {
             props = { [1] = 10, [2] = 10, [3] = 0, [4] = 10, [5] = 10, [6] = 100 },
             skills = { 1001 },
             active = { 1001, -1, -1, -1 },
+            equipLevels = { 0, 0, 0, 0 },
+        },
+        -- Hero 101's skills add steps (1101), break walls or gases (1102) and turn a tapped piece
+        -- into a bomb (1103); skills[1] and active[1] name the main skill.
+        [101] = {
+            level = 1,
+            props = { [1] = 10, [2] = 10, [3] = 0, [4] = 10, [5] = 10, [6] = 100 },
+            skills = { 1101, 1102, 1103 },
+            active = { 1101, -1, -1, -1 },
             equipLevels = { 0, 0, 0, 0 },
         },
     },
