@@ -103,7 +103,8 @@ namespace FendaFen
         /// <summary>
         /// Casts the first passive skill whose condition counter has grown by the first number of
         /// its CdtData since its last cast; the cast is the row's Effect (CastEffect), or damage
-        /// untargeted (a random monster, or a 2x2 blast). Nothing happens outside a battle or while a hero skill runs.
+        /// untargeted (a random monster, or a 2x2 blast). Nothing happens outside a battle or while
+        /// a hero skill runs.
         /// </summary>
         public void CheckHeroPassiveSkill()
         {
