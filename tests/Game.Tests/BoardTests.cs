@@ -583,21 +583,28 @@ public class BoardTests
     [Fact]
     public void GuideShowsItsFingerAndStepsOnWhenTheMoveIsMade()
     {
-        StartLevel(1001);
-        Paint("4,2=2");
-        // What the Lua guide does for a move step: the finger over (5,1), dragging up.
-        MainGameManager.PlayInfoData.IsGuide = true;
-        Singleton<ChessBoardManager>.Instance.ChessGuide("EffChessPos:(5,1)|EffChessState:2|TalkValue:Drag it up|TalkCharsPerSecond:10|");
-        GameObject finger = Singleton<ChessBoardManager>.Instance.Finger;
-        Assert.NotNull(finger);
+        // Level 1006 has a guide (Data/GuideCatalog): a drag of (5,1) up, then a tap on (4,4).
+        StartLevel(1006);
+        ChessBoardManager board = Singleton<ChessBoardManager>.Instance;
+        Assert.True(MainGameManager.PlayInfoData.IsGuide);
+        GameObject finger = board.Finger;
+        Assert.Equal("Ani_Finger_TD(Clone)", finger.name);
         Assert.Equal(new Vector3(78, -234, 0), finger.transform.localPosition);
 
         Drag(At(5, 1), 0, 40);
         Settle();
 
         Assert.True(finger == null);
+        Assert.True(MainGameManager.BattleMgr.BattleScoreCount > 0);
+        Assert.True(MainGameManager.PlayInfoData.IsGuide);
+        Assert.Equal("Ani_Finger_Click(Clone)", board.Finger.name);
+        Assert.Equal(Vector3.zero, board.Finger.transform.localPosition);
+
+        UICamera.Click(At(4, 4).gameObject);
+
+        Assert.True(board.Finger == null);
         Assert.False(MainGameManager.PlayInfoData.IsGuide);
-        Assert.Equal(1L, Util.GetLuaFeild("GuideCore", "step"));
+        Assert.False(GuideModel.m_bGuiding);
     }
 
     [Fact]

@@ -53,9 +53,9 @@ public class TablesTests
             DataManager data = LuaHelper.GetDataManager();
             Assert.Equal("100", data.mCache.CurHeroId);
             Assert.Equal(1, data.mCache.SubMissIndex);
-            Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005 }, data.mActList.Select(a => a.ID));
+            Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005, 1006 }, data.mActList.Select(a => a.ID));
             Assert.Equal("3,3,2,2001", data.mActList[2].BossData1);
-            Assert.Equal(2, data.mBaseBoardList.Count);
+            Assert.Equal(4, data.mBaseBoardList.Count);
             Assert.Equal(30, Assert.Single(data.mBaseMonsterList).Life);
             Assert.Equal(new[] { "1001", "1101,1102,1103" }, data.mBaseHeroList.Select(h => h.BaseSk));
             Assert.Equal(new[] { 1001, 1101, 1102, 1103 }, data.mHeroSkillList.Select(h => h.ID));

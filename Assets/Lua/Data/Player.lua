@@ -12,10 +12,11 @@
 --   1003  boss: monster 2001 (2x2 at 3,3, 30 HP) (BattleBoss), 25 steps
 --   1004  collect 20 pieces of colour 1 (BattleGetChess, VictoryReq 1), 20 steps
 --   1005  drop items: 3 of item 3106003 picked up on the bottom row (BattleDrop, VictoryReq 2), 25 steps
+--   1006  1001 with the guide (GuideCatalog 1): drag (5,1) up, then tap (4,4)
 return {
     curHeroId = "100",
     recommendRole = false,
-    openStageId = 1005,
+    openStageId = 1006,
     user = { name = "Tester", vip = 0 },
     -- props: 1 attack on monsters, 2 Shen, 3 ShengHF, 4 score per piece,
     -- 5 skill power per step, 6 maximum skill power (EnumRoleProperty).

@@ -10,6 +10,7 @@ luanet.load_assembly("Stubs")
 CS = CS or {}
 CS.LuaHelper = luanet.import_type("Framework.LuaHelper")
 CS.MainGameManager = luanet.import_type("FendaFen.MainGameManager")
+CS.ChessBoardManager = luanet.import_type("FendaFen.ChessBoardManager")
 CS.Util = luanet.import_type("Framework.Util")
 CS.Application = luanet.import_type("UnityEngine.Application")
 CS.Object = luanet.import_type("UnityEngine.Object")

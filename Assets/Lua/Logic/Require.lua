@@ -75,21 +75,59 @@ function StageCore.GetOpenStageID()
     return CS.Player().openStageId
 end
 
--- No guide screens are written and the guide tables are empty: HasGuide finds none. A guide that
--- runs counts its steps in GuideCore.step; GuideModel.m_bGuiding is true while its layer shows.
+-- Guides come from DataManager's GuideCatalog and GuideDetails tables; no guide screens are
+-- written. A catalog row starts when its TriggerType happens (1: a battle starts) on the level its
+-- Value1 names. GuideGroup: the ids of the row's GuideDetails steps, comma-separated, in order.
+-- GuideCore.step is the step shown; GuideModel.m_bGuiding is true while its layer shows.
 GuideCore = GuideCore or {}
 
+-- The items of a C# list as a Lua array.
+local function items(list)
+    local t = {}
+    for i = 0, list.Count - 1 do
+        t[#t + 1] = list[i]
+    end
+    return t
+end
+
 function GuideCore.HasGuide(kind)
+    GuideCore.group = nil
+    for _, row in ipairs(items(CS.LuaHelper.GetDataManager().mGuideCatalogList)) do
+        if row.TriggerType == kind and row.Value1 == tostring(DataManager.SelectSubLevel) then
+            GuideCore.group = {}
+            for id in string.gmatch(row.GuideGroup, "%d+") do
+                GuideCore.group[#GuideCore.group + 1] = tonumber(id)
+            end
+            return true
+        end
+    end
     return false
 end
 
-function GuideCore.InitGuide()
-    GuideCore.step = 0
-    GuideModel.Instance:InitGuideUI()
+-- Shows step GuideCore.step: its layer, then the finger and the guided move (FraContent).
+local function showStep()
+    for _, row in ipairs(items(CS.LuaHelper.GetDataManager().mGuideDetailsList)) do
+        if row.id == GuideCore.group[GuideCore.step] then
+            GuideModel.Instance:InitGuideUI()
+            CS.MainGameManager.PlayInfoData.IsGuide = true
+            CS.ChessBoardManager.Instance:ChessGuide(row.FraContent)
+        end
+    end
 end
 
+function GuideCore.InitGuide()
+    GuideCore.step = 1
+    showStep()
+end
+
+-- C# calls it when a step is done: the next step, or the guide's end after the last one.
 function GuideCore.GotoNext()
-    GuideCore.step = (GuideCore.step or 0) + 1
+    GuideCore.step = GuideCore.step + 1
+    if GuideCore.group[GuideCore.step] ~= nil then
+        showStep()
+    else
+        GuideModel.m_bGuiding = false
+    end
 end
 
 function GuideCore.CloseGuideLayer()
