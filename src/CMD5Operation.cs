@@ -65,7 +65,7 @@ public class CMD5Operation
 
 
         // Entries are only added, never removed, so calling this again merges. For a repeated path
-        // the first line wins.
+        // the last line wins: a new md5 that WriteOneMd5 appended replaces the old one.
         for (int i = 0; i < strs.Length; i++)
         {
             string str = strs[i].Trim();
@@ -88,14 +88,11 @@ public class CMD5Operation
                     size = int.Parse(arr[2]);
                 }
 
-                if (!m_dic.ContainsKey(path.Trim()))
-                {
-                    CMD5ItemInfo info = new CMD5ItemInfo();
-                    info.path = path.Trim();
-                    info.md5 = md5.Trim();
-                    info.size = size;
-                    m_dic.Add(path.Trim(), info);
-                }
+                CMD5ItemInfo info = new CMD5ItemInfo();
+                info.path = path.Trim();
+                info.md5 = md5.Trim();
+                info.size = size;
+                m_dic[path.Trim()] = info;
             }
             else
             {
@@ -107,12 +104,12 @@ public class CMD5Operation
     }
 
     /// <summary>
-    /// A path already in m_dic is skipped, but a written line is not added to m_dic. Writing the
-    /// same path twice appends two lines, and Resolver keeps the first.
+    /// A path already in m_dic with this md5 is skipped, but a written line is not added to m_dic.
+    /// Writing the same path twice appends two lines, and Resolver keeps the last.
     /// </summary>
     public void WriteOneMd5(string path, string md5, int lenth = 0)
     {
-        if (m_dic.ContainsKey(path.Trim()))
+        if (GetKey(path) == md5.Trim())
         {
             return;
         }

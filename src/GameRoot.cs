@@ -30,6 +30,7 @@ public class GameRoot : MonoBehaviour
         }
 
         EventCore.addRMetaEventListener("G_Event_PreLoadFinish", PreLoadFinish);
+        EventCore.addRMetaEventListener("G_Event_FirstCopyServerFileFinish", InitCopyFinish);
         GlobalManager.Instance.Init();
 
         InitGui();

@@ -62,6 +62,8 @@ public class HotUpdateMgr
 
     public void LocalResCopy()
     {
+        LocalResManager.Instance.CopyLocalFile();
+        EventCore.dispathRMetaEventByParms(GlobalManager.G_Event_FirstCopyLocalFileFinish);
     }
 
     private void FirstCopyLocalFileFinish(RMetaEvent e = null)

@@ -90,9 +90,13 @@ public class ResourceTests
         static readonly string s_defaultDir = UnityHost.PersistentDataPath;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "res-" + Guid.NewGuid().ToString("N"));
 
+        readonly string m_url;
+        readonly Action m_setup;
+
         public Scene(string url, Dictionary<string, string> files = null)
         {
-            Boot(url, () =>
+            m_url = url;
+            m_setup = () =>
             {
                 UnityHost.PersistentDataPath = Dir;
                 foreach (KeyValuePair<string, string> file in files ?? new Dictionary<string, string>())
@@ -107,7 +111,16 @@ public class ResourceTests
                 PlotResource.wwwList.Clear();
                 typeof(HotUpdateMgr).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 typeof(PlotManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            });
+            };
+            Boot(url, m_setup);
+        }
+
+        /// <summary>
+        /// The player starts the game again on the same persistent folder.
+        /// </summary>
+        public void Restart()
+        {
+            Boot(m_url, m_setup);
         }
 
         public void Dispose()
@@ -228,7 +241,9 @@ public class ResourceTests
         };
         using (Scene scene = new Scene("http://127.0.0.1:8123/", persistent))
         {
-            PoolManager.Instance.LoadMainManifestIE();
+            // The resource check's end starts the pool, which reads the manifest.
+            LuaHelper.GetGameManager().CheckVersion();
+            Assert.True(StepUntil(InGame));
             ResourceManager rm = LuaHelper.GetResManager();
 
             // A bundle's asset is named after the bundle; Resources keeps the path's case.
@@ -388,50 +403,56 @@ public class ResourceTests
     }
 
     [Fact]
-    public void PlotManagerDownloadsAPlotWithItsDependencyAndMergesTheMd5Lists()
+    public void PlotManagerDownloadsAPlotWithItsDependencyThenOnlyWhatChanged()
     {
         string p1 = "assets/resources/resexport/plot/plot_01.prefab\n", bg = "assets/resources/resexport/plot/bg.prefab\n", m = "ManifestFileVersion: 0\n";
-        string[] server =
-        {
-            "resexport/plot/plot_01.assetbundle," + Md5(p1) + "," + p1.Length,
-            "resexport/plot/plot_01.assetbundle.manifest," + Md5(m) + "," + m.Length,
-            "resexport/plot/bg.assetbundle," + Md5(bg) + "," + bg.Length,
-            "resexport/plot/bg.assetbundle.manifest," + Md5(m) + "," + m.Length,
-        };
+        Func<string, string, string> line = (path, text) => path + "," + Md5(text) + "," + text.Length;
         Dictionary<string, string> files = new Dictionary<string, string>
         {
-            { "PlotMd5", string.Join("\n", server) + "\n" },
             { "Android/resexport/plot/plot_01.assetbundle", p1 },
             { "Android/resexport/plot/plot_01.assetbundle.manifest", m },
             { "Android/resexport/plot/bg.assetbundle", bg },
+            { "Android/resexport/plot/bg.assetbundle.manifest", m },
         };
-        // The package's copies: the manifest, and the md5 list with an older bg and its current manifest.
+        files["PlotMd5"] = string.Join("\n", files.Keys.Select(k => line(k.Substring(8), files[k])));
+        // The package's manifest: plot_01 depends on bg.
         Dictionary<string, string> persistent = new Dictionary<string, string>
         {
             { "Android.manifest", "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n    Info_0:\n"
                 + "      Name: resexport/plot/plot_01.assetbundle\n      Dependencies:\n"
                 + "        Dependency_0: resexport/plot/bg.assetbundle\n" },
-            { "PlotMd5.txt", "resexport/plot/bg.assetbundle,old,9\n" + server[3] + "\n" },
         };
         using (WebRoot web = new WebRoot(files))
         using (Scene scene = new Scene(web.Url, persistent))
         {
-            PoolManager.Instance.LoadMainManifestIE();
-            // As FinishDownload does once the game is entered.
-            PoolManager.Instance.StartCoroutine(EditorPlot.Instance.BuildPlotMd5IE());
-            UnityHost.Step();
+            // Each start: the resource check, the game entered, then the plot's size and download.
+            Func<bool, string> start = download =>
+            {
+                LuaHelper.GetGameManager().CheckVersion();
+                Assert.True(StepUntil(InGame));
+                Lua("Sizes = {}; Framework.Util.GetPoltSize('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
+                Assert.True(StepUntil(() => 1L.Equals(Lua("return #Sizes")[0])));
+                if (download)
+                {
+                    Lua("Framework.Util.DownloadPlot('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
+                    Assert.True(StepUntil(() => (-1L).Equals(Lua("return Sizes[#Sizes]")[0])));
+                }
+                return (string)Lua("return table.concat(Sizes, ',')")[0];
+            };
 
-            Lua("Sizes = {}; Framework.Util.GetPoltSize('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
-            Assert.True(StepUntil(() => 1L.Equals(Lua("return #Sizes")[0])));
-            Lua("Framework.Util.DownloadPlot('ResExport/Plot/Plot_01', function(s) table.insert(Sizes, s) end, 3)");
-            Assert.True(StepUntil(() => (-1L).Equals(Lua("return Sizes[#Sizes]")[0])));
-
-            int total = p1.Length + m.Length + bg.Length;
-            Assert.Equal(total + "," + p1.Length + "," + m.Length + "," + bg.Length + ",-1", Lua("return table.concat(Sizes, ',')")[0]);
+            int total = p1.Length + m.Length + bg.Length + m.Length;
+            Assert.Equal(total + "," + p1.Length + "," + m.Length + "," + bg.Length + "," + m.Length + ",-1", start(true));
             Assert.Equal(bg, File.ReadAllText(Path.Combine(scene.Dir, "resexport/plot/bg.assetbundle")));
-            // The clone list of this download was merged into the base list.
-            Assert.Equal(server.OrderBy(s => s), File.ReadAllLines(Path.Combine(scene.Dir, "PlotMd5.txt")).OrderBy(s => s));
-            Assert.False(File.Exists(Path.Combine(scene.Dir, "PlotCloneMd5.txt")));
+
+            // The server's bg changes: the next start fetches it alone, the one after nothing.
+            string bg2 = bg + "v2\n";
+            files["Android/resexport/plot/bg.assetbundle"] = bg2;
+            files["PlotMd5"] = files["PlotMd5"].Replace(line("resexport/plot/bg.assetbundle", bg), line("resexport/plot/bg.assetbundle", bg2));
+            scene.Restart();
+            Assert.Equal(bg2.Length + "," + bg2.Length + ",-1", start(true));
+            Assert.Equal(bg2, File.ReadAllText(Path.Combine(scene.Dir, "resexport/plot/bg.assetbundle")));
+            scene.Restart();
+            Assert.Equal("0", start(false));
         }
     }
 

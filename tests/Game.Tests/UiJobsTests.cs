@@ -478,9 +478,6 @@ public class UiJobsTests : IDisposable
         notice.label = holder.AddComponent<UILabel>();
         UnityHost.Step();
         Assert.Equal("fffffffffffff", notice.label.text);
-
-        // HotUpdateMgr.LocalResCopy is empty in the game: the test sends its finish event.
-        EventCore.dispathRMetaEventByParms(GlobalManager.G_Event_FirstCopyLocalFileFinish);
         Assert.StartsWith("LoginWin", holder.transform.GetChild(0).name);
     }
 

@@ -208,6 +208,8 @@ namespace Framework.Manager
                 {
                     // No "www" message follows when no bundle is to be loaded: the download is over.
                     m_isDownloading = false;
+                    // The resources are in place: GameRoot.InitCopyFinish starts the pool (bundle manifest).
+                    EventCore.dispathRMetaEventByParms(GlobalManager.G_Event_FirstCopyServerFileFinish);
                     StartCoroutine(FinishDownload());
                 }
                 else if (str.CompareTo("failed") == 0)
