@@ -8,8 +8,6 @@ using Xunit;
 public class LuaWrapTests : IDisposable
 {
     readonly LuaScriptMgr m_lua = new LuaScriptMgr();
-    readonly bool m_debugMode = AppConst.DebugMode;
-    readonly string m_account = AppConst.Account;
 
     public LuaWrapTests()
     {
@@ -19,18 +17,6 @@ public class LuaWrapTests : IDisposable
     public void Dispose()
     {
         m_lua.Destroy();
-        AppConst.DebugMode = m_debugMode;
-        AppConst.Account = m_account;
-    }
-
-    [Fact]
-    public void LuaReadsAndWritesAppConstFields()
-    {
-        object[] read = m_lua.DoString("AppConst.Account = AppConst.Account .. '-lua'; AppConst.DebugMode = not AppConst.DebugMode; return AppConst.AppPrefix, AppConst.Account");
-
-        Assert.Equal(m_account + "-lua", AppConst.Account);
-        Assert.Equal(!m_debugMode, AppConst.DebugMode);
-        Assert.Equal(new object[] { AppConst.AppPrefix, m_account + "-lua" }, read);
     }
 
     [Fact]

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using FendaFen;
 using Framework;
@@ -27,52 +29,42 @@ public class NetworkTests
         return b.FormattedBuffer;
     }
 
-    /// <summary>
-    /// What SocketSession does with a receive: bytes land at Buffer[Length], Offset counts them,
-    /// then whole packets are cut by the size in their header until Read gives null.
-    /// </summary>
-    static List<byte[]> Receive(StreamBuffer rx, byte[] bytes)
-    {
-        Assert.True(rx.Available >= bytes.Length);
-        Array.Copy(bytes, 0, rx.Buffer, rx.Length, bytes.Length);
-        rx.Offset = bytes.Length;
-        List<byte[]> packets = new List<byte[]>();
-        while (rx.Length - rx.Position >= 4)
-        {
-            byte[] packet = rx.Read(rx.Buffer[rx.Position] | (rx.Buffer[rx.Position + 1] << 8));
-            if (packet == null)
-            {
-                break;
-            }
-            packets.Add(packet);
-        }
-        return packets;
-    }
-
     [Fact]
-    public void StreamBufferFramesJoinedAndSplitPackets()
+    public void SocketSessionFramesJoinedAndSplitPackets()
     {
         byte[] wire = Packet(5, 1, 2, 3).Concat(Packet(8)).Concat(Packet(2151, 0x7C, 0x7C)).ToArray();
         Assert.Equal("07000500010203", Convert.ToHexString(wire, 0, 7));
+        Boot("http://127.0.0.1:8123/");
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        SocketSession session = new SocketSession();
+        try
+        {
+            session.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            using (TcpClient peer = listener.AcceptTcpClient())
+            {
+                // Two whole packets and the first 3 bytes of the third, then the rest.
+                peer.GetStream().Write(wire, 0, 14);
+                Assert.True(StepUntil(() => session._responseQueue.Count == 2, 500, 5));
+                peer.GetStream().Write(wire, 14, wire.Length - 14);
+                Assert.True(StepUntil(() => session._responseQueue.Count == 3, 500, 5));
+            }
+            Assert.Equal(new[] { 5, 8, 2151 }, session._responseQueue.Select(r => r.Key));
 
-        StreamBuffer rx = new StreamBuffer();
-        // Two whole packets and the first 3 bytes of the third, then the rest.
-        List<byte[]> first = Receive(rx, wire.Take(14).ToArray());
-        Assert.Equal(new[] { "07000500010203", "04000800" }, first.Select(p => Convert.ToHexString(p)));
-        Assert.Equal(3, rx.Length);
-        Assert.Equal(0, rx.Position);
-        List<byte[]> second = Receive(rx, wire.Skip(14).ToArray());
-        Assert.Equal("060067087C7C", Convert.ToHexString(Assert.Single(second)));
-        Assert.Equal(0, rx.Length);
-
-        // A handler's view of one packet: the header read as two u16, then the body; a read past
-        // the end gives null and 0.
-        StreamBuffer packet = new StreamBuffer(first[0]);
-        Assert.Equal(7, packet.ReadUInt16());
-        Assert.Equal(5, packet.ReadUInt16());
-        Assert.Null(packet.Read(4));
-        Assert.Equal(new byte[] { 1, 2, 3 }, packet.Read(3));
-        Assert.Equal(0, packet.ReadUInt16());
+            // A handler's view of one packet: the header read as two u16, then the body; a read
+            // past the end gives null and 0.
+            StreamBuffer packet = session._responseQueue.Last().Value;
+            Assert.Equal(6, packet.ReadUInt16());
+            Assert.Equal(2151, packet.ReadUInt16());
+            Assert.Null(packet.Read(3));
+            Assert.Equal(new byte[] { 0x7C, 0x7C }, packet.Read(2));
+            Assert.Equal(0, packet.ReadUInt16());
+        }
+        finally
+        {
+            session.DisConnect();
+            listener.Stop();
+        }
     }
 
     [Fact]
@@ -140,6 +132,15 @@ public class NetworkTests
         GameServer.Server server = StartGame();
         try
         {
+            // Nothing listens on the login port: the player is told, and it is no hand-off.
+            Program.SetServer("127.0.0.1:" + ResourceTests.WebRoot.FreePort());
+            Lua("Network.Connect()");
+            Assert.True(StepUntil(() => Util.GetLuaFeild("ShareUtil", "notice") != null, 1000, 10));
+            Assert.Equal("connect failed", Util.GetLuaFeild("ShareUtil", "notice"));
+            Assert.Equal("connect failed", Util.GetLuaFeild("Network", "lastError"));
+            Assert.Equal(false, Util.GetLuaFeild("Network", "loginClosed"));
+
+            Program.SetServer("127.0.0.1:" + server.Port);
             // Login server: verify, then the port request for zone AppConst.DoMainId; its reply
             // moves the client to the game server (the same stand-in): verify, then login.
             Lua("Network.Connect()");

@@ -27,7 +27,7 @@ public class ResourceTests
     /// <summary>
     /// Serves the given paths (404 for any other) until disposed, and records what was asked.
     /// </summary>
-    sealed class WebRoot : IDisposable
+    internal sealed class WebRoot : IDisposable
     {
         readonly HttpListener m_listener = new HttpListener();
         public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";

@@ -23,16 +23,22 @@ function Network.Connect(host, port, serverId)
         return false
     end
     Network.loginClosed = false
+    Network.portAsked = false
     CS.Net():ConnectPort(ip, port, serverId or AppConst.DoMainId)
     return true
 end
 
 -- A socket reported an error or was closed. For the login socket this is the normal end of the
--- login link once the port reply has moved the client to the game server.
+-- login link once the port request (17) went out: its reply moves the client to the game server.
+-- Before that the login failed, and the player is told as for a lost game link.
 function Network.SocketConnect(isLogin, msg)
-    if isLogin then
+    if isLogin and Network.portAsked then
         Network.loginClosed = true
         log("login link closed: " .. tostring(msg))
+    elseif isLogin then
+        Network.lastError = msg
+        log("login link failed: " .. tostring(msg))
+        ShareUtil.disConnectNotice(msg)
     else
         Network.connected = false
         Network.loggedIn = false
@@ -45,6 +51,9 @@ end
 -- A request (any id but the heartbeat) is going out; its reply clears the wait.
 function Network.showNetWait(msgId)
     Network.waiting = msgId
+    if msgId == 17 then
+        Network.portAsked = true
+    end
 end
 
 -- The Lua script update reports a failure (-3: network error).
