@@ -81,18 +81,11 @@ end
 -- GuideCore.step is the step shown; GuideModel.m_bGuiding is true while its layer shows.
 GuideCore = GuideCore or {}
 
--- The items of a C# list as a Lua array.
-local function items(list)
-    local t = {}
-    for i = 0, list.Count - 1 do
-        t[#t + 1] = list[i]
-    end
-    return t
-end
-
 function GuideCore.HasGuide(kind)
     GuideCore.group = nil
-    for _, row in ipairs(items(CS.LuaHelper.GetDataManager().mGuideCatalogList)) do
+    local list = CS.LuaHelper.GetDataManager().mGuideCatalogList
+    for i = 0, list.Count - 1 do
+        local row = list[i]
         if row.TriggerType == kind and row.Value1 == tostring(DataManager.SelectSubLevel) then
             GuideCore.group = {}
             for id in string.gmatch(row.GuideGroup, "%d+") do
@@ -106,7 +99,9 @@ end
 
 -- Shows step GuideCore.step: its layer, then the finger and the guided move (FraContent).
 local function showStep()
-    for _, row in ipairs(items(CS.LuaHelper.GetDataManager().mGuideDetailsList)) do
+    local list = CS.LuaHelper.GetDataManager().mGuideDetailsList
+    for i = 0, list.Count - 1 do
+        local row = list[i]
         if row.id == GuideCore.group[GuideCore.step] then
             GuideModel.Instance:InitGuideUI()
             CS.MainGameManager.PlayInfoData.IsGuide = true
