@@ -583,8 +583,13 @@ public class BoardTests
     [Fact]
     public void GuideShowsItsFingerAndStepsOnWhenTheMoveIsMade()
     {
-        // Level 1006 has a guide (Data/GuideCatalog): a drag of (5,1) up, then a tap on (4,4).
-        StartLevel(1006);
+        // Level 1006 has a guide (Data/GuideCatalog): a drag of (5,1) up, then a tap on (4,4). A
+        // mouse on (6,5) moves after the drag and settles the board a second time.
+        StartLevel(1006, dm =>
+        {
+            dm.mBaseBoardList.Add(new BaseBoardItem { ID = 7, TileMapData = "0000900,0000900,0000900,0000900,0000900,0000900,2200300,0000900,0000900" });
+            dm.mActList.FindItem<ActItem>(1006, "ID").PartData = "1,3,4,1,1,7,1,1,1";
+        });
         ChessBoardManager board = Singleton<ChessBoardManager>.Instance;
         Assert.True(MainGameManager.PlayInfoData.IsGuide);
         GameObject finger = board.Finger;
@@ -593,6 +598,8 @@ public class BoardTests
 
         Drag(At(5, 1), 0, 40);
         Settle();
+        // The tap step shows once the board is still and the guide's one-second wait is over.
+        UnityHost.Step(120);
 
         Assert.True(finger == null);
         Assert.True(MainGameManager.BattleMgr.BattleScoreCount > 0);

@@ -115,11 +115,24 @@ function GuideCore.InitGuide()
     showStep()
 end
 
+-- Shows the step once the board is still and the battle may enter it (as YanJia asks), else
+-- asks again a second later; a later level's guide (a new group) ends the wait.
+local function showWhenReady(group)
+    local battle = CS.MainGameManager.BattleMgr
+    if group ~= GuideCore.group then
+        return
+    elseif battle:IsConvered() and battle:IsOtherGuideOrWait() then
+        showStep()
+    else
+        Framework.Util.Instance:Invoke(1, function() showWhenReady(group) end, nil, nil)
+    end
+end
+
 -- C# calls it when a step is done: the next step, or the guide's end after the last one.
 function GuideCore.GotoNext()
     GuideCore.step = GuideCore.step + 1
     if GuideCore.group[GuideCore.step] ~= nil then
-        showStep()
+        showWhenReady(GuideCore.group)
     else
         GuideModel.m_bGuiding = false
     end
