@@ -115,8 +115,8 @@ function GuideCore.InitGuide()
     showStep()
 end
 
--- Shows the step once the board is still and the battle may enter it (as YanJia asks), else
--- asks again a second later; a later level's guide (a new group) ends the wait.
+-- Shows the step once the board is still (a mouse moves after a settle) and the battle may enter
+-- it (IsOtherGuideOrWait), else asks again a second later; a later level's guide ends the wait.
 local function showWhenReady(group)
     local battle = CS.MainGameManager.BattleMgr
     if group ~= GuideCore.group then
@@ -124,7 +124,7 @@ local function showWhenReady(group)
     elseif battle:IsConvered() and battle:IsOtherGuideOrWait() then
         showStep()
     else
-        Framework.Util.Instance:Invoke(1, function() showWhenReady(group) end, nil, nil)
+        CS.Util.Instance:Invoke(1, function() showWhenReady(group) end, nil, nil)
     end
 end
 
