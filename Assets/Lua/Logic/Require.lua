@@ -134,7 +134,7 @@ function GuideCore.GotoNext()
     if GuideCore.group[GuideCore.step] ~= nil then
         showWhenReady(GuideCore.group)
     else
-        GuideModel.m_bGuiding = false
+        GuideCore.CloseGuideLayer()
     end
 end
 
