@@ -46,6 +46,7 @@ public class CMD5Operation
         if (this.m_swMD5 != null)
         {
             this.m_swMD5.Close();
+            this.m_swMD5 = null;
         }
     }
 
