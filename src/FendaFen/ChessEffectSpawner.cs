@@ -709,10 +709,10 @@ namespace FendaFen
             // The curves start from the current values, so they must be built after the position
             // is set.
             AnimationCurve scale = AnimationCurve.Linear(0, tmp.transform.localScale.x, 1, 3);
-            AnimationCurve x = AnimationCurve.Linear(0, tmp.transform.position.x, 1, 0);
-            AnimationCurve y = AnimationCurve.Linear(0, tmp.transform.position.y, 1, 0);
+            AnimationCurve x = AnimationCurve.Linear(0, tmp.transform.localPosition.x, 1, 0);
+            AnimationCurve y = AnimationCurve.Linear(0, tmp.transform.localPosition.y, 1, 0);
             // z is held constant so the star keeps its depth.
-            AnimationCurve z = AnimationCurve.Linear(0, tmp.transform.position.z, 1, tmp.transform.position.z);
+            AnimationCurve z = AnimationCurve.Linear(0, tmp.transform.localPosition.z, 1, tmp.transform.localPosition.z);
             AnimationCurve a = AnimationCurve.Linear(0, 1, 1, 0);
             clip.SetCurve(string.Empty, typeof(Transform), "m_LocalScale.x", scale);
             clip.SetCurve(string.Empty, typeof(Transform), "m_LocalScale.y", scale);
