@@ -480,9 +480,9 @@ namespace FendaFen {
 			yield return new WaitForSeconds (0.5f);
 			for (int Index = 0; Index < testList.Count; ++Index) {
 				ChessPiecesSlot tmp = MainGameManager.ChessPiecesSpawner.ChessGribScript [testList [Index].Point_x, testList [Index].Point_y];
-				// Destroys only the component; the grid entry then reads as null because of
+				// Destroys the piece object; the grid entry then reads as null because of
 				// Unity's destroyed-object check.
-				GameObject.Destroy(tmp);	
+				GameObject.Destroy(tmp.gameObject);	
 			}
 		}
 
