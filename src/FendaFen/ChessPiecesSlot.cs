@@ -58,6 +58,7 @@ namespace FendaFen
             get { return gravityUpdateEnabled; }
             set
             {
+                gravityUpdateEnabled = value;
                 // IsHaveAct stops a second gravity loop from starting while one is already
                 // running.
                 if (value)
@@ -75,7 +76,6 @@ namespace FendaFen
                     IsHaveAct = false;
                     StopCoroutine(this.UpdateGravity());
                 }
-                gravityUpdateEnabled = value;
             }
         }
         public bool isMove
@@ -610,10 +610,10 @@ namespace FendaFen
                 else
                 {
                     Debug.LogError("棋盘里 福袋 没有爆出来的概率 也就是策划配表出问题了");
+                    // With no list found the piece is turned into a bomb here, and the loop below
+                    // then runs over an empty list.
+                    SkillChangeCheType(NumType.ONE, ChessType.PowerChessBOOM, SpecialGeneralBoxState.INIT);
                 }
-                // With no list chosen the piece is turned into a bomb here, and the loop below
-                // then runs over the fallback list.
-                SkillChangeCheType(NumType.ONE, ChessType.PowerChessBOOM, SpecialGeneralBoxState.INIT);
             }
             foreach (ChessTypePre item in pres)
             {
@@ -795,7 +795,7 @@ namespace FendaFen
                 item.IsChangeType = false;
                 if (chesstype == ChessType.SpecialGeneralBox)
                 {
-                    SpecialBoxState = State;
+                    item.SpecialBoxState = State;
                 }
                 if (gameObject != null)
                 {
