@@ -29,13 +29,14 @@ namespace FendaFen
             {
                 if (MainGameManager.Instance.GetPlayingOperationWin().ListSkillType[i].SkillType == SkillType.SkillStopHP)
                 {
-                    // On a wrap the icon goes to -83 on the new row, but StartPosx is not
-                    // advanced, so the next icon also starts at -83.
+                    // On a wrap the icon goes to -83 on the new row, and StartPosx is
+                    // advanced past it for the next icon.
                     if (StartPosx + 139 > (83 + 105))
                     {
                         StartPosx = -83;
                         H++;
                         Posx = StartPosx;
+                        StartPosx += 139;
                     }
                     else
                     {
@@ -50,6 +51,7 @@ namespace FendaFen
                         StartPosx = -83;
                         H++;
                         Posx = StartPosx;
+                        StartPosx += 90;
                     }
                     else
                     {
