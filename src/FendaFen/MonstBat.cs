@@ -56,9 +56,9 @@ namespace FendaFen
         /// </summary>
         public bool DeadMonst()
         {
-            // Only an exact zero counts as dead. If RedMonstHp drives MonsterHP below zero, this
-            // returns false, so callers must clamp at zero or never overshoot.
-            if (MonsterHP == 0)
+            // Zero or below counts as dead, so a hit that overshoots the remaining health
+            // still marks the monster as dead.
+            if (MonsterHP <= 0)
                 return true;
             else
                 return false;
