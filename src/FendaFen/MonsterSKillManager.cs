@@ -19,6 +19,7 @@ namespace FendaFen
         public int m_curCastSkillId;
 
         private static MonsterSKillManager instance;
+        private bool m_bSkipBossAI;
         public MonsterSKillManager()
         {
             
@@ -179,7 +180,7 @@ namespace FendaFen
                             if (monstHp == null)
                             {
                                 Debug.LogError("怪物技能 hp obj 为空");
-                                return;
+                                break;
                             }
                             monsterData.m_nMonsterWuxingdunRoundNum = nRound;
 
@@ -206,7 +207,7 @@ namespace FendaFen
                             if (monstHp == null)
                             {
                                 Debug.LogError("怪物技能 hp obj 为空");
-                                return;
+                                break;
                             }
                             SkillManager.Instance.CastEffect("ResExport/ItemRes/Effect/eff_Mskill_004",
 EEffectType.Nodelay, 3);
@@ -229,7 +230,7 @@ EEffectType.Nodelay, 3);
                     if (monstHp == null)
                     {
                         Debug.LogError("怪物技能 hp obj 为空");
-                        return;
+                        break;
                     }
                     m_nSkillDeley++;
                     List<ChessType> lnChessType = SkillManager.Instance.ChessLvTrans(ChessLv1);
@@ -251,7 +252,7 @@ EEffectType.Nodelay, 3);
                     if (monstHp == null)
                     {
                         Debug.LogError("怪物技能 hp obj 为空");
-                        return;
+                        break;
                     }
 
                     m_nSkillDeley++;
@@ -362,7 +363,7 @@ EEffectType.Nodelay, 3);
                 var bossAI = Framework.LuaHelper.GetDataManager().mListBossAI.FindItem<Framework.Manager.BossAIItem>(item.BossAIId, "ID");
                 int condition = bossAI.Condition;
                 // Condition 6 is an HP threshold. MonsterHP must be strictly below CData.
-                if (condition == 6 && monsterData.MonsterHP < bossAI.CData)
+                if (!m_bSkipBossAI && condition == 6 && monsterData.MonsterHP < bossAI.CData)
                 {
                     bool ff = false;
 
@@ -389,7 +390,15 @@ EEffectType.Nodelay, 3);
                             // start on the new list. This means the buff round counters above are
                             // counted down twice during this call. The return stops the caller
                             // from going on with the old list.
-                            CheckMonsterPassiveSkill(monsterData);
+                            m_bSkipBossAI = true;
+                            try
+                            {
+                                CheckMonsterPassiveSkill(monsterData);
+                            }
+                            finally
+                            {
+                                m_bSkipBossAI = false;
+                            }
                             return;
                         }
                     }
@@ -494,7 +503,7 @@ EEffectType.Nodelay, 3);
 
                     // The cast effects read this hp object and set it back to null once they have
                     // used it. If it is null when a buff, destroy or transform effect runs, that
-                    // effect logs an error and the whole cast returns early.
+                    // effect logs an error and the cast skips its remaining effects.
                     Framework.LuaHelper.GetDataManager().m_MosterSkillHP = monsterData.MonstHpObj;
 
                     MainGameManager.ChessPiecesController.IsTagMonstSkill = false;

@@ -280,4 +280,20 @@ public class HeroSkillTests
                 break;
         }
     }
+
+    [Fact]
+    public void BossAiRuleUnderItsHpMarkSwapsTheSkillGroup()
+    {
+        // Boss 2001 (30 HP) with AI rule 7001: below 100 HP (condition 6), on every check
+        // (repeat 1), take skill group 6001 with reload 2 (type 2).
+        BoardTests.StartLevel(1003, dm =>
+        {
+            dm.mBaseMonsterList.FindItem<BaseMonsterItem>(2001, "ID").SwhC = "7001";
+            dm.mListBossAI.Add(new BossAIItem { ID = 7001, Condition = 6, CData = 100, Repeat = 1, Type = 2, TData1 = "6001", TData2 = "2" });
+        });
+        MonstBattleData boss = MainGameManager.MonstAndTrapController.ListMonst[0];
+
+        SpareMove();
+        Assert.Equal(6001, boss.listSkill.Single().SkillGroupId);
+    }
 }
