@@ -149,7 +149,7 @@ namespace FendaFen
         public void AddTag()
         {
             // The chance roll is made before the increment. Only a mouse already at state 3 (full)
-            // tries to place pieces, and then the state still goes up past 3.
+            // tries to place pieces, and the state then stays at 3.
             if (MouseDataModel.State == 3)
             {
                 //老鼠满十字 再往上加纸条按概率产生一个棋子
@@ -160,9 +160,13 @@ namespace FendaFen
                         FuncChangeChessType();
                 }
             }
-            // States 1 to 3 each get their own transition animation. States above 3 only play the
-            // sound and effect.
-            MouseDataModel.State++;
+            // States 1 to 3 each get their own transition animation. A full mouse stays at 3 and
+            // only plays the sound and effect.
+            bool bWasFull = MouseDataModel.State >= 3;
+            if (!bWasFull)
+            {
+                MouseDataModel.State++;
+            }
             if (MouseDataModel.State == 1)
             {
                 MonstObj.GetComponent<AnimationController>().OnAni3_Generate();
@@ -171,7 +175,7 @@ namespace FendaFen
             {
                 MonstObj.GetComponent<AnimationController>().OnTrans1_2();
             }
-            else if (MouseDataModel.State == 3)
+            else if (MouseDataModel.State == 3 && !bWasFull)
             {
                 MonstObj.GetComponent<AnimationController>().OnTrans2_3();
             }
