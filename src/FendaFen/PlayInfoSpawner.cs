@@ -148,7 +148,7 @@ namespace FendaFen
                     {
                         // Cells marked 1 in the activation map are spawn points where new pieces
                         // enter the board.
-                        if (MainGameManager.PlayInfoData.mBoardActiveMap[LuaHelper.GetDataManager().mCache.SubMissIndex - 1][j, i] == 1)
+                        if (MainGameManager.PlayInfoData.mBoardActiveMap.Count > 0 && MainGameManager.PlayInfoData.mBoardActiveMap[LuaHelper.GetDataManager().mCache.SubMissIndex - 1][j, i] == 1)
                         {
                             AccessPath.ChessDropPath = ChessDropPos.INIT;
                             AccessPath.boardPosition.Point_x = j;
