@@ -180,11 +180,11 @@ namespace FendaFen
 
         public void SetUseMainSkillTimes()
         {
-            // An empty counter starts at "1" and is incremented straight away, so the first call
-            // stores "2", not "1".
+            // An empty counter starts at "0" and is incremented straight away, so the first call
+            // stores "1".
             if (this.data.content.skill_use.Length == 0)
             {
-                this.data.content.skill_use = "1";
+                this.data.content.skill_use = "0";
             }
             this.data.content.skill_use = (Convert.ToInt32(this.data.content.skill_use) + 1).ToString();
         }
