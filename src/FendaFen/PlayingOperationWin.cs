@@ -640,6 +640,8 @@ namespace FendaFen
 		public void OnResPower()
 		{
 			PowerSum = 0;
+			BarValue = 0;
+			step = 0;
 			m_PlayerCD.fillAmount = 0;
 			m_PlayerCDFull.gameObject.SetActive(false);
 			ResData();
