@@ -13,7 +13,6 @@ namespace FendaFen
     public sealed class ResourceUpdater
     {
         private const float RETRY_LAG = 30f;
-        private static float _download_progress;
 
         /// <summary>
         /// A download that never ends on its own is given up after about three 30-second windows
@@ -23,9 +22,9 @@ namespace FendaFen
         {
             WWW www = new WWW(url);
             float time_start = Time.time;
-            // The retry state is static, so two downloads running at once share one counter and
-            // one progress sample.
-            _retry_times = 0;
+            // The retry state is local, so each download keeps its own counter and progress sample.
+            int _retry_times = 0;
+            float _download_progress = 0f;
             while (!www.isDone)
             {
                 if (Time.time - time_start > 30f)
@@ -71,7 +70,5 @@ namespace FendaFen
             }
             www.Dispose();
         }
-
-        private static int _retry_times = 0;
     }
 }
