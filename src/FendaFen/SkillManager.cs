@@ -56,7 +56,7 @@ namespace FendaFen
         public bool IsCastSkill()
         {
             // True while either a hero or a monster skill id is non-zero. GetBuffId sets the hero
-            // id as a side effect, so this can turn true on entering battle.
+            // id as a side effect; EnterBattle puts the previous value back after its lookups.
             if (MonsterSKillManager.Instance.m_curCastSkillId == 0 && HeroSkillManager.Instance.m_nCurCastHeroSkillID == 0)
                 return false;
             else
@@ -198,6 +198,11 @@ namespace FendaFen
                 UnityEngine.Object.Destroy(v.Value);
             }
             HeroSkillManager.Instance.m_dicObjs.Clear();
+            foreach (KeyValuePair<string, GameObject> v in m_dicEffectObjs)
+            {
+                UnityEngine.Object.Destroy(v.Value);
+            }
+            m_dicEffectObjs.Clear();
             List<MonstBattleData> list = MainGameManager.MonstAndTrapController.ListMonst;
             for(int i = 0; i< list.Count; i++)
             {
@@ -398,6 +403,7 @@ namespace FendaFen
 
 
             // m_listDefBuff is only appended to here and only cleared in ExitBattle.
+            var castHeroSkillID = HeroSkillManager.Instance.m_nCurCastHeroSkillID;
             HeroSkillManager.Instance.m_ListActiveSkill = dataManager.GetRoleActiveSkills();
 
             for (int i = 0; i < HeroSkillManager.Instance.m_ListActiveSkill.Count; i++)
@@ -410,6 +416,7 @@ namespace FendaFen
                     HeroSkillManager.Instance.m_listDefBuff.Add(arr[j]);
                 }
             }
+            HeroSkillManager.Instance.m_nCurCastHeroSkillID = castHeroSkillID;
 
 
 
