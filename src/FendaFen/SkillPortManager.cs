@@ -539,8 +539,8 @@ namespace FendaFen
             // The lock covers 0.5 s per tile plus 0.6 s, so 3 tiles give 2.1 s.
             Framework.Manager.GameManager.MyStartCoroutine(WaitChangeIsSkillChangeBoard(0.5f * tempList.Count + 0.6f));
             // The extra i < count bound has no effect once count is positive, because the selected
-            // list never holds more than count entries; with count 0 it stops the loop at once.
-            for (int i = 0; i < tempList.Count && i < count; i++)
+            // list never holds more than count entries; count 0 means all, so the bound is skipped.
+            for (int i = 0; i < tempList.Count && (count == 0 || i < count); i++)
             {
                 MainGameManager.ChessEffectSpawner.FlyDestroyTarg(Obj, tempList[i].gameObject, 0.5f, IsMonst);
                 yield return new WaitForSeconds(0.5f);

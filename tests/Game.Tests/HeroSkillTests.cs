@@ -232,11 +232,13 @@ public class HeroSkillTests
     [InlineData("2", "0", "0", "401", "3", "0")]
     [InlineData("1", "3", "3", "0", "0", "0")]
     [InlineData("3", "3", "3", "0", "0", "204")]
+    [InlineData("3", "0", "3", "0", "0", "204")]
     public void BossShowsItsReadyEffectThenCastsItsSkill(string effect, string num, string colour, string buff, string round, string obstacle)
     {
         // Boss 2001 with skill group 6001 (skill 5001) every two turns. Effect 4: the hero loses
         // Num charge; 2 with buff 401: the hero's skill is sealed for Round steps; 1: Num pieces
-        // of a colour are destroyed; 3: Num pieces become obstacle 204, a wall (level 1).
+        // of a colour are destroyed; 3: Num pieces become obstacle 204, a wall (level 1), all
+        // pieces of that colour when Num is 0.
         BoardTests.StartLevel(1003, dm =>
         {
             BaseMonsterItem boss = dm.mBaseMonsterList.FindItem<BaseMonsterItem>(2001, "ID");
@@ -276,7 +278,8 @@ public class HeroSkillTests
                 Assert.True(third.FindAll(p => p == null).Count >= 3);
                 break;
             default:
-                Assert.Equal(3, MainGameManager.ChessPiecesSpawner.ChessGribScript.Cast<ChessPiecesSlot>().Count(p => p is ChessWallSlot));
+                int walls = MainGameManager.ChessPiecesSpawner.ChessGribScript.Cast<ChessPiecesSlot>().Count(p => p is ChessWallSlot);
+                Assert.True(num == "0" ? walls > 3 : walls == 3);
                 break;
         }
     }
