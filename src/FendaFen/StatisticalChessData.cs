@@ -577,12 +577,13 @@ namespace FendaFen
         /// <returns></returns>
         public int GetEachItem(int ID)
         {
-            // Reads the double-underscore copies. ITEM_ID204 has no case here and, like any
-            // unknown ID, returns 0.
+            // Reads the double-underscore copies. Any unknown ID returns 0.
             switch(ID)
             {
                 case (int)KC_Chess_ID.ITEM_ID101:
                     return __ItemID101;
+                case (int)KC_Chess_ID.ITEM_ID204:
+                    return __ItemID204;
                 case (int)KC_Chess_ID.ITEM_ID205:
                     return __ItemID205;
                 case (int)KC_Chess_ID.ITEM_ID206:
