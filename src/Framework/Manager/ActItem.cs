@@ -96,9 +96,9 @@ namespace Framework.Manager
         }
         public void GetListGiftsDropCount()
         {
-            // Cells of five characters or fewer are treated as empty and leave the list empty; the
+            // Cells of three characters or fewer are treated as empty and leave the list empty; the
             // shortest entry the loop can read, "11,1", is four characters long.
-            if (ListGiftsDrop.Count == 0 && GiftsDrop.Length > 5)
+            if (ListGiftsDrop.Count == 0 && GiftsDrop.Length > 3)
             {
                 // Entries are "code,weight" joined by '|'. The code packs two enums: tens give the
                 // chess type and the last digit the number type, so 52 becomes ChessType 5 with
@@ -118,9 +118,9 @@ namespace Framework.Manager
         }
         public void GetListPowerPosCount()
         {
-            // The same length test as the gift drops applies here, so short cells leave the list
+            // Cells shorter than the shortest entry, "2,3,4", leave the list
             // empty.
-            if (ListPowerPosCount.Count == 0 && BombNum.Length > 5)
+            if (ListPowerPosCount.Count == 0 && BombNum.Length > 4)
             {
                 // Entries are "x,y,count" joined by '|' and written into one 9x9 grid; "2,3,4"
                 // stores 4 at [2,3]. A repeated position keeps the last value.
