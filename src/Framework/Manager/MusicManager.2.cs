@@ -133,14 +133,14 @@ namespace Framework.Manager
 
 
         /// <summary>
-        /// Needs Camera.main to exist when called. Every source field gets the result of the same
-        /// lookup on the main camera, so Stop() on any of them acts on that one component.
+        /// Needs Camera.main to exist when called. The music source is its own component on the
+        /// main camera. Every effect field gets the result of the same lookup on the main camera,
+        /// so Stop() on any effect field acts on that one shared effect component.
         /// </summary>
         public void Initialize()
         {
             var cameraObj = Camera.main.gameObject;
             m_cAudioListener = cameraObj.GetGameObjectComponent<AudioListener>();
-            m_cAudioSource = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
             m_cAudioSourceEffict = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
             m_cAudioSourceEffictSpare = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
             m_cAudioSourceEffictWall = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
@@ -187,6 +187,8 @@ namespace Framework.Manager
             m_cAudioSourceGrass = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
 
             m_cAudioSourceGrassDied = Camera.main.gameObject.GetGameObjectComponent<AudioSource>();
+            // Added after the effect lookups, so that they find or make the shared effect component.
+            m_cAudioSource = cameraObj.AddComponent<AudioSource>();
         }
 
         //播放最后BGM
