@@ -193,9 +193,8 @@ namespace Framework.Manager
 
 
 		/// <summary>
-		/// Musicpath is relative to ResExport/Sounds and may carry a file extension. For the
-		/// duplicate checks below it must contain a '.', because Substring with an IndexOf result
-		/// of -1 throws.
+		/// Musicpath is relative to ResExport/Sounds and may carry a file extension. Without one,
+		/// the duplicate checks below compare the whole path.
 		/// </summary>
 		public void LoadMusic(eAudioType Type,string Musicpath)//依据音乐的类型与路径加载并播放音乐
 		{
@@ -208,6 +207,9 @@ namespace Framework.Manager
 			// path, so "fx/hit.wav" becomes "ResExport/Sounds/fx/hit".
 			if (strPath.LastIndexOf(".") != -1)
 				strPath = strPath.Substring(0, strPath.LastIndexOf("."));
+			// The duplicate checks cut Musicpath at its first '.', so give it one when it has none.
+			if (Musicpath.IndexOf('.') == -1)
+				Musicpath += ".";
 			
 			switch (Type)
 			{
