@@ -251,7 +251,7 @@ namespace Framework.Manager
                         buff.WriteData(Convert.ToUInt16(value));
                         break;
                     case DataTypeDef.UINT32:
-                        buff.WriteData(Convert.ToInt32(value));
+                        buff.WriteData(Convert.ToUInt32(value));
                         break;
                     case DataTypeDef.UINT64:
                         buff.WriteData(Convert.ToInt64(value));
@@ -300,7 +300,7 @@ namespace Framework.Manager
                         _streamBuffer.WriteData(Convert.ToUInt16(value));
                         break;
                     case DataTypeDef.UINT32:
-                        _streamBuffer.WriteData(Convert.ToInt32(value));
+                        _streamBuffer.WriteData(Convert.ToUInt32(value));
                         break;
                     case DataTypeDef.UINT64:
                         _streamBuffer.WriteData(Convert.ToInt64(value));
