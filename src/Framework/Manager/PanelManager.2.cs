@@ -22,7 +22,7 @@ namespace Framework.Manager {
         #region 显示物体
         /// <summary>
         /// Instantiates the given prefab under Parent and then calls the Lua callback with the
-        /// table as self, passing the source prefab rather than the new instance.
+        /// table as self, passing the new instance.
         /// </summary>
         public void ShowPrefab(GameObject go, string name, LuaFunction Interfunc, LuaTable luatable) {
             GameObject child = GameObject.Instantiate(go) as GameObject;
@@ -31,7 +31,7 @@ namespace Framework.Manager {
             // preserving its world placement.
             child.transform.SetParent(Parent, false);
             if (Interfunc != null) {
-                Interfunc.Call(luatable, go);
+                Interfunc.Call(luatable, child);
             }
         }
         #endregion
