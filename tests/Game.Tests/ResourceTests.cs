@@ -178,7 +178,8 @@ public class ResourceTests
             Assert.Equal("abc", File.ReadAllText(Path.Combine(scene.Dir, "resources/resexport/x.prefab")));
             Assert.NotNull(LuaHelper.GetResManager().resouceInfo.manifest);
             Assert.False(File.Exists(Path.Combine(scene.Dir, "res/missing.txt")));
-            Assert.Equal(list, File.ReadAllText(Path.Combine(scene.Dir, "resource.bytes")));
+            // res/missing.txt failed, so the new list is not kept: the next start asks again.
+            Assert.False(File.Exists(Path.Combine(scene.Dir, "resource.bytes")));
             Assert.True(bar > 0);
             Assert.Equal(31, downSize);
             // The bar ends full and its window closes: none is left over the game.

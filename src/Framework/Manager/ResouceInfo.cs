@@ -25,6 +25,8 @@ namespace Framework.Manager
 
         public bool confirm = true;
 
+        private bool downloadFailed = false;
+
         public int totalDownloadSize = 1;
         public int totalWWWSize = 1;
         public void DownloadFinish(string str,HttpThread http)
@@ -40,6 +42,7 @@ namespace Framework.Manager
                 if(str.IndexOf("failed") != -1)
                 {
                     Util.LogError("http failed:" + http.assetName);
+                    downloadFailed = true;
                     currentNum++;
                     // Example: 3 of 12 items gives 0.25, reported as "download|25|3|" plus bytes
                     // so far.
@@ -129,9 +132,11 @@ namespace Framework.Manager
             {
                 result += info.name + "|";
             }
-            // Drops the trailing separator; an empty list makes Remove throw, since the length is
-            // zero.
-            result = result.Remove(result.Length - 1);
+            // Drops the trailing separator; an empty list gives an empty string.
+            if (result.Length > 0)
+            {
+                result = result.Remove(result.Length - 1);
+            }
             return result;
         }
 
@@ -143,7 +148,10 @@ namespace Framework.Manager
                 result += info.name + "|";
             }
 
-            result = result.Remove(result.Length - 1);
+            if (result.Length > 0)
+            {
+                result = result.Remove(result.Length - 1);
+            }
             return result;
         }
 
@@ -164,6 +172,14 @@ namespace Framework.Manager
                 if (info.isNeed == 0)
                 {
                     return;
+                }
+                if (manifest != null)
+                {
+                    string[] deps = manifest.GetDirectDependencies(info.name);
+                    for (int i = 0; i < deps.Length; ++i)
+                    {
+                        ClearWWWResource(deps[i]);
+                    }
                 }
                 // The bundle is unloaded only when the last holder releases it; Unload(false)
                 // keeps assets already created from it alive.
@@ -186,9 +202,9 @@ namespace Framework.Manager
         {
             foreach(BundleInfo info in bundleList)
             {
-                // Raises the count of every bundle not starting with the sounds path; position 0
+                // Raises the count of every bundle starting with the sounds path; position 0
                 // means the name starts with it.
-                if(info.name.IndexOf("resources/resexport/sounds") != 0)
+                if(info.name.IndexOf("resources/resexport/sounds") == 0)
                 {
                     info.isNeed++;
                 }
@@ -199,7 +215,7 @@ namespace Framework.Manager
         {
             foreach (BundleInfo info in bundleList)
             {
-                if(info.name.IndexOf("resources/resexport/textures") != 0)
+                if(info.name.IndexOf("resources/resexport/textures") == 0)
                 {
                     info.isNeed++;
                 }
@@ -212,7 +228,7 @@ namespace Framework.Manager
             {
                 // Dependencies are marked first, recursively, so each gets its own count; a cycle
                 // in the manifest would recurse without end.
-                string[] strAll = manifest.GetAllDependencies(info.name);
+                string[] strAll = manifest.GetDirectDependencies(info.name);
                 for (int i = 0; i < strAll.Length; ++i)
                 {
                     AddWWWResource(strAll[i]);
@@ -363,7 +379,14 @@ namespace Framework.Manager
 		            yield return StartCoroutine(DownloadHttp());
 	            }
                 // 拷贝下载下来的改下名字
-                CopyFile(Util.WritePath + "resource.bytes", Util.WritePath + "resourceNew.bytes");
+                if (!downloadFailed)
+                {
+                    CopyFile(Util.WritePath + "resource.bytes", Util.WritePath + "resourceNew.bytes");
+                }
+                else
+                {
+                    PlayerPrefs.SetInt("versionNum", 0);
+                }
                 
                 // After the update, the full new lists replace the changed-only lists, so later
                 // loading covers every bundle.
@@ -466,6 +489,7 @@ namespace Framework.Manager
         public IEnumerator DownloadHttp()
         {
             downSize = 0;
+            downloadFailed = false;
             maxFileNum = bundleList.Count + fileList.Count;
             int count = 0;
             // Resumes from the saved index: items whose position is at or below it are not
