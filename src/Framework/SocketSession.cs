@@ -148,6 +148,12 @@ namespace Framework
 
         void OnConnectCallback(IAsyncResult asr)
         {
+            // A callback from a socket that Connect has since replaced leaves the current attempt alone.
+            if (asr.AsyncState != _socket)
+            {
+                try { ((Socket)asr.AsyncState).EndConnect(asr); } catch (Exception) { }
+                return;
+            }
             IsConnecting = false;
             DateTime st = DateTime.Now;
             string timestr = System.DateTime.Now.ToString();
@@ -465,10 +471,10 @@ namespace Framework
                 lastRevTime = Time.realtimeSinceStartup;
             }
 
-            if (_responseQueue.Count > 0)
+            KeyValuePair<int, StreamBuffer> response;
+            if (TryDequeueResponse(out response))
             {
-                KeyValuePair<int, StreamBuffer> keyValue = _responseQueue.Dequeue();
-                Singleton<GameFacade>.Instance.SendNotification("DispatchMessage", keyValue);
+                Singleton<GameFacade>.Instance.SendNotification("DispatchMessage", response);
 
                 lastRevTime = Time.realtimeSinceStartup;
             }
@@ -528,9 +534,26 @@ namespace Framework
         public void AddResponse(int msgId, StreamBuffer buffer)
         {
             KeyValuePair<int, StreamBuffer> keyValue = new KeyValuePair<int, StreamBuffer>(msgId, buffer);
-            if (!_responseQueue.Contains(keyValue))
+            lock (_responseQueue)
             {
-                _responseQueue.Enqueue(keyValue);
+                if (!_responseQueue.Contains(keyValue))
+                {
+                    _responseQueue.Enqueue(keyValue);
+                }
+            }
+        }
+
+        private bool TryDequeueResponse(out KeyValuePair<int, StreamBuffer> response)
+        {
+            lock (_responseQueue)
+            {
+                if (_responseQueue.Count > 0)
+                {
+                    response = _responseQueue.Dequeue();
+                    return true;
+                }
+                response = default(KeyValuePair<int, StreamBuffer>);
+                return false;
             }
         }
 
