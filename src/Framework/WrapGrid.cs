@@ -66,6 +66,14 @@ namespace Framework
             WrapContent();
         }
 
+        protected virtual void OnDestroy()
+        {
+            if (m_ScrollView != null && m_Panel != null)
+            {
+                m_Panel.onClipMove -= OnMove;
+            }
+        }
+
 		//包裹内容，隐藏或显示子对象
         private void WrapContent()
         {
