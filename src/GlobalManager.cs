@@ -226,10 +226,10 @@ public class GlobalManager
         string[] strs = null;
         // Path is relative to persistentDataPath; when it is absent, Resources is tried with the
         // extension removed. Returns null when neither exists.
-        path = Application.persistentDataPath + "/" + path;//检查外包文件夹有没无IOS默认文件Version.txt
-        if ( File.Exists( path ) )
+        string fullPath = Application.persistentDataPath + "/" + path;//检查外包文件夹有没无IOS默认文件Version.txt
+        if ( File.Exists( fullPath ) )
         {
-            strs = File.ReadAllLines( path );
+            strs = File.ReadAllLines( fullPath );
         }
         else
         {
