@@ -923,7 +923,7 @@ public class PlotResource : MonoBehaviour
 			{
 				if (init)
 				{
-					GameObject go = Instantiate(entry.Value) as GameObject;
+					UnityEngine.Object go = Instantiate(entry.Value);
 					return go;
 				}
 				else
@@ -987,7 +987,7 @@ public class PlotResource : MonoBehaviour
 		{
 			if (init)
 			{
-				GameObject go = Instantiate(obj) as GameObject;
+				UnityEngine.Object go = Instantiate(obj);
 				return go;
 			}
 	
