@@ -638,9 +638,8 @@ public class PlotResourceWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		// The unboxing cast succeeds only if argument 2 comes back as exactly a boxed long. A
-		// boxed int or double throws InvalidCastException, and null throws NullReferenceException.
-		long num = (long)LuaScriptMgr.GetNetObject(L, 2, typeof(long));
+		// Argument 2 is read as a Lua number and truncated toward zero before the call.
+		long num = (long)LuaScriptMgr.GetNumber(L, 2);
 		// Lua has no by-reference arguments, so the num updated by ComputeMD5 comes back as a
 		// second return value after the hash. A Lua caller that keeps only the first result never
 		// sees the updated count.
