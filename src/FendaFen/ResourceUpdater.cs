@@ -27,7 +27,7 @@ namespace FendaFen
             float _download_progress = 0f;
             while (!www.isDone)
             {
-                if (Time.time - time_start > 30f)
+                if (Time.time - time_start > RETRY_LAG)
                 {
                     // The first timeout only records progress as a baseline for the next window;
                     // no restart happens yet.
