@@ -563,14 +563,12 @@ public class PoolManager : MonoBehaviour
 
                     string det = lines[i + 2];
                     if (det.EndsWith("{}")) continue;
-                    bool brea = true;
                     for (int j = i + 3; j < lines.Length; j++)
                     {
                         if (j >= lines.Length) break;
                         string tempj = lines[j].Trim();
                         if (tempj.StartsWith("Dependency_") == false)
                         {
-                            brea = false;
                             break;
                         }
                         else

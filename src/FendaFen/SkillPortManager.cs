@@ -1314,7 +1314,6 @@ namespace FendaFen
                 // same time.
                 testList[indexNum].IsChangeType = true;
                 ffpChessPointList.Add(testList[indexNum]);
-                GameObject Obj = testList[indexNum].gameObject;
                 testList.RemoveAt(indexNum);
             }
 
