@@ -75,7 +75,7 @@ public class BoardTests
         {
             for (int y = 0; y < 9; y++)
             {
-                if (At(x, y) != null && (int)At(x, y).Chess.JewelPower == 0 && !At(x, y).IsLock)
+                if (At(x, y) != null && At(x, y).Chess.JewelPower == ChessType.GeneralChess && !At(x, y).IsLock)
                 {
                     At(x, y).Chess.JewelType = (NumType)((x + 2 * y) % 5);
                 }

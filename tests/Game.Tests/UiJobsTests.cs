@@ -165,7 +165,7 @@ public class UiJobsTests : IDisposable
     public void UIAdapterPlacesAnchorsCamerasElementsEffectsAndDepthOnATallScreen()
     {
         Screen.SetResolution(1080, 2340, true);
-        float ratio = (16f / 9f) / (2340 / 1080f);
+        float ratio = UIAdapter.DEFAULT_ASPECT_RATIO / (2340 / 1080f);
         float pixels = 2340f / GuiRoot.GetComponent<UIRoot>().activeHeight;
         UIAdapter offset = Adapter("Offset", UIAdaptMethod.Offset, new Vector2(10, 20), typeof(UIAnchor));
         UIAdapter anchor = Adapter("Anchor", UIAdaptMethod.Scale, Vector2.zero, typeof(UIAnchor));
