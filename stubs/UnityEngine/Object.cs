@@ -208,9 +208,9 @@ namespace UnityEngine
             }
             foreach (Transform child in st.m_children)
             {
-                GameObject cc = CopyTree(child.gameObject, map);
-                cc.transform.m_parent = t;
-                t.m_children.Add(cc.transform);
+                GameObject childCopy = CopyTree(child.gameObject, map);
+                childCopy.transform.m_parent = t;
+                t.m_children.Add(childCopy.transform);
             }
             return go;
         }
