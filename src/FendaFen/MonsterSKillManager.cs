@@ -19,7 +19,6 @@ namespace FendaFen
         public int m_curCastSkillId;
 
         private static MonsterSKillManager instance;
-        private bool m_bSkipBossAI;
         public MonsterSKillManager()
         {
             
@@ -329,7 +328,7 @@ EEffectType.Nodelay, 3);
 
 
         //检测怪物是否可以  并选择如何使用被动  人改变血量时释放被动   
-        public void CheckMonsterPassiveSkill(MonstBattleData monsterData)
+        public void CheckMonsterPassiveSkill(MonstBattleData monsterData, bool bSkipBossAI = false)
         {
             // A value of 0 means nothing cast this call, and the check below relies on that.
             m_curCastSkillId = 0;
@@ -363,7 +362,7 @@ EEffectType.Nodelay, 3);
                 var bossAI = Framework.LuaHelper.GetDataManager().mListBossAI.FindItem<Framework.Manager.BossAIItem>(item.BossAIId, "ID");
                 int condition = bossAI.Condition;
                 // Condition 6 is an HP threshold. MonsterHP must be strictly below CData.
-                if (!m_bSkipBossAI && condition == 6 && monsterData.MonsterHP < bossAI.CData)
+                if (!bSkipBossAI && condition == 6 && monsterData.MonsterHP < bossAI.CData)
                 {
                     bool ff = false;
 
@@ -387,18 +386,11 @@ EEffectType.Nodelay, 3);
                             monsterData.listSkill = monsterSkillList;
 
                             // After the skill list is swapped, the method runs again from the
-                            // start on the new list. This means the buff round counters above are
+                            // start on the new list, without the AI rules, so a repeating rule does
+                            // not fire again. This means the buff round counters above are
                             // counted down twice during this call. The return stops the caller
                             // from going on with the old list.
-                            m_bSkipBossAI = true;
-                            try
-                            {
-                                CheckMonsterPassiveSkill(monsterData);
-                            }
-                            finally
-                            {
-                                m_bSkipBossAI = false;
-                            }
+                            CheckMonsterPassiveSkill(monsterData, true);
                             return;
                         }
                     }
