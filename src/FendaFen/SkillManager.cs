@@ -55,8 +55,7 @@ namespace FendaFen
         /// <returns></returns>
         public bool IsCastSkill()
         {
-            // True while either a hero or a monster skill id is non-zero. GetBuffId sets the hero
-            // id as a side effect; EnterBattle puts the previous value back after its lookups.
+            // True while either a hero or a monster skill id is non-zero.
             if (MonsterSKillManager.Instance.m_curCastSkillId == 0 && HeroSkillManager.Instance.m_nCurCastHeroSkillID == 0)
                 return false;
             else
@@ -114,9 +113,6 @@ namespace FendaFen
                 Util.LogError("skillid:" + skillId + "   没找到 ");
                 return null;
             }
-            // Side effect: every successful lookup overwrites the current hero skill id, which
-            // IsCastSkill reads.
-            HeroSkillManager.Instance.m_nCurCastHeroSkillID = skillId;
             char splitChar = '|';
             string[] effectParam = heroSkillItem.CdtData.Split(splitChar);
             string[] skillTypes = heroSkillItem.Condition.Split(splitChar);
@@ -403,7 +399,6 @@ namespace FendaFen
 
 
             // m_listDefBuff is only appended to here and only cleared in ExitBattle.
-            var castHeroSkillID = HeroSkillManager.Instance.m_nCurCastHeroSkillID;
             HeroSkillManager.Instance.m_ListActiveSkill = dataManager.GetRoleActiveSkills();
 
             for (int i = 0; i < HeroSkillManager.Instance.m_ListActiveSkill.Count; i++)
@@ -416,7 +411,6 @@ namespace FendaFen
                     HeroSkillManager.Instance.m_listDefBuff.Add(arr[j]);
                 }
             }
-            HeroSkillManager.Instance.m_nCurCastHeroSkillID = castHeroSkillID;
 
 
 
