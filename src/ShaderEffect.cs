@@ -30,9 +30,10 @@ public class ShaderColorEffect : MonoBehaviour
     // Called by the camera to apply the image effect
     void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
-        // Returns before any material is created and before the blit.
+        // Copies the frame through unchanged, before any material is created.
         if (!enable || !shader)
         {
+            Graphics.Blit(source, destination);
             return;
         }
         
@@ -75,6 +76,7 @@ public class ShaderEffect : MonoBehaviour
     {
         if (!enable || !shader)
         {
+            Graphics.Blit(source, destination);
             return;
         }
 
