@@ -178,10 +178,11 @@ public class UIAdapter : MonoBehaviour
                     bool isOdd = Elements.Count % 2 == 1;
                     for (int i = 0, count = Elements.Count / 2; i < count; i++)
                     {
-                        // With four elements they land at -1.5, -0.5, 0.5 and 1.5 steps.
-                        Elements[i].localPosition = pOffset - ((count - i - 1) * 2 + (isOdd ? 0 : 1))
+                        // With four elements they land at -1.5, -0.5, 0.5 and 1.5 steps; with three,
+                        // the outer two at -1 and 1, and the middle one stays.
+                        Elements[i].localPosition = pOffset - ((count - i - 1) * 2 + (isOdd ? 2 : 1))
                              * pDistance / 2f * rAdaptRatio;
-                        Elements[Elements.Count - i - 1].localPosition = pOffset + ((count - i - 1) * 2 + (isOdd ? 0 : 1))
+                        Elements[Elements.Count - i - 1].localPosition = pOffset + ((count - i - 1) * 2 + (isOdd ? 2 : 1))
                             * pDistance / 2f * rAdaptRatio;
                     }
                     break;

@@ -176,10 +176,15 @@ public class UiJobsTests : IDisposable
         UIAdapter stretch = Adapter("Stretch", UIAdaptMethod.Stretch, new Vector2(100, 0));
         stretch.Elements.Add(Child("A", stretch.transform).transform);
         stretch.Elements.Add(Child("B", stretch.transform).transform);
+        UIAdapter stretchOdd = Adapter("StretchOdd", UIAdaptMethod.Stretch, new Vector2(100, 0));
+        foreach (string name in new[] { "A", "B", "C" })
+        {
+            stretchOdd.Elements.Add(Child(name, stretchOdd.transform).transform);
+        }
         UIAdapter queue = Adapter("Effect", UIAdaptMethod.RenderQueue, Vector2.zero, typeof(UIPanel));
         MeshRenderer mesh = Child("Mesh", queue.transform).AddComponent<MeshRenderer>();
         UIAdapter depth = Adapter("Depth", UIAdaptMethod.Depth, new Vector2(1, 0));
-        foreach (UIAdapter a in new[] { offset, anchor, camera, stretch, queue, depth })
+        foreach (UIAdapter a in new[] { offset, anchor, camera, stretch, stretchOdd, queue, depth })
         {
             a.gameObject.SetActive(true);
         }
@@ -193,6 +198,8 @@ public class UiJobsTests : IDisposable
         Assert.Equal(1f + (1f / ratio - 1f) / 2f, camera.GetComponent<Camera>().orthographicSize, 4);
         Assert.Equal(-50f, stretch.Elements[0].localPosition.x, 3);
         Assert.Equal(50f, stretch.Elements[1].localPosition.x, 3);
+        Assert.Equal(-100f, stretchOdd.Elements[0].localPosition.x, 3);
+        Assert.Equal(100f, stretchOdd.Elements[2].localPosition.x, 3);
         Assert.Equal(3100, mesh.material.renderQueue);
         Assert.Equal(1f / (ratio * ratio * ratio * ratio), depth.transform.localPosition.z, 3);
     }
