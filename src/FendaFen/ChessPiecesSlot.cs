@@ -589,7 +589,7 @@ namespace FendaFen
             {
                 pres = MainGameManager.PlayInfoData.ListHeroSkillGiftsDrop;
             }
-            else if (SpecialBoxState == SpecialGeneralBoxState.HEROSKILL)
+            else if (SpecialBoxState == SpecialGeneralBoxState.MONSTSKILL)
             {
                 pres = MainGameManager.PlayInfoData.ListHeroMonstGiftsDrop;
             }

@@ -408,6 +408,19 @@ public class BoardTests
     }
 
     [Fact]
+    public void TreasureBoxOpensIntoAPieceFromTheDropListOfItsState()
+    {
+        StartLevel(1001);
+        Paint();
+        MainGameManager.BattleMgr.ActBase.ListGiftsDrop.Add(new ChessTypePre { chesstype = ChessType.PowerChessROW, numtype = NumType.ONE, Pre = 100 });
+        MainGameManager.PlayInfoData.ListHeroMonstGiftsDrop.Add(new ChessTypePre { chesstype = ChessType.PowerChessCOL, numtype = NumType.ONE, Pre = 100 });
+        At(4, 4).SkillChangeCheType(NumType.ONE, ChessType.SpecialGeneralBox, SpecialGeneralBoxState.MONSTSKILL);
+
+        At(4, 4).ChangeChess();
+        Assert.Equal(ChessType.PowerChessCOL, At(4, 4).Chess.JewelPower);
+    }
+
+    [Fact]
     public void HintShowsAMoveAfterFiveIdleSeconds()
     {
         StartLevel(1001);
