@@ -28,6 +28,7 @@ namespace FendaFen
             // runs at a time.
             set
             {
+                gravityUpdateEnabled = value;
 				if (value)
                 {
 					IsHaveAct = true;
@@ -38,7 +39,6 @@ namespace FendaFen
 					IsHaveAct = false;
 					StopCoroutine ("PathUpdateGravity");
 				}
-                gravityUpdateEnabled = value;
             }
         }
 

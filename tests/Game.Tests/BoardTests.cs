@@ -161,6 +161,31 @@ public class BoardTests
     }
 
     [Fact]
+    public void SpawnPointsSwitchedOffAndOnAgainStillRefillTheBoard()
+    {
+        // The guide level's first move, a drag of (5,1) up.
+        StartLevel(1006);
+        foreach (ChessAccessPathSlot path in MainGameManager.Instance.GetPlayInfoWin().mChessBGObj.GetComponentsInChildren<ChessAccessPathSlot>())
+        {
+            if (path.ChessDropPath == ChessDropPos.INIT)
+            {
+                path.GravityUpdateEnabled = false;
+                path.GravityUpdateEnabled = true;
+            }
+        }
+
+        Drag(At(5, 1), 0, 40);
+        Settle();
+        for (int x = 0; x < 9; x++)
+        {
+            for (int y = 0; y < 9; y++)
+            {
+                Assert.True(MainGameManager.PlayinfoSpawner.BoardGribObj[x, y] == null || At(x, y) != null);
+            }
+        }
+    }
+
+    [Fact]
     public void SwapWithoutMatchGoesBackAndCountsNoStep()
     {
         StartLevel(1001);
