@@ -821,9 +821,7 @@ namespace Framework.Manager
         {
             if (ListSubMission.Count == 0)
             {
-                // This reads Position, not PointId, so the list holds the same numbers as
-                // VecPosition.
-                string str = Position;
+                string str = PointId;
                 string[] linestr = str.Split(',');
                 for (int i = 0; i < linestr.Length; i++)
                 {
