@@ -163,7 +163,6 @@ public class BoardTests
     [Fact]
     public void SpawnPointsSwitchedOffAndOnAgainStillRefillTheBoard()
     {
-        // The guide level's first move, a drag of (5,1) up.
         StartLevel(1006);
         foreach (ChessAccessPathSlot path in MainGameManager.Instance.GetPlayInfoWin().mChessBGObj.GetComponentsInChildren<ChessAccessPathSlot>())
         {
@@ -174,6 +173,7 @@ public class BoardTests
             }
         }
 
+        // The guide level's first move, a drag of (5,1) up.
         Drag(At(5, 1), 0, 40);
         Settle();
         for (int x = 0; x < 9; x++)
